@@ -1,0 +1,43 @@
+namespace DockLib.EventProcessingService {
+    using System;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Runtime.Serialization.DataContractAttribute(Name="EnterAccessKeyRequest", Namespace="http://schemas.datacontract.org/2004/07/CalvoRa.Enterprise.Services.Models")]
+    public class EnterAccessKeyRequest : RequestBase {
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private string AccessKeyField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private AuthenticateModel AuthenticateModelField;
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string AccessKey {
+            get {
+                return this.AccessKeyField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.AccessKeyField, value) != true)) {
+                    this.AccessKeyField = value;
+                    this.RaisePropertyChanged("AccessKey");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public AuthenticateModel AuthenticateModel {
+            get {
+                return this.AuthenticateModelField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.AuthenticateModelField, value) != true)) {
+                    this.AuthenticateModelField = value;
+                    this.RaisePropertyChanged("AuthenticateModel");
+                }
+            }
+        }
+    }
+}

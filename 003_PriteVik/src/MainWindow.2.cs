@@ -4,7 +4,6 @@ using DockLib;
 using DockController;
 using System.IO;
 using DocUtils = DockLib.DocUtils;
-using Servers = DockLib.Servers;
 using Languages = DockLib.Languages;
 using System.Drawing;
 using System.Collections;
@@ -18,6 +17,8 @@ using FormBorderStyle = System.Windows.Forms.FormBorderStyle;
 using FormWindowState = System.Windows.Forms.FormWindowState;
 
 
+namespace PriteVik
+{
 public partial class MainWindow : BaseWindow
 {
 
@@ -58,7 +59,7 @@ public partial class MainWindow : BaseWindow
     private void SetActiveButtons()
     {
 		// On screens 1024 pixels wide or less, the spacing around the arrows is removed.
-		if (Screen.PrimaryScreen.Bounds.Width <= 1024) 
+		if (System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width <= 1024) 
             hboxArrows.Spacing = 0;
 
 		// With no UIAccessControl, these buttons are hidden and disabled. The exceptions are
@@ -157,7 +158,7 @@ public partial class MainWindow : BaseWindow
             {
                 vboxMainBottom.Spacing = 7;
                 // An exact height of 768 also tightens the main button spacing.
-                if (Screen.PrimaryScreen.Bounds.Height == 768)
+                if (System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height == 768)
                 {
                     vboxMainButtons.Spacing = 12;
                 }
@@ -180,7 +181,7 @@ public partial class MainWindow : BaseWindow
 					}
 				}
             }
-			if (Screen.PrimaryScreen.Bounds.Height <= 600)
+			if (System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height <= 600)
             {
                 vboxMainBottom.Spacing -= 7;
             }
@@ -188,9 +189,9 @@ public partial class MainWindow : BaseWindow
             // The spacing is scaled to the screen height against a 1080 baseline, using integer
             // division. For example, 40 * 768 / 1080 = 28. The 600-pixel reduction above is
             // applied before scaling, so a 600-high screen gets (40 - 7) * 600 / 1080 = 18.
-            int CalcSpacing = vboxMainBottom.Spacing * Screen.PrimaryScreen.Bounds.Height / 1080;
+            int CalcSpacing = vboxMainBottom.Spacing * System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height / 1080;
             vboxMainBottom.Spacing = CalcSpacing;
-			if (Screen.PrimaryScreen.Bounds.Height <= 720)
+			if (System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height <= 720)
             {
                 vboxMainButtons.Spacing = 12;
             }
@@ -230,7 +231,7 @@ public partial class MainWindow : BaseWindow
         {
             // The top row gets 600 pixels on screens of 800x600 or smaller, and 800 pixels
             // otherwise.
-            if (Screen.PrimaryScreen.Bounds.Height <= 600 && Screen.PrimaryScreen.Bounds.Width <= 800)
+            if (System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height <= 600 && System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width <= 800)
                 hboxTopButtons.WidthRequest = 600;
             else
                 hboxTopButtons.WidthRequest = 800;
@@ -901,4 +902,5 @@ public partial class MainWindow : BaseWindow
         rmtruckstop1.SetPurchaseScreen();
     }
     #endregion 
+}
 }

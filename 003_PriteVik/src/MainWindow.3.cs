@@ -5,6 +5,8 @@ using Gtk;
 using PriteVik;
 using DockLib;
 
+namespace PriteVik
+{
 public partial class MainWindow : BaseWindow
 {
 	/// <summary>
@@ -584,4 +586,5 @@ this.btnLifetimeMaps.State = StateType.Normal;
 			DocUtils.UpdateSQLLiteAnalytics(DocUtils.AnalyticsType.BlogOpen, DocUtils.LogType.ErrorMissingLinkToTermServer);
 		}
 	}
+}
 }

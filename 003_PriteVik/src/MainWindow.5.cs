@@ -3,15 +3,16 @@ using System.IO;
 using System.Threading;
 using System.Net.Security;
 using Gtk;
-using Util;
 using DockLib;
 using System.Runtime.InteropServices;
 using PriteVik;
-using PriteVik.Info;
 using PriteVik.Properties;
 using System.Security.Cryptography.X509Certificates;
 using Mono.Unix.Native;
+using EventProcessingService = DockLib.EventProcessingService;
 
+namespace PriteVik
+{
 public partial class MainWindow : BaseWindow
 {
     #region public methods
@@ -39,50 +40,50 @@ public partial class MainWindow : BaseWindow
                         // executable.
                         if (file.Name.ToLower().IndexOf("config") > 0)
                         {
-                            if (File.Exists(Environment.CurrentDirectory + Path.DirectorySeparatorChar + "PriteVikLauncher.exe.config"))
+                            if (File.Exists(Environment.CurrentDirectory + System.IO.Path.DirectorySeparatorChar + "PriteVikLauncher.exe.config"))
                             {
                                 DockLib.Program.Log.Info("Deleting Launcher file - PriteVikLauncher.exe.config");
-                                File.Delete(Environment.CurrentDirectory + Path.DirectorySeparatorChar + "PriteVikLauncher.exe.config");
+                                File.Delete(Environment.CurrentDirectory + System.IO.Path.DirectorySeparatorChar + "PriteVikLauncher.exe.config");
                             }
                             DockLib.Program.Log.Info("copying Launcher file - PriteVikLauncher.exe.config");
-                            File.Copy(file.DirectoryName + Path.DirectorySeparatorChar + file.Name, Environment.CurrentDirectory + Path.DirectorySeparatorChar + "PriteVikLauncher.exe.config");
+                            File.Copy(file.DirectoryName + System.IO.Path.DirectorySeparatorChar + file.Name, Environment.CurrentDirectory + System.IO.Path.DirectorySeparatorChar + "PriteVikLauncher.exe.config");
                             if (!DockLib.Program.IsWindows)
                             {
                                 // Mode 0777 (ACCESSPERMS) so the copied file can be read and run
                                 // by any user.
-                                Syscall.chmod(Environment.CurrentDirectory + Path.DirectorySeparatorChar + "PriteVikLauncher.exe.config", FilePermissions.ACCESSPERMS);
+                                Syscall.chmod(Environment.CurrentDirectory + System.IO.Path.DirectorySeparatorChar + "PriteVikLauncher.exe.config", FilePermissions.ACCESSPERMS);
                             }
                         }
                         else
                         {
                             if (DockLib.Program.IsWindows)
                             {
-                                if (File.Exists(Environment.CurrentDirectory + Path.DirectorySeparatorChar + "PriteVikLauncher.exe"))
+                                if (File.Exists(Environment.CurrentDirectory + System.IO.Path.DirectorySeparatorChar + "PriteVikLauncher.exe"))
                                 {
                                     DockLib.Program.Log.Info("Deleting Launcher file - PriteVikLauncher.exe");
-                                    File.Delete(Environment.CurrentDirectory + Path.DirectorySeparatorChar + "PriteVikLauncher.exe");
+                                    File.Delete(Environment.CurrentDirectory + System.IO.Path.DirectorySeparatorChar + "PriteVikLauncher.exe");
                                 }
                                 DockLib.Program.Log.Info("copying Launcher file - PriteVikLauncher.exe");
-                                File.Copy(file.DirectoryName + Path.DirectorySeparatorChar + file.Name, Environment.CurrentDirectory + Path.DirectorySeparatorChar + "PriteVikLauncher.exe");
+                                File.Copy(file.DirectoryName + System.IO.Path.DirectorySeparatorChar + file.Name, Environment.CurrentDirectory + System.IO.Path.DirectorySeparatorChar + "PriteVikLauncher.exe");
                             }
                             else
                             {
-                                if (File.Exists(Environment.CurrentDirectory + Path.DirectorySeparatorChar + "PriteVikLauncher"))
+                                if (File.Exists(Environment.CurrentDirectory + System.IO.Path.DirectorySeparatorChar + "PriteVikLauncher"))
                                 {
                                     DockLib.Program.Log.Info("Deleting Launcher file - PriteVikLauncher");
-                                    File.Delete(Environment.CurrentDirectory + Path.DirectorySeparatorChar + "PriteVikLauncher");
+                                    File.Delete(Environment.CurrentDirectory + System.IO.Path.DirectorySeparatorChar + "PriteVikLauncher");
                                 }
                                 DockLib.Program.Log.Info("copying Launcher file - PriteVikLauncher");
-                                File.Copy(file.DirectoryName + Path.DirectorySeparatorChar + file.Name, Environment.CurrentDirectory + Path.DirectorySeparatorChar + "PriteVikLauncher");
+                                File.Copy(file.DirectoryName + System.IO.Path.DirectorySeparatorChar + file.Name, Environment.CurrentDirectory + System.IO.Path.DirectorySeparatorChar + "PriteVikLauncher");
                                 // Without the execute bit the launcher could not be started by
                                 // RestartDock.
-                                Syscall.chmod(Environment.CurrentDirectory + Path.DirectorySeparatorChar + "PriteVikLauncher", FilePermissions.ACCESSPERMS);
+                                Syscall.chmod(Environment.CurrentDirectory + System.IO.Path.DirectorySeparatorChar + "PriteVikLauncher", FilePermissions.ACCESSPERMS);
                             }
                         }
                         // The staged file is removed only after its copy succeeded. If a delete or
                         // copy throws, the catch below ends the whole loop, so the remaining
                         // staged files wait for the next startup.
-                        File.Delete(Environment.CurrentDirectory + Path.DirectorySeparatorChar + file.Name);
+                        File.Delete(Environment.CurrentDirectory + System.IO.Path.DirectorySeparatorChar + file.Name);
                     }//if
                 }
             }
@@ -109,9 +110,9 @@ public partial class MainWindow : BaseWindow
 
             // The cache is checked only when no restart is pending, since a pending restart still
             // needs the cached files.
-            if (Directory.Exists(DockLib.Program.CachePath + Path.DirectorySeparatorChar + "ClientCache") && !DockLib.Program.AppRestartRequired)
+            if (Directory.Exists(DockLib.Program.CachePath + System.IO.Path.DirectorySeparatorChar + "ClientCache") && !DockLib.Program.AppRestartRequired)
             {
-                var dirInfo = new DirectoryInfo(DockLib.Program.CachePath + Path.DirectorySeparatorChar + "ClientCache");
+                var dirInfo = new DirectoryInfo(DockLib.Program.CachePath + System.IO.Path.DirectorySeparatorChar + "ClientCache");
                 var filesInfo = dirInfo.GetFiles("*.*");
                 var cacheExec = (FileInfo)null;
                 // Starts as true, so a ClientCache with no client executable in it is also
@@ -137,9 +138,9 @@ public partial class MainWindow : BaseWindow
                     var execCheckSum = CRC.ComputeChecksum(cacheExec.FullName);
                     var curCheckSum = (uint)0;
                     if (DockLib.Program.IsWindows)
-                        curCheckSum = CRC.ComputeChecksum(Environment.CurrentDirectory + Path.DirectorySeparatorChar + "PriteVik.exe");
+                        curCheckSum = CRC.ComputeChecksum(Environment.CurrentDirectory + System.IO.Path.DirectorySeparatorChar + "PriteVik.exe");
                     else
-                        curCheckSum = CRC.ComputeChecksum(Environment.CurrentDirectory + Path.DirectorySeparatorChar + "PriteVik");
+                        curCheckSum = CRC.ComputeChecksum(Environment.CurrentDirectory + System.IO.Path.DirectorySeparatorChar + "PriteVik");
                     if (execCheckSum != curCheckSum)
                         IsSameExec = false;
                 }
@@ -187,9 +188,9 @@ public partial class MainWindow : BaseWindow
                 //Update Launcher Support................................
                 try
                 {
-                    if (Directory.Exists(Program.CachePath + Path.DirectorySeparatorChar + "ClientCache"))
+                    if (Directory.Exists(Program.CachePath + System.IO.Path.DirectorySeparatorChar + "ClientCache"))
                     {
-                        var dirinfo = new DirectoryInfo(Program.CachePath + Path.DirectorySeparatorChar + "ClientCache");
+                        var dirinfo = new DirectoryInfo(Program.CachePath + System.IO.Path.DirectorySeparatorChar + "ClientCache");
                         var filesinfo = dirinfo.GetFiles("*.*");
                         foreach (var file in filesinfo)
                         {
@@ -200,39 +201,39 @@ public partial class MainWindow : BaseWindow
                             {
                                 if (file.Name.ToLower().IndexOf("config") > 0)
                                 {
-                                    if (File.Exists(Environment.CurrentDirectory + Path.DirectorySeparatorChar + "PriteVikLauncher.exe.config"))
+                                    if (File.Exists(Environment.CurrentDirectory + System.IO.Path.DirectorySeparatorChar + "PriteVikLauncher.exe.config"))
                                     {
                                         DockLib.Program.Log.Info("Deleting Launcher file - PriteVikLauncher.exe.config");
-                                        File.Delete(Environment.CurrentDirectory + Path.DirectorySeparatorChar + "PriteVikLauncher.exe.config");
+                                        File.Delete(Environment.CurrentDirectory + System.IO.Path.DirectorySeparatorChar + "PriteVikLauncher.exe.config");
                                     }
-                                    File.Copy(file.DirectoryName + Path.DirectorySeparatorChar + file.Name, Environment.CurrentDirectory + Path.DirectorySeparatorChar + "PriteVikLauncher.exe.config");
+                                    File.Copy(file.DirectoryName + System.IO.Path.DirectorySeparatorChar + file.Name, Environment.CurrentDirectory + System.IO.Path.DirectorySeparatorChar + "PriteVikLauncher.exe.config");
                                     if (!DockLib.Program.IsWindows)
                                     {
-                                        Syscall.chmod(Environment.CurrentDirectory + Path.DirectorySeparatorChar + "PriteVikLauncher.exe.config", FilePermissions.ACCESSPERMS);
+                                        Syscall.chmod(Environment.CurrentDirectory + System.IO.Path.DirectorySeparatorChar + "PriteVikLauncher.exe.config", FilePermissions.ACCESSPERMS);
                                     }
                                 }
                                 else
                                 {
                                     if (DockLib.Program.IsWindows)
                                     {
-                                        if (File.Exists(Environment.CurrentDirectory + Path.DirectorySeparatorChar + "PriteVikLauncher.exe"))
+                                        if (File.Exists(Environment.CurrentDirectory + System.IO.Path.DirectorySeparatorChar + "PriteVikLauncher.exe"))
                                         {
                                             DockLib.Program.Log.Info("Deleting Launcher file - PriteVikLauncher.exe");
-                                            File.Delete(Environment.CurrentDirectory + Path.DirectorySeparatorChar + "PriteVikLauncher.exe");
+                                            File.Delete(Environment.CurrentDirectory + System.IO.Path.DirectorySeparatorChar + "PriteVikLauncher.exe");
                                         }
                                         DockLib.Program.Log.Info("copying Launcher file - PriteVikLauncher.exe");
-                                        File.Copy(file.DirectoryName + Path.DirectorySeparatorChar + file.Name, Environment.CurrentDirectory + Path.DirectorySeparatorChar + "PriteVikLauncher.exe");
+                                        File.Copy(file.DirectoryName + System.IO.Path.DirectorySeparatorChar + file.Name, Environment.CurrentDirectory + System.IO.Path.DirectorySeparatorChar + "PriteVikLauncher.exe");
                                     }
                                     else
                                     {
-                                        if (File.Exists(Environment.CurrentDirectory + Path.DirectorySeparatorChar + "PriteVikLauncher"))
+                                        if (File.Exists(Environment.CurrentDirectory + System.IO.Path.DirectorySeparatorChar + "PriteVikLauncher"))
                                         {
                                             DockLib.Program.Log.Info("Deleting Launcher file - PriteVikLauncher");
-                                            File.Delete(Environment.CurrentDirectory + Path.DirectorySeparatorChar + "PriteVikLauncher");
+                                            File.Delete(Environment.CurrentDirectory + System.IO.Path.DirectorySeparatorChar + "PriteVikLauncher");
                                         }
                                         DockLib.Program.Log.Info("copying Launcher file - PriteVikLauncher");
-                                        File.Copy(file.DirectoryName + Path.DirectorySeparatorChar + file.Name, Environment.CurrentDirectory + Path.DirectorySeparatorChar + "PriteVikLauncher");
-                                        Syscall.chmod(Environment.CurrentDirectory + Path.DirectorySeparatorChar + "PriteVikLauncher", FilePermissions.ACCESSPERMS);
+                                        File.Copy(file.DirectoryName + System.IO.Path.DirectorySeparatorChar + file.Name, Environment.CurrentDirectory + System.IO.Path.DirectorySeparatorChar + "PriteVikLauncher");
+                                        Syscall.chmod(Environment.CurrentDirectory + System.IO.Path.DirectorySeparatorChar + "PriteVikLauncher", FilePermissions.ACCESSPERMS);
                                     }
 
 
@@ -341,7 +342,7 @@ public partial class MainWindow : BaseWindow
         {
             var BackUpPath = Program.BackUpPath;
             var allfilescopied = false;
-            var filecomponentpath = Program.CachePath + Path.DirectorySeparatorChar + "ComponentCache" + Path.DirectorySeparatorChar + "Component_0";
+            var filecomponentpath = Program.CachePath + System.IO.Path.DirectorySeparatorChar + "ComponentCache" + System.IO.Path.DirectorySeparatorChar + "Component_0";
             //If a cache folder already exists and is not empty, and ufmp has indicated the caching is done already, do not process
             if (!Directory.Exists(filecomponentpath))
                 Directory.CreateDirectory(filecomponentpath);
@@ -373,7 +374,7 @@ public partial class MainWindow : BaseWindow
                     // ".../RMBackups/X/" becomes ".../RMBackups/". If the path has no "RMBackups",
                     // IndexOf gives -1, Substring throws, and the outer catch logs it.
                     BackUpPath = BackUpPath.Substring(0, BackUpPath.IndexOf("RMBackups"));
-                    BackUpPath = BackUpPath + "RMBackups" + Path.DirectorySeparatorChar;
+                    BackUpPath = BackUpPath + "RMBackups" + System.IO.Path.DirectorySeparatorChar;
                     var dinfo = new DirectoryInfo(BackUpPath);
                     if (Directory.Exists(BackUpPath))
                     {
@@ -386,7 +387,7 @@ public partial class MainWindow : BaseWindow
                         }
                         else
                         {
-                            BackUpPath = subdir[0].FullName + Path.DirectorySeparatorChar;
+                            BackUpPath = subdir[0].FullName + System.IO.Path.DirectorySeparatorChar;
                         }
                     }
                 }
@@ -408,7 +409,7 @@ public partial class MainWindow : BaseWindow
                         try
                         {
                             // Backslashes from the manifest become the platform separator.
-                            backupfilename = file.InstallPath.Replace('\\', Path.DirectorySeparatorChar);//This is to support any manifest version that has \\ instead of / here
+                            backupfilename = file.InstallPath.Replace('\\', System.IO.Path.DirectorySeparatorChar);//This is to support any manifest version that has \\ instead of / here
                         }
                         catch (Exception ex)
                         {
@@ -420,7 +421,7 @@ public partial class MainWindow : BaseWindow
                         // Cache entries are named by VersionKey in one flat folder, not by their
                         // install path.
                         componentfilename = file.VersionKey;
-                        componentfilepath = filecomponentpath + Path.DirectorySeparatorChar + componentfilename;
+                        componentfilepath = filecomponentpath + System.IO.Path.DirectorySeparatorChar + componentfilename;
                         if (File.Exists(backupfilename))
                         {
                             // An existing cache entry is never overwritten. It is counted in
@@ -487,7 +488,7 @@ public partial class MainWindow : BaseWindow
         finally
         {
             Program.IsFillCacheInProgress = false;
-            var filecomponentpath = Program.CachePath + Path.DirectorySeparatorChar + "ComponentCache" + Path.DirectorySeparatorChar + "Component_0";
+            var filecomponentpath = Program.CachePath + System.IO.Path.DirectorySeparatorChar + "ComponentCache" + System.IO.Path.DirectorySeparatorChar + "Component_0";
             var files = Directory.GetFiles(filecomponentpath, "*", SearchOption.AllDirectories);
             // Marks the cache as built once the folder holds at least totalfilecount -
             // filesnotcopied files. Example: 10 files with 3 not copied needs 7 or more.
@@ -721,7 +722,7 @@ public partial class MainWindow : BaseWindow
     {
         if (!MainClass.AllowUpdate())
         {
-			var dialog = new DockDialog();
+			var dialog = new DockDialog(this);
 			// On Windows the SD card message is always shown. Elsewhere two or more removable
 			// drives give the multiple-devices message.
 			if (Program.IsWindows)
@@ -810,7 +811,7 @@ public partial class MainWindow : BaseWindow
         // before anything else is shown.
         if ((Program.UIAccessControl != null) && (Program.UIAccessControl.IsAutoLTMUEligible) && (!Program.IsDeviceConnected) && (Program.LifeTimeMapsLocked))
         {
-            var dialog = new DockDialog();
+            var dialog = new DockDialog(this);
             dialog.ShowMessageFromKey("DeviceMustBeConnected");
         }
         else if ((Program.CurrentDevice.RequiresSDCardforMapUpdate) && (!Program.CurrentDevice.Type.RequiresSDCard) && (!Program.CurrentDevice.SDCardforMapsReady) && (!Program.LifeTimeMapsLocked))
@@ -867,4 +868,5 @@ public partial class MainWindow : BaseWindow
 
     #endregion
 
+}
 }

@@ -15,6 +15,8 @@ using PriteVik.Properties;
 using DockController;
 
 
+namespace PriteVik
+{
 public partial class MainWindow : BaseWindow
 {
 	public void ResetTraffic(bool DownloadUpdate)
@@ -215,7 +217,7 @@ public partial class MainWindow : BaseWindow
 			Languages.SetLanguage(iCLanguage);
 			PriteVik.Properties.Settings.Default.Language = iCLanguage;
 			PriteVik.Properties.Settings.Default.Save();
-			DocUtils.UpdateSQLLiteSetting("Language", PriteVik.Properties.Settings.Default.Language.ToString());
+			DocUtils.UpdateSQLLiteSetting("Language", PriteVik.Properties.Settings.Default.Language.ToString(), null, DocUtils.SettingTypeMasterID.XML);
 		}
 		Program.IsAppBusy = false;
 		
@@ -391,6 +393,16 @@ public partial class MainWindow : BaseWindow
 			// swallowed.
 			Program.Log.Debug(e.Message);
 		}
+	}
+	
+	/// <summary>
+	/// Loads the banners only while their row is shown. ResetControls puts the Xite card warning
+	/// in that row's place for cards in the TRK4K range.
+	/// </summary>
+	private void GetBannersOrXiteMessage()
+	{
+		if (hbox170.Visible)
+			GetBanners();
 	}
 	
 	private void LoadBanner(bool MultiBanner)
@@ -670,4 +682,5 @@ public partial class MainWindow : BaseWindow
 		ProcessHideShow(DRALARIAClickItem.MyPreferencesSatisfactionSurvey);
 	}
 	
+}
 }

@@ -5,6 +5,8 @@ using PriteVik;
 using System;
 using System.IO.Ports;
 
+namespace PriteVik
+{
 public partial class MainWindow : PriteVik.BaseWindow
 {
 	/// <summary>
@@ -1740,4 +1742,5 @@ public partial class MainWindow : PriteVik.BaseWindow
 		this.Banners.Clicked += new System.EventHandler(this.OnBannersClicked);
 		this.Banners.Entered += new System.EventHandler(this.OnBtnEntered);
 	}
+}
 }

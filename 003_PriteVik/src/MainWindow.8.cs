@@ -8,6 +8,8 @@ using System.Drawing;
 using System.Collections;
 using System.Runtime.CompilerServices;
 
+namespace PriteVik
+{
 public partial class MainWindow: BaseWindow
 {
     /// <summary>
@@ -93,4 +95,16 @@ public partial class MainWindow: BaseWindow
     /// need a cast when read.
     /// </summary>
     private static System.Collections.ArrayList BannerList = null; 
+    /// <summary>
+    /// Banner rotation state (GetBanners, LoadBanner, ReloadBanner): how many the server sent, the
+    /// one shown, its display time in seconds and link, the pending rotation timer (0 = none), and
+    /// whether the next GetBanners downloads them again.
+    /// </summary>
+    private int BannerCount = 0;
+    private int BannerPosition = 0;
+    private int BannerSeconds = 0;
+    private uint BannerTimerID = 0;
+    private string CurrentURL = "";
+    private bool RefreshBanner = true;
+}
 }

@@ -4,6 +4,8 @@ using DockLib;
 using PriteVik;
 using Gtk;
 
+namespace PriteVik
+{
 public partial class MainWindow : BaseWindow
 {
     #region Variables
@@ -48,6 +50,27 @@ public partial class MainWindow : BaseWindow
     private Thread m_ThinkingThread = null;
     private static ThreadNotify threadNofifyThinking;
     private string m_text;
+    private readonly object manualLock = new object();
+    private SMBExporter m_exporter = null;
+    private FuelExporter mf_exporter = null;
+    private FormWebBrowser WebBrowserform = null;
+    private FormRMTruckStop RMTruckStopForm = null;
+    private bool DisconnectHD100 = false;
+    private bool DeviceAlreadyConnected = false;
+    private bool BytesDownloadComputeInProgress = false;
+    private string s;
+    /// <summary>
+    /// Index of the first home tile shown, and how many tiles access control allows
+    /// (SetActiveButtons).
+    /// </summary>
+    private int CurrentButton = 0;
+    private int TotalButtons = 0;
+    /// <summary>
+    /// GLib source ids of the repeating checks SetTimers arms; 0 means none pending.
+    /// </summary>
+    private uint AnnouncementTimerID = 0;
+    private uint BannerRefreshTimerID = 0;
+    private uint ClientUpdateTimerID = 0;
     #endregion
 
     #region Widgets
@@ -217,13 +240,57 @@ public partial class MainWindow : BaseWindow
     #endregion
 
 
+    #region Constructor
+    /// <summary>
+    /// Builds the window hidden, loads the button images, connects the header, footer and drive
+    /// events, then runs Initialize, whose refresh shows the home view.
+    /// </summary>
+    public MainWindow(RMDevices devices, DocUtils.ApplicationType appType, bool isWindows)
+    {
+        Build();
+        CreateImages(null);
+
+        headerMainWindow.handleRegisterClick += delegate(object sender, EventArgs e)
+        {
+            ProcessHideShow(DocUtils.DRALARIAClickItem.REGISTRATION);
+        };
+        // The footer's own handler redirects through the controller first; this one then shows
+        // the home tiles.
+        footer15.GoHomeButton.Clicked += new EventHandler(HomeClicked);
+
+        // Drives are heard through device change messages on Windows and through the folder of
+        // mounted volumes elsewhere.
+        if (isWindows)
+        {
+            m_TNDConnectionDetector = new DriveDetector();
+            m_TNDConnectionDetector.DeviceArrived += new DriveDetectorEventHandler(OnWindowsDriveArrived);
+            m_TNDConnectionDetector.DeviceRemoved += new DriveDetectorEventHandler(OnWindowsDriveRemoved);
+        }
+        else
+        {
+            try
+            {
+                m_TNDFileWatcher = new FileWatcher();
+                m_TNDFileWatcher.Created += new System.IO.FileSystemEventHandler(OnMacDriveArrived);
+                m_TNDFileWatcher.Deleted += new System.IO.FileSystemEventHandler(OnMacDriveRemoved);
+            }
+            catch (Exception ex)
+            {
+                Program.Log.Error("Drive watcher not started: " + ex.Message);
+            }
+        }
+
+        Initialize(devices, appType, isWindows);
+    }
+    #endregion
+
     #region InitializeImages
     /// <summary>
     /// Loads the active, pressed and rollover images for the main buttons into fields, and picks
     /// the announcement set from responseBase. Each call replaces the previous images, including
     /// the static pressed and rollover ones that every MainWindow shares.
     /// </summary>
-    private void CreateImages(Object responseBase)
+    private void CreateImages(object responseBase)
     {
         imgSendLocActive = new Image(Gdk.Pixbuf.LoadFromResource(GetImageResourcePath("btn_sendlocation_active.png")));
         imgRMTruckStopActive = new Image(Gdk.Pixbuf.LoadFromResource(GetImageResourcePath("btn-hd100-active.png")));
@@ -525,6 +592,16 @@ public partial class MainWindow : BaseWindow
     }
     #endregion
 
+    /// <summary>
+    /// Fills the header and loads the banners. Runs on every refresh, after the update checks.
+    /// </summary>
+    private void InitializeControls()
+    {
+        headerMainWindow.Initialize();
+        RefreshBanner = true;
+        GetBannersOrXiteMessage();
+    }
+
     #region Initialize
     /// <summary>
     /// One-time setup: writes the device and startup settings to SQLite and starts the internet
@@ -580,6 +657,24 @@ public partial class MainWindow : BaseWindow
         SetTimers();
         return true;
     }
+
+    /// <summary>
+    /// Arms the repeating announcement check, banner refresh and client update check at
+    /// Program.CLientUpdateCheckInterval. Timers already pending are removed first, so every
+    /// refresh leaves one of each.
+    /// </summary>
+    private void SetTimers()
+    {
+        if (AnnouncementTimerID != 0) GLib.Source.Remove(AnnouncementTimerID);
+        if (BannerRefreshTimerID != 0) GLib.Source.Remove(BannerRefreshTimerID);
+        if (ClientUpdateTimerID != 0) GLib.Source.Remove(ClientUpdateTimerID);
+
+        // The unread count is fetched once now; the timer repeats it.
+        CheckAnnouncements();
+        AnnouncementTimerID = GLib.Timeout.Add((uint)Program.CLientUpdateCheckInterval, new GLib.TimeoutHandler(CheckAnnouncements));
+        BannerRefreshTimerID = GLib.Timeout.Add((uint)Program.CLientUpdateCheckInterval, new GLib.TimeoutHandler(DoRefreshBanners));
+        ClientUpdateTimerID = GLib.Timeout.Add((uint)Program.CLientUpdateCheckInterval, new GLib.TimeoutHandler(CheckClientUpdate));
+    }
     #endregion
 
     /// <summary>
@@ -597,4 +692,5 @@ public partial class MainWindow : BaseWindow
         // Reached only when no restart happened. True keeps a GLib timeout calling this again.
         return true;
     }
+}
 }

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Data;
 using System.Threading;
 using System.Runtime.CompilerServices;
 using System.Diagnostics;
@@ -9,8 +8,9 @@ using Gtk;
 using DockLib;
 using static DockLib.DocUtils;
 using DockLib.EventProcessingService;
-using DockLib.EventProcessingService.Database;
 
+namespace PriteVik
+{
 public partial class MainWindow : PriteVik.BaseWindow
 {
 
@@ -82,7 +82,7 @@ public partial class MainWindow : PriteVik.BaseWindow
     {
         // The debug menu opens only on a right-click (button 3), and only while a HOSTS file
         // exists in the cache folder.
-        if (File.Exists(Program.CachePath + Path.DirectorySeparatorChar + "HOSTS") &&
+        if (File.Exists(Program.CachePath + System.IO.Path.DirectorySeparatorChar + "HOSTS") &&
             args.Event.Button == 3)
         {
             Menu mnu = new Menu();
@@ -142,14 +142,14 @@ public partial class MainWindow : PriteVik.BaseWindow
         res = dialog.ShowMessage("Clear Devices", 
             "Are You Sure You Want to Delete Component Cache?",
             DockLib.DocUtils.MessageBoxButtons.YesNo);
-        if (res == DockLib.DocUtils.DialogResult.Yes && Directory.Exists(Program.CachePath + Path.DirectorySeparatorChar + "ComponentCache"))
+        if (res == DockLib.DocUtils.DialogResult.Yes && Directory.Exists(Program.CachePath + System.IO.Path.DirectorySeparatorChar + "ComponentCache"))
         {
             try
             {
                 // Only subdirectories are deleted, and files directly under ComponentCache stay.
                 // One failure stops the loop and is logged, so directories handled before it stay
                 // deleted.
-                DirectoryInfo di = new DirectoryInfo(Program.CachePath + Path.DirectorySeparatorChar + "ComponentCache");
+                DirectoryInfo di = new DirectoryInfo(Program.CachePath + System.IO.Path.DirectorySeparatorChar + "ComponentCache");
                 DirectoryInfo[] dirs = di.GetDirectories();
                 foreach (DirectoryInfo diSub in dirs)
                     diSub.Delete(true);
@@ -185,9 +185,9 @@ public partial class MainWindow : PriteVik.BaseWindow
     protected void OnShowCurrentLog(object sender, EventArgs e)
     {
         if (Program.IsWindows)
-            Process.Start("notepad.exe", Program.LogPath + Path.DirectorySeparatorChar + "pritevik.log");
+            Process.Start("notepad.exe", Program.LogPath + System.IO.Path.DirectorySeparatorChar + "pritevik.log");
         else
-            Process.Start("open", Program.LogPath + Path.DirectorySeparatorChar + "pritevik.log");
+            Process.Start("open", Program.LogPath + System.IO.Path.DirectorySeparatorChar + "pritevik.log");
     }
 
     protected void OnDetermineProductID(object sender, EventArgs e)
@@ -200,13 +200,13 @@ public partial class MainWindow : PriteVik.BaseWindow
             // thrown.
             string strInfo = "Device ID = " + m_RMDevices.GetDefaultDevice().DeviceID + "\nProduct ID = " + m_RMDevices.GetDefaultDevice().ProductID;
             res = dialog.ShowMessage("Device Information", strInfo,
-                DockLib.DocUtils.MessageBoxButtons.Ok);
+                DockLib.DocUtils.MessageBoxButtons.OK);
         }
         catch (Exception ex)
         {
             res = dialog.ShowMessage("Device Information",
                 "Error Reading Device Information " + ex.Message,
-                DockLib.DocUtils.MessageBoxButtons.Ok);
+                DockLib.DocUtils.MessageBoxButtons.OK);
         }
     }
     
@@ -313,7 +313,7 @@ public partial class MainWindow : PriteVik.BaseWindow
                     dialog.ShowMessage("Remove Device Records",
                                        "Remove Device Records Succeeded. "+
                             Languages.GetString("PriteVikTitle")+" will be restarted" ,
-                                       DockLib.DocUtils.MessageBoxButtons.Ok);
+                                       DockLib.DocUtils.MessageBoxButtons.OK);
                     DocUtils.CleanupSQLEntries(DockLib.Program.CurrentDevice);
                     DocUtils.RestartDock("PriteVikLauncher","/restart "+Process.GetCurrentProcess().Id.ToString());
                     System.Environment.Exit(0);
@@ -322,25 +322,25 @@ public partial class MainWindow : PriteVik.BaseWindow
                     dialog.ShowMessage("Remove Device Records",
                                        "Remove Device Records Failed "+
                             " Please connect to Internet" ,
-                                       DockLib.DocUtils.MessageBoxButtons.Ok);
+                                       DockLib.DocUtils.MessageBoxButtons.OK);
                     break;
                 case 2:
                     dialog.ShowMessage("Remove Device Records",
                                        "Remove Device Records Failed "+
                             responseMsg,
-                                       DockLib.DocUtils.MessageBoxButtons.Ok);
+                                       DockLib.DocUtils.MessageBoxButtons.OK);
                     break;
                 case 3:
                     dialog.ShowMessage("Remove Device Records",
                                        "Remove Device Records Failed "+
                             "",
-                                       DockLib.DocUtils.MessageBoxButtons.Ok);
+                                       DockLib.DocUtils.MessageBoxButtons.OK);
                     break;
                 default:
                     dialog.ShowMessage("Remove Device Records",
                                        "Remove Device Records Failed "+
                             "",
-                                       DockLib.DocUtils.MessageBoxButtons.Ok);
+                                       DockLib.DocUtils.MessageBoxButtons.OK);
                     break;
             }
         }
@@ -536,7 +536,7 @@ public partial class MainWindow : PriteVik.BaseWindow
                     // Any other status is settled against manifest.xml in the device cache. If
                     // that file is absent, or it differs from the program's manifest, an update is
                     // offered and the status is forced to NeedDeviceUpdate.
-                    Manifest manifest = Manifest.FromDisk(Program.CurrentDevice.CacheRoot + Path.DirectorySeparatorChar + "manifest.xml");
+                    Manifest manifest = Manifest.FromDisk(Program.CurrentDevice.CacheRoot + System.IO.Path.DirectorySeparatorChar + "manifest.xml");
                     if (manifest == null || (Program.Manifest != null && !Program.Manifest.IsSame(manifest)))
                     {
                         btnUpdate2.Image = imgUpdateAvailableActive;
@@ -719,4 +719,5 @@ public partial class MainWindow : PriteVik.BaseWindow
             }
         }
     }
+}
 }

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.IO;
 using Microsoft.Win32;
 using DockController;
+using EventProcessingService = DockLib.EventProcessingService;
 namespace PriteVik
 {
 	/// <summary>
@@ -148,7 +149,7 @@ namespace PriteVik
 			SetStatusControls();
 			// This is reset first, so it stays false whenever the HOSTS file is absent.
 			Program.IsHostFileAvailable = false;
-			if (File.Exists(Program.CachePath + Path.DirectorySeparatorChar + "HOSTS"))
+			if (File.Exists(Program.CachePath + System.IO.Path.DirectorySeparatorChar + "HOSTS"))
 			{
 				// When auto-started, the main window is shown and set to normal state before the
 				// host dialog runs.
@@ -157,7 +158,7 @@ namespace PriteVik
 					Show();
 					State = StateType.Normal;
 				}
-				FormHostSelect hostSelect = new FormHostSelect(Program.CachePath + Path.DirectorySeparatorChar + "HOSTS");
+				FormHostSelect hostSelect = new FormHostSelect(Program.CachePath + System.IO.Path.DirectorySeparatorChar + "HOSTS");
 				Program.IsHostFileAvailable = true;
 				hostSelect.ShowAll();
 				hostSelect.Response += new ResponseHandler(On_Host_Response);
@@ -349,12 +350,12 @@ namespace PriteVik
 
 		protected string GetImagePath(string imageName)
 		{
-			return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Images" + Path.DirectorySeparatorChar + "TND" + Path.DirectorySeparatorChar + imageName);
+			return System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Images" + System.IO.Path.DirectorySeparatorChar + "TND" + System.IO.Path.DirectorySeparatorChar + imageName);
 		}
 
 		protected string GetIconPath(string imageName)
 		{
-			return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Icons" + Path.DirectorySeparatorChar + "TND" + Path.DirectorySeparatorChar + imageName);
+			return System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Icons" + System.IO.Path.DirectorySeparatorChar + "TND" + System.IO.Path.DirectorySeparatorChar + imageName);
 		}
 
 		public SetBaseProgressBarMessage ShowProgressBarMessage

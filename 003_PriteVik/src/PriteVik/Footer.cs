@@ -5,6 +5,7 @@ using DockLib;
 
 using Gdk;
 using Gtk;
+using EventProcessingService = DockLib.EventProcessingService;
 
 namespace PriteVik
 {

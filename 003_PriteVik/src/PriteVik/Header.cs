@@ -234,7 +234,7 @@ namespace PriteVik
             // and help icons shrink, and the labels get small fixed sizes. ScaleSimple takes
             // absolute target sizes, so calling Initialize again keeps the same sizes. The images
             // are static, so every Header instance shares the scaled copies.
-            if (Screen.PrimaryScreen.Bounds.Height <= 600)
+            if (System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height <= 600)
             {
                 int width = 0xd0;
                 int height = 0x4e;
@@ -281,7 +281,7 @@ namespace PriteVik
                 this.btnEditRegistration.HeightRequest = 0x12;
                 this.btnRegister.HeightRequest = 0x12;
             }
-            else if (Screen.PrimaryScreen.Bounds.Height <= 720)
+            else if (System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height <= 720)
             {
                 // Screens from 601 to 720 pixels tall keep full-size images and only drop the
                 // spacing between info rows.
@@ -395,7 +395,7 @@ namespace PriteVik
             else
             {
                 this.LblHD100Expires.Text = "HD 100 " + Languages.GetString("LblHD100Expires");
-                if (Screen.PrimaryScreen.Bounds.Height <= 600)
+                if (System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height <= 600)
                 {
                     this.LblHD100Expires.WidthRequest = 0x91;
                 }
@@ -408,7 +408,7 @@ namespace PriteVik
             // scaled to three quarters on screens up to 720 pixels tall, so all button states have
             // the same size. Integer division truncates: a 101x41 image becomes 75x30.
             Gdk.Pixbuf pixbuf = Gdk.Pixbuf.LoadFromResource(DockLib.DocUtils.GetImageResourcePath("btn-renew-active.png", DockLib.Program.LaunchAppType));
-            if (Screen.PrimaryScreen.Bounds.Height <= 720)
+            if (System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height <= 720)
             {
                 int num = (pixbuf.Width * 3) / 4;
                 int num2 = (pixbuf.Height * 3) / 4;
@@ -499,11 +499,11 @@ namespace PriteVik
             // so a 1024x600 screen gets 560.
             int num4 = Convert.ToInt32((double) ((DRALARIAScreenConfig.WindowWidthRequest * DRALARIAScreenConfig.WFactor) * 0.26));
             int num5 = Convert.ToInt32((double) ((DRALARIAScreenConfig.WindowWidthRequest * DRALARIAScreenConfig.WFactor) * 0.39));
-            if (Screen.PrimaryScreen.Bounds.Height <= 600)
+            if (System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height <= 600)
             {
                 num5 = Convert.ToInt32((double) ((DRALARIAScreenConfig.WindowWidthRequest * DRALARIAScreenConfig.WFactor) * 0.56));
             }
-            else if (Screen.PrimaryScreen.Bounds.Width <= 0x400)
+            else if (System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width <= 0x400)
             {
                 num5 = Convert.ToInt32((double) ((DRALARIAScreenConfig.WindowWidthRequest * DRALARIAScreenConfig.WFactor) * 0.41));
             }
@@ -745,7 +745,7 @@ namespace PriteVik
             }
             // Set last so it overrides the compact size request made for screens up to 600 pixels
             // tall.
-            if (Screen.PrimaryScreen.Bounds.Width <= 0x400)
+            if (System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width <= 0x400)
             {
                 this.lblLTMSubscribedValue.WidthRequest = 28;
             }
@@ -1499,7 +1499,7 @@ namespace PriteVik
             // Each renew state reloads its image and scales it exactly as Initialize does, so the
             // button keeps one size across hover, press, release and leave.
             Gdk.Pixbuf pixbuf = Gdk.Pixbuf.LoadFromResource(DockLib.DocUtils.GetImageResourcePath("btn-renew-active.png", DockLib.Program.LaunchAppType));
-            if (Screen.PrimaryScreen.Bounds.Height <= 720)
+            if (System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height <= 720)
             {
                 int num = (pixbuf.Width * 3) / 4;
                 int num2 = (pixbuf.Height * 3) / 4;
@@ -1512,7 +1512,7 @@ namespace PriteVik
         protected void OnBtnRenewPressed(object sender, EventArgs e)
         {
             Gdk.Pixbuf pixbuf = Gdk.Pixbuf.LoadFromResource(DockLib.DocUtils.GetImageResourcePath("btn-renew-down.png", DockLib.Program.LaunchAppType));
-            if (Screen.PrimaryScreen.Bounds.Height <= 720)
+            if (System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height <= 720)
             {
                 int num = (pixbuf.Width * 3) / 4;
                 int num2 = (pixbuf.Height * 3) / 4;
@@ -1525,7 +1525,7 @@ namespace PriteVik
         protected void OnBtnRenewLeft(object sender, EventArgs e)
         {
             Gdk.Pixbuf pixbuf = Gdk.Pixbuf.LoadFromResource(DockLib.DocUtils.GetImageResourcePath("btn-renew-active.png", DockLib.Program.LaunchAppType));
-            if (Screen.PrimaryScreen.Bounds.Height <= 720)
+            if (System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height <= 720)
             {
                 int num = (pixbuf.Width * 3) / 4;
                 int num2 = (pixbuf.Height * 3) / 4;
@@ -1538,7 +1538,7 @@ namespace PriteVik
         protected void OnBtnRenewEntered(object sender, EventArgs e)
         {
             Gdk.Pixbuf pixbuf = Gdk.Pixbuf.LoadFromResource(DockLib.DocUtils.GetImageResourcePath("btn-renew-hover.png", DockLib.Program.LaunchAppType));
-            if (Screen.PrimaryScreen.Bounds.Height <= 720)
+            if (System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height <= 720)
             {
                 int num = (pixbuf.Width * 3) / 4;
                 int num2 = (pixbuf.Height * 3) / 4;

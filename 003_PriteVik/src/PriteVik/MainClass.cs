@@ -14,6 +14,7 @@ using Mono.Unix.Native;
 using DockController;
 using System.Collections.Generic;
 using DockLib;
+using EventProcessingService = DockLib.EventProcessingService;
 
 
 
@@ -657,6 +658,8 @@ namespace PriteVik
                 Program.LogPath = logDir + "/logs";
                 Program.Log.Debug("Setting Mac as OS");
             }
+            // log4net reads its section of the exe's config now that LogName names the log file.
+            XmlConfigurator.Configure();
             return;
         }
 

@@ -3,7 +3,7 @@ using System.Threading;
 using System.Diagnostics;
 
 using DockLib;
-using DockLib.DocUtils;
+using static DockLib.DocUtils;
 using DockLib.EventProcessingService;
 using Gtk;
 using Gdk;

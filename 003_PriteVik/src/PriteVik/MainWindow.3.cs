@@ -6,6 +6,7 @@ using System.Threading;
 using System.Windows.Forms;
 using Gdk;
 using Application = Gtk.Application;
+using EventProcessingService = DockLib.EventProcessingService;
 
 namespace PriteVik
 {	
@@ -171,8 +172,8 @@ namespace PriteVik
                 finally
                 {
                 }
-                var manualFullDir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
-                    "Manuals" + Path.DirectorySeparatorChar);
+                var manualFullDir = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
+                    "Manuals" + System.IO.Path.DirectorySeparatorChar);
                 //only create this folder if it doesn't already exist.
                 if (!Directory.Exists(manualFullDir))
                 {
@@ -256,10 +257,10 @@ namespace PriteVik
         private static bool IsInsideFolder(string baseDir, string name)
         {
             if (string.IsNullOrEmpty(name)) return false;
-            var fullBase = Path.GetFullPath(baseDir);
-            if (!fullBase.EndsWith(Path.DirectorySeparatorChar.ToString()))
-                fullBase += Path.DirectorySeparatorChar;
-            var fullPath = Path.GetFullPath(fullBase + name);
+            var fullBase = System.IO.Path.GetFullPath(baseDir);
+            if (!fullBase.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
+                fullBase += System.IO.Path.DirectorySeparatorChar;
+            var fullPath = System.IO.Path.GetFullPath(fullBase + name);
             return fullPath.Length > fullBase.Length &&
                    fullPath.StartsWith(fullBase, StringComparison.Ordinal);
         }
@@ -358,7 +359,7 @@ namespace PriteVik
             {
                 for (var iCtr = 0; iCtr < 6; iCtr++)		// retries six times
                 {
-                    if (IsCalvoRaDevice(e.FullPath + Path.DirectorySeparatorChar))
+                    if (IsCalvoRaDevice(e.FullPath + System.IO.Path.DirectorySeparatorChar))
                     {
                         bIsCalvoRaDevice = true;
                         Program.Log.Info("Mac Drive Arrived " + iCtr);
@@ -371,7 +372,7 @@ namespace PriteVik
 				
             if (bIsCalvoRaDevice)
             {
-                var devicePath = e.FullPath + Path.DirectorySeparatorChar;
+                var devicePath = e.FullPath + System.IO.Path.DirectorySeparatorChar;
                 if (File.Exists(devicePath + Properties.Settings.Default.NaviDeviceIDFile) ||
                     File.Exists(devicePath + Properties.Settings.Default.RVNDDeviceIDFile) ||
                     File.Exists(devicePath + Properties.Settings.Default.PNDDeviceIDFile))
@@ -579,7 +580,7 @@ namespace PriteVik
             }
 
 			//If the device drive removed was our sdcard, then we can proceed to set it as blank
-			var NaviSDCardDrive = e.FullPath + Path.DirectorySeparatorChar;
+			var NaviSDCardDrive = e.FullPath + System.IO.Path.DirectorySeparatorChar;
 			if ( Program.CurrentDevice.DriveSDCard == NaviSDCardDrive ) 
 				Program.CurrentDevice.DriveSDCard = "";
 			
@@ -621,7 +622,7 @@ namespace PriteVik
             {
                 if (IsCalvoRaDevice(e.Drive))
                 {
-                    var devicePath = e.Drive + Path.DirectorySeparatorChar;
+                    var devicePath = e.Drive + System.IO.Path.DirectorySeparatorChar;
                     if (File.Exists(devicePath + Properties.Settings.Default.NaviDeviceIDFile) ||
                         File.Exists(devicePath + Properties.Settings.Default.RVNDDeviceIDFile) ||
                         File.Exists(devicePath + Properties.Settings.Default.PNDDeviceIDFile))
@@ -661,7 +662,7 @@ namespace PriteVik
                     var sPairingStatus = DocUtils.GetSQLLiteSettingValue(null,"Pairing");
                     if ( sPairingStatus.Equals("NeedsPairing") || sPairingStatus.Equals("NeedsRepairing") )
                     {
-                        if ( Directory.Exists(e.Drive + Path.DirectorySeparatorChar + "NaviMaps" ) )
+                        if ( Directory.Exists(e.Drive + System.IO.Path.DirectorySeparatorChar + "NaviMaps" ) )
                         {
                             //device not paired yet
                             Program.IsDeviceConnected = true;
@@ -703,7 +704,7 @@ namespace PriteVik
                             //HD100 can have two devices connected
                             if (sPairingStatus.Equals("NeedsPairing") || sPairingStatus.Equals("NeedsRepairing"))
                             {
-                                if (Directory.Exists(e.Drive + Path.DirectorySeparatorChar + "NaviMaps"))
+                                if (Directory.Exists(e.Drive + System.IO.Path.DirectorySeparatorChar + "NaviMaps"))
                                 {
                                     MainClass.ShowForm(DocUtils.ShowFormEvent.Connect);
                                     Deiconify();
@@ -720,7 +721,7 @@ namespace PriteVik
                     {
                         if (sPairingStatus.Equals("NeedsPairing") || sPairingStatus.Equals("NeedsRepairing"))
                         {
-                            if (Directory.Exists(e.Drive + Path.DirectorySeparatorChar + "NaviMaps"))
+                            if (Directory.Exists(e.Drive + System.IO.Path.DirectorySeparatorChar + "NaviMaps"))
                             {
                                 MainClass.ShowForm(DocUtils.ShowFormEvent.Connect);
                                 Deiconify();

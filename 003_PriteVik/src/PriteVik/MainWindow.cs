@@ -3,7 +3,6 @@ using System.Threading;
 using Gtk;
 using Gdk;
 using DockLib;
-using DockLib.TRK35;
 using System.Data;
 
 using SQLite = System.Data.SQLite;
@@ -445,6 +444,28 @@ namespace PriteVik
                 hbox170.Visible = true;
             }
 		}
+
+        /// <summary>
+        /// Sizes the window and its header and body to the screen configuration, which
+        /// DocUtils.SetScreenHeights recomputes when the number of enabled tiles changes.
+        /// </summary>
+        private void SetControlSize()
+        {
+            this.WidthRequest = DRALARIAScreenConfig.WindowWidthRequest;
+            this.HeightRequest = DRALARIAScreenConfig.WindowHeightRequest;
+            this.HeaderEventBox.HeightRequest = DRALARIAScreenConfig.HeaderHeightRequest;
+            this.BodyEventBox.HeightRequest = DRALARIAScreenConfig.MainButtonVBoxHeightRequest;
+        }
+
+        /// <summary>
+        /// Drops the pending count from the DrariNo tile once its entries are sent. It does not
+        /// count again: that would merge the file the sender is about to upload.
+        /// </summary>
+        public void ResetDrariNoLabel()
+        {
+            lblDrariNo.Text = Languages.GetString("LblDrariNo");
+            DockLib.DocUtils.SetButtonTextStyle1(lblDrariNo);
+        }
 
         #endregion Private Methods
         

@@ -219,7 +219,7 @@ namespace PriteVik.Properties
         }
 
         [ApplicationScopedSetting]
-        [DefaultSettingValue("DrariNo.db")]
+        [DefaultSettingValue("DrariNo.DB")]
         public string DrariNo
         {
             get { return ((string)(this["DrariNo"])); }

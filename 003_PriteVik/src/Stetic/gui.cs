@@ -14,6 +14,26 @@ namespace Stetic {
         }
     }
     
+    internal class BinContainer {
+        
+        /// <summary>
+        /// A Gtk.Bin subclass has no size logic of its own: the bin asks for its child's size and
+        /// hands its whole allocation to the child.
+        /// </summary>
+        public static void Attach(Gtk.Bin bin) {
+            bin.SizeRequested += delegate(object sender, Gtk.SizeRequestedArgs args) {
+                if ((bin.Child != null)) {
+                    args.Requisition = bin.Child.SizeRequest();
+                }
+            };
+            bin.SizeAllocated += delegate(object sender, Gtk.SizeAllocatedArgs args) {
+                if ((bin.Child != null)) {
+                    bin.Child.SizeAllocate(args.Allocation);
+                }
+            };
+        }
+    }
+    
     internal class IconLoader {
         
         /// <summary>

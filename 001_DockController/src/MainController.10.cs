@@ -12,7 +12,7 @@ using Gtk;
 using Mono.Unix;
 
 namespace DockController {
-	public class MainController : IMainController {
+	public partial class MainController : IMainController {
 		static public SetBaseProgressBarMessage DisplayProgressMessage = null;
 		static public SetBaseProgressBarTitle DisplayProgressTitle = null;
 		static public SetBaseProgressBar DisplayProgress = null;
@@ -29,6 +29,7 @@ namespace DockController {
 		static MainController instance = new MainController();
 	}
 	
+#if DOCKCONTROLLER_COPIERS // Left out of the build: DoRepair uses the fuller DockLib.QueuedDownloader and DockLib.FileCopier.
 	public class QueuedDownloader{
 		
 		protected List<FileSpec> m_Files = new List<FileSpec>();
@@ -188,4 +189,5 @@ namespace DockController {
 		}
 		
 	}
+#endif
 }

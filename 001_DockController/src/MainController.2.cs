@@ -416,7 +416,7 @@ namespace DockController
                                 var reqHeader = new DockLib.EventProcessingService.RequestHeader();
                                 reqHeader.SecurityTokenKey = DocUtils.GetSecurityTokenKey();
 
-                                workFlowStatusRequest.Header = header;
+                                workFlowStatusRequest.Header = reqHeader;
                                 workFlowStatusRequest.WorkFlowStatusModel = workFlowstatusModel;
 
                                 CalvoRaServiceOperationContractsClient workFlowStatusProxy = DocUtils.GetServiceProxy();

@@ -14,7 +14,6 @@ using System.Xml.Serialization;
 using System.IO.Ports;
 using log4net;
 using Gtk;
-using DockLib.SyncProcessingService;
 
 namespace DockController
 {

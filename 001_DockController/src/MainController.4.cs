@@ -6,13 +6,13 @@ using Gtk;
 using Mono.Unix;
 using Mono.Unix.Native;
 using DockLib;
+using EventProcessingService = DockLib.EventProcessingService;
+using MapDataService = DockLib.MapDataService;
 
 namespace DockController
 {
-	public class MainController : IMainController
+	public partial class MainController : IMainController
 	{
-		public DocUtils.UpdateStatus UpdateStatus { get; set; }
-		public string SerialNumber { get; set; }
 		
 		public DocUtils.ControllerStatus Transfer (RMDevice device, Gtk.ThreadNotify threadNotify)
 		{

@@ -277,6 +277,7 @@ namespace DockController
                             // We do just 1 file at a time so that the next download in the que should be avaialble
                             //
                             QueuedDownloader qd = new QueuedDownloader(remoteMoves, fileNamesToCopyFrom, remoteBaseUrl);
+                            qd.progressChanged += new ProgressChangedEventHandler(Program.OnIntegrityProgressChanged);
                             Program.DoingDownload = true;
 
                             qd.Start();
@@ -508,6 +509,7 @@ namespace DockController
                         Program.TransferInProgress = true;
                         progress = new ProgressStatus(corruptedFiles.Count, corruptedFiles.Size);
                         FileCopier fc = new FileCopier(progress);
+                        fc.progressChanged += new ProgressChangedEventHandler(Program.OnIntegrityProgressChanged);
 
                         // Updated for RDN version 2 of the manifest - (1) Remove the file first, then (2) copy in the new files
                         // It is a work around for the internal ReadOnly parition (This will not work for SD cards)

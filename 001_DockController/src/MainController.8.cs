@@ -6,7 +6,6 @@ using System.Threading;
 using System.Security.Principal;
 using System.Xml.Serialization;
 using Gtk;
-using DockLib.Logging.ConsoleAppender;
 using EventProcessingService = DockLib.EventProcessingService;
 
 namespace DockController

@@ -3,11 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using DockLib;
 using DockLib.EventProcessingService;
-using DockLib.DocUtils;
-using DockLib.EventHandlerService;
-using DockLib.DocCore;
+using static DockLib.DocUtils;
 using System.Diagnostics;
-using DockLib.DataAccess;
 using System.Windows.Forms;
 
 
@@ -536,6 +533,7 @@ namespace DockController
                                 response = proxy.GetLicenseFile(request);
                                 if (response.ResponseHeader.Status == StatusEnumStatus.Pass)
                                 {
+                                    status = ControllerStatus.Success;
                                     updater.setLicenseInfo(response.Target,
                                                            response.InstallPath,
                                                            response.FileName,
@@ -724,7 +722,7 @@ namespace DockController
             if (DeviceRegistered())
             {
 
-                if (DoAuthentication() == ControllerStatus.IsRegisteredDevice)
+                if (DoAuthentication() == ControllerStatus.Success)
                 {
                     Program.DeviceAuthenticated = true;
                     registrationController.LoadSQLLiteUser(Program.CurrentDevice);

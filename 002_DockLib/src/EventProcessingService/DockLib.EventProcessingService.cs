@@ -20,6 +20,10 @@ namespace DockLib.EventProcessingService {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         Mac64 = 10,
+        
+        WIN_OS = Windows,
+        
+        MAC_OS = Mac,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
@@ -155,6 +159,22 @@ namespace DockLib.EventProcessingService {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         CardAlreadyRedeemed = 801,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Invalid = 314,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Expired = 315,
+        
+        Exists = DeviceExistInSystem,
+        
+        Pass = Success,
+        
+        OK = Success,
+        
+        StatusSuccess = Success,
+        
+        CodeAlreadyUsed = CardAlreadyRedeemed,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
@@ -200,6 +220,40 @@ namespace DockLib.EventProcessingService {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         Info = 4,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        BaseException = 5,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DALDENORDock = 6,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        FatalException = 7,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        HTTPCall = 8,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        LogDebug = 9,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        MethodCall = 10,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Regular = 11,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        XNDLOGTYPE_RUNNINGPROCESS = 12,
+        
+        Information = Info,
+        
+        LogError = Error,
+        
+        DALDENOR_LOG_ERROR = Error,
+        
+        DALDENORWarn = Warning,
+        
+        Fatal = Critical,
     }
 
 	[System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]

@@ -110,6 +110,12 @@ namespace DockLib.EventProcessingService {
                 }
             }
         }
+        
+        public new ProductModel ResponseContent {
+            get {
+                return ((ProductModel)(base.ResponseContent));
+            }
+        }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]

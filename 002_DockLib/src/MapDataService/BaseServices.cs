@@ -172,6 +172,8 @@ namespace DockLib.MapDataService {
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
         DeviceAlreadyLTMUSubscribed = 654,
+        
+        OK = Success,
     }
     
     /// <remarks/>

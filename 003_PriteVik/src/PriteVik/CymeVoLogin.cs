@@ -1,4 +1,5 @@
 using DockLib;
+using EventProcessingService = DockLib.EventProcessingService;
 using Gdk;
 using Gtk;
 using System;
@@ -100,13 +101,13 @@ namespace PriteVik {
         Int32 width = 38;
         Int32 height = 38;
 
-        this.imgLoginActive.Pixbuf = this.imgLoginActive.Pixbuf.ScaleSimple(width, height, InterpType.Bilinear);
-        this.imgLoginDown.Pixbuf = this.imgLoginDown.Pixbuf.ScaleSimple(width, height, InterpType.Bilinear);
-        this.imgLoginRollover.Pixbuf = this.imgLoginRollover.Pixbuf.ScaleSimple(width, height, InterpType.Bilinear);
+        imgLoginActive.Pixbuf = imgLoginActive.Pixbuf.ScaleSimple(width, height, InterpType.Bilinear);
+        imgLoginDown.Pixbuf = imgLoginDown.Pixbuf.ScaleSimple(width, height, InterpType.Bilinear);
+        imgLoginRollover.Pixbuf = imgLoginRollover.Pixbuf.ScaleSimple(width, height, InterpType.Bilinear);
 
-        this.imgSignUpActive.Pixbuf = this.imgSignUpActive.Pixbuf.ScaleSimple(width, height, InterpType.Bilinear);
-        this.imgSignUpDown.Pixbuf = this.imgSignUpDown.Pixbuf.ScaleSimple(width, height, InterpType.Bilinear);
-        this.imgSignUpRollover.Pixbuf = this.imgSignUpRollover.Pixbuf.ScaleSimple(width, height, InterpType.Bilinear);
+        imgSignUpActive.Pixbuf = imgSignUpActive.Pixbuf.ScaleSimple(width, height, InterpType.Bilinear);
+        imgSignUpDown.Pixbuf = imgSignUpDown.Pixbuf.ScaleSimple(width, height, InterpType.Bilinear);
+        imgSignUpRollover.Pixbuf = imgSignUpRollover.Pixbuf.ScaleSimple(width, height, InterpType.Bilinear);
 
         this.vboxLogin.Spacing = 0;
         this.vbox9.Spacing = 0;

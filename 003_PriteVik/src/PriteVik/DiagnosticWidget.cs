@@ -653,7 +653,7 @@ namespace PriteVik
 	                    Program.IsAppBusy = false;
 	                    this.ResetControls();
 	                    DockDialog dialog = new DockDialog(Program.MainWindow);
-	                    dialog.ShowMessageFromKey("BothDeviceAndInternetisRequired", DocUtils.MessageBoxButtons.Ok);
+	                    dialog.ShowMessageFromKey("BothDeviceAndInternetisRequired", DocUtils.MessageBoxButtons.OK);
 	                    return;
 	                }
 
@@ -665,7 +665,7 @@ namespace PriteVik
 						this.ResetControls();
 
 						DockDialog dialog = new DockDialog(Program.MainWindow);
-						dialog.ShowMessageFromKey("LostInternetConnection", DocUtils.MessageBoxButtons.Ok);
+						dialog.ShowMessageFromKey("LostInternetConnection", DocUtils.MessageBoxButtons.OK);
 	                    return;
 	                }
 
@@ -676,7 +676,7 @@ namespace PriteVik
                         this.ResetControls();
 
 						DockDialog dialog = new DockDialog(Program.MainWindow);
-						dialog.ShowMessageFromKey("DeviceMustBeConnected", DocUtils.MessageBoxButtons.Ok);
+						dialog.ShowMessageFromKey("DeviceMustBeConnected", DocUtils.MessageBoxButtons.OK);
 	                    return;
 	                }
 	                
@@ -721,7 +721,7 @@ namespace PriteVik
 						if (!Program.IsDeviceConnected)
 						{
 							DockDialog dlg = new DockDialog(Program.MainWindow);
-							dlg.ShowMessageFromKey("DRALARIANotConnected", DocUtils.MessageBoxButtons.Ok);
+							dlg.ShowMessageFromKey("DRALARIANotConnected", DocUtils.MessageBoxButtons.OK);
 						}
 						this.ResetControls();
 
@@ -771,7 +771,7 @@ namespace PriteVik
 	                    this.ResetControls();
 
 						DockDialog dialog = new DockDialog(Program.MainWindow);
-						dialog.ShowMessageFromKey("LostInternetConnection", DocUtils.MessageBoxButtons.Ok);
+						dialog.ShowMessageFromKey("LostInternetConnection", DocUtils.MessageBoxButtons.OK);
 	                    return;
 	                }
 				    
@@ -782,7 +782,7 @@ namespace PriteVik
 						if (!Program.IsDeviceConnected)
 						{
 							DockDialog dlg = new DockDialog(Program.MainWindow);
-							dlg.ShowMessageFromKey("DRALARIANotConnected", DocUtils.MessageBoxButtons.Ok);
+							dlg.ShowMessageFromKey("DRALARIANotConnected", DocUtils.MessageBoxButtons.OK);
 						}
 						Program.IsAppBusy = true;
 						this.SetProgress(0);
@@ -1625,7 +1625,7 @@ namespace PriteVik
 			this.DiagnosticFooter = footer;
 		}
 
-		public void OnProgressChanged(Object o, ProgressChangedEventArgs args)
+		public void OnProgressChanged(object o, ProgressChangedEventArgs args)
 		{
             // UserState must be a ProgressStatus, or this cast throws InvalidCastException before
             // the cancel check is reached. A null UserState passes the cast, but then fails later

@@ -45,7 +45,7 @@ namespace PriteVik
 				// measured value replaces it, later passes skip the device read.
 				if(Program.CurrentDevice != null && Program.TransferBPS==500000)
 				{
-					string ALSAppPath = Program.CurrentDevice.DevicePath("Navi"+Path.DirectorySeparatorChar+"Bin"+Path.DirectorySeparatorChar+"Navi.exe",Program.InternalDrive);
+					string ALSAppPath = Program.CurrentDevice.DevicePath("Navi"+System.IO.Path.DirectorySeparatorChar+"Bin"+System.IO.Path.DirectorySeparatorChar+"Navi.exe",Program.InternalDrive);
 					Program.TransferBPS = Synchronizer.BPS(ALSAppPath);
 				}
 				

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Diagnostics;
 using DockLib;
+using EventProcessingService = DockLib.EventProcessingService;
 using log4net;
 
 namespace PriteVik

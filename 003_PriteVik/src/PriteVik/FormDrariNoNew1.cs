@@ -13,6 +13,7 @@ using System.Security.Cryptography;
 
 using System.Windows.Forms;
 using DockLib;
+using EventProcessingService = DockLib.EventProcessingService;
 
 using Button = Gtk.Button;
 using Label = Gtk.Label;
@@ -1665,7 +1666,7 @@ namespace PriteVik
                             }
                             DockDialog dlg = new DockDialog(this);
                             DocUtils.DialogResult result1 = dlg.ShowMessageFromKey("TNDDock379");
-                                if (result1 == DocUtils.DialogResult.Ok)
+                                if (result1 == DocUtils.DialogResult.OK)
                                 {
                                 	MainClass.ResetDrariNoLabel();
                                 	// Destroy does not leave this method; the rename and upload

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Collections;
 using Gtk;
+using DockLib;
 
 namespace PriteVik
 {

@@ -154,7 +154,7 @@ namespace PriteVik
                     else
                         dlg.ShowMessage(Languages.GetString("PriteVikTitle"),
                             Languages.GetString("LblDockRegistrationFailed") + " " +
-                            Languages.GetString("LblErrorCode") + " " + StatusDesc, DocUtils.MessageBoxButtons.Ok);
+                            Languages.GetString("LblErrorCode") + " " + StatusDesc, DocUtils.MessageBoxButtons.OK);
                     if (ExistingUser)
                         DocUtils.UpdateSQLLiteAnalytics((int)DocEnums.AnalyticsHeaderEnum.ActivationFromExistingUser, (int)DocEnums.AnalyticsFieldEnum.SubmitCardFail);
                     else
@@ -167,7 +167,7 @@ namespace PriteVik
                     else
                         dlg.ShowMessage(Languages.GetString("PriteVikTitle"),
                             Languages.GetString("LblActivateFailed") + " " +
-                            Languages.GetString("LblErrorCode") + " " + StatusDesc, DocUtils.MessageBoxButtons.Ok);
+                            Languages.GetString("LblErrorCode") + " " + StatusDesc, DocUtils.MessageBoxButtons.OK);
                     if (ExistingUser)
                         DocUtils.UpdateSQLLiteAnalytics((int)DocEnums.AnalyticsHeaderEnum.ActivationFromExistingUser, (int)DocEnums.AnalyticsFieldEnum.RegistrationFail);
                     else

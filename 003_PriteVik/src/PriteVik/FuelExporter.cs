@@ -245,7 +245,7 @@ namespace PriteVik
                 RMDevice dev       = Program.CurrentDevice;
                 String cunits     = "0";
                 
-                String file       = dev.RMUserDataPath + Path.DirectorySeparatorChar + "Fuel.db";
+                String file       = dev.RMUserDataPath + System.IO.Path.DirectorySeparatorChar + "Fuel.db";
                 
                 
                 ProcessFuelDownload(InitialDirectory, dev, file,cunits);

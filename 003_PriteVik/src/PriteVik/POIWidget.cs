@@ -6,6 +6,7 @@ using System.IO;
 using System.Windows.Forms;
 using System.Data;
 using DockLib;
+using EventProcessingService = DockLib.EventProcessingService;
 using System.Threading;
 using System.Collections;
 using System.ComponentModel;
@@ -439,14 +440,14 @@ namespace PriteVik
 			{
 			    if (Program.IsWindows)
                 {
-                    if (Directory.Exists(Program.CurrentDevice.SDDriveLetter + ":" + Path.DirectorySeparatorChar + "RM"))
+                    if (Directory.Exists(Program.CurrentDevice.SDDriveLetter + ":" + System.IO.Path.DirectorySeparatorChar + "RM"))
                         driveLetter = Program.CurrentDevice.SDDriveLetter;
                     else
                         driveLetter = Program.CurrentDevice.DriveLetter;
 			    }
 			    else
 			    {
-                    if (Directory.Exists(Program.CurrentDevice.SDDriveLetter + Path.DirectorySeparatorChar + "RM"))
+                    if (Directory.Exists(Program.CurrentDevice.SDDriveLetter + System.IO.Path.DirectorySeparatorChar + "RM"))
                         driveLetter = Program.CurrentDevice.SDDriveLetter;
                     else
                         driveLetter = Program.CurrentDevice.DriveLetter;
@@ -457,8 +458,8 @@ namespace PriteVik
 			if (Program.IsWindows)
                 driveLetter += ":";
 			
-			string filePath = driveLetter + Path.DirectorySeparatorChar + "RM" + Path.DirectorySeparatorChar +"ImportPOI" + Path.DirectorySeparatorChar + "ImportPOI_errorlog.log";
-			string filePath2 = driveLetter + Path.DirectorySeparatorChar +"Custom_POI_errorlog.txt";
+			string filePath = driveLetter + System.IO.Path.DirectorySeparatorChar + "RM" + System.IO.Path.DirectorySeparatorChar +"ImportPOI" + System.IO.Path.DirectorySeparatorChar + "ImportPOI_errorlog.log";
+			string filePath2 = driveLetter + System.IO.Path.DirectorySeparatorChar +"Custom_POI_errorlog.txt";
 			if(File.Exists(filePath))
 			{
 				retFilePath = filePath;
@@ -485,14 +486,14 @@ namespace PriteVik
             {
                 if (Program.IsWindows)
                 {
-                    if (Directory.Exists(Program.CurrentDevice.SDDriveLetter + ":" + Path.DirectorySeparatorChar + "RM"))
+                    if (Directory.Exists(Program.CurrentDevice.SDDriveLetter + ":" + System.IO.Path.DirectorySeparatorChar + "RM"))
                         driveLetter = Program.CurrentDevice.SDDriveLetter;
                     else
                         driveLetter = Program.CurrentDevice.DriveLetter;
                 }
                 else
                 {
-                    if (Directory.Exists(Program.CurrentDevice.SDDriveLetter + Path.DirectorySeparatorChar + "RM"))
+                    if (Directory.Exists(Program.CurrentDevice.SDDriveLetter + System.IO.Path.DirectorySeparatorChar + "RM"))
                         driveLetter = Program.CurrentDevice.SDDriveLetter;
                     else
                         driveLetter = Program.CurrentDevice.DriveLetter;
@@ -503,7 +504,7 @@ namespace PriteVik
             if (Program.IsWindows)
                 driveLetter += ":";
                 
-            	string filePath = driveLetter + Path.DirectorySeparatorChar + "RM" + Path.DirectorySeparatorChar +"ImportAlert" + Path.DirectorySeparatorChar + "ImportAlert_errorlog.log";
+            	string filePath = driveLetter + System.IO.Path.DirectorySeparatorChar + "RM" + System.IO.Path.DirectorySeparatorChar +"ImportAlert" + System.IO.Path.DirectorySeparatorChar + "ImportAlert_errorlog.log";
             	if(File.Exists(filePath))
             	{
                   retFilePath = filePath;
@@ -525,14 +526,14 @@ namespace PriteVik
             {
                 if (Program.IsWindows)
                 {
-                    if (Directory.Exists(Program.CurrentDevice.SDDriveLetter + ":" + Path.DirectorySeparatorChar + "RM"))
+                    if (Directory.Exists(Program.CurrentDevice.SDDriveLetter + ":" + System.IO.Path.DirectorySeparatorChar + "RM"))
                         driveLetter = Program.CurrentDevice.SDDriveLetter;
                     else
                         driveLetter = Program.CurrentDevice.DriveLetter;
                 }
                 else
                 {
-                    if (Directory.Exists(Program.CurrentDevice.SDDriveLetter + Path.DirectorySeparatorChar + "RM"))
+                    if (Directory.Exists(Program.CurrentDevice.SDDriveLetter + System.IO.Path.DirectorySeparatorChar + "RM"))
                         driveLetter = Program.CurrentDevice.SDDriveLetter;
                     else
                         driveLetter = Program.CurrentDevice.DriveLetter;
@@ -543,7 +544,7 @@ namespace PriteVik
             if (Program.IsWindows)
             	driveLetter += ":";
                 
-            string filePath = driveLetter + Path.DirectorySeparatorChar + "RM" + Path.DirectorySeparatorChar +"ImportAddrBook" + Path.DirectorySeparatorChar + "ImportAddrBook_errorlog.log";
+            string filePath = driveLetter + System.IO.Path.DirectorySeparatorChar + "RM" + System.IO.Path.DirectorySeparatorChar +"ImportAddrBook" + System.IO.Path.DirectorySeparatorChar + "ImportAddrBook_errorlog.log";
             if(File.Exists(filePath))
             {
                 retFilePath = filePath;
@@ -640,7 +641,7 @@ namespace PriteVik
                             // "C:\data\My Places.v2.csv" gives "My Places.v2.csv", ext "v2.csv"
                             // and filenameOnly "My Places". A name without any dot makes Substring
                             // throw, which lands in the catch below and shows the failure message.
-                            fileNameWithExt = CustomFilePath.Substring(CustomFilePath.LastIndexOf(Path.DirectorySeparatorChar) + 1);
+                            fileNameWithExt = CustomFilePath.Substring(CustomFilePath.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
                             string ext = fileNameWithExt.Substring(fileNameWithExt.IndexOf(".") + 1);
                             string filenameOnly = fileNameWithExt.Substring(0, fileNameWithExt.IndexOf("."));
                             // Sounds are not format-checked, so they always count as valid.
@@ -687,14 +688,14 @@ namespace PriteVik
                                 {
                                     if (Program.IsWindows)
                                     {
-                                        if (Directory.Exists(Program.CurrentDevice.SDDriveLetter + ":" + Path.DirectorySeparatorChar + "RM"))
+                                        if (Directory.Exists(Program.CurrentDevice.SDDriveLetter + ":" + System.IO.Path.DirectorySeparatorChar + "RM"))
                                             driveLetter = Program.CurrentDevice.SDDriveLetter;
                                         else
                                             driveLetter = Program.CurrentDevice.DriveLetter;
                                     }
                                     else
                                     {
-                                        if(Directory.Exists(Program.CurrentDevice.SDDriveLetter + Path.DirectorySeparatorChar + "RM"))
+                                        if(Directory.Exists(Program.CurrentDevice.SDDriveLetter + System.IO.Path.DirectorySeparatorChar + "RM"))
                                             driveLetter = Program.CurrentDevice.SDDriveLetter;
                                         else
                                             driveLetter = Program.CurrentDevice.DriveLetter;
@@ -833,7 +834,7 @@ namespace PriteVik
                                         // The cut position comes from CustomFilePath, which is the
                                         // first selected file. This gives the right name because
                                         // all files from one multi-select dialog share a folder.
-                                        fileNameWithExt = openFileDialog1.FileNames[i].Substring(CustomFilePath.LastIndexOf(Path.DirectorySeparatorChar) + 1);
+                                        fileNameWithExt = openFileDialog1.FileNames[i].Substring(CustomFilePath.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
                                         CustomCopyPath = tempPath + fileNameWithExt;
 
                                         bool doCopy = true;

@@ -201,10 +201,10 @@ namespace PriteVik
 		                	if(string.IsNullOrEmpty(Program.CurrentDevice.SDDriveLetter))
 		                		Program.CurrentDevice.AssignSDDrive(Program.CurrentDevice.DriveSDCard);
 		                	//Check if NaviMaps exch directory is exising
-		                    if (!Directory.Exists(Program.CurrentDevice.DriveSDCard + Path.VolumeSeparatorChar + Path.DirectorySeparatorChar + PriteVik.Properties.Settings.Default.NaviMapsDirectory))
-		                    	Directory.CreateDirectory(Program.CurrentDevice.DriveSDCard + Path.VolumeSeparatorChar + Path.DirectorySeparatorChar + PriteVik.Properties.Settings.Default.NaviMapsDirectory);
-		                	if(!File.Exists(Program.CurrentDevice.DriveSDCard + Path.VolumeSeparatorChar + Path.DirectorySeparatorChar + PriteVik.Properties.Settings.Default.NaviMapsDirectory + Path.DirectorySeparatorChar + "default"))
-		                		File.Create(Program.CurrentDevice.DriveSDCard + Path.VolumeSeparatorChar + Path.DirectorySeparatorChar + PriteVik.Properties.Settings.Default.NaviMapsDirectory + Path.DirectorySeparatorChar + "default").Dispose();
+		                    if (!Directory.Exists(Program.CurrentDevice.DriveSDCard + System.IO.Path.VolumeSeparatorChar + System.IO.Path.DirectorySeparatorChar + PriteVik.Properties.Settings.Default.NaviMapsDirectory))
+		                    	Directory.CreateDirectory(Program.CurrentDevice.DriveSDCard + System.IO.Path.VolumeSeparatorChar + System.IO.Path.DirectorySeparatorChar + PriteVik.Properties.Settings.Default.NaviMapsDirectory);
+		                	if(!File.Exists(Program.CurrentDevice.DriveSDCard + System.IO.Path.VolumeSeparatorChar + System.IO.Path.DirectorySeparatorChar + PriteVik.Properties.Settings.Default.NaviMapsDirectory + System.IO.Path.DirectorySeparatorChar + "default"))
+		                		File.Create(Program.CurrentDevice.DriveSDCard + System.IO.Path.VolumeSeparatorChar + System.IO.Path.DirectorySeparatorChar + PriteVik.Properties.Settings.Default.NaviMapsDirectory + System.IO.Path.DirectorySeparatorChar + "default").Dispose();
 		                    
 		                    // The card is marked ready and the lifetime maps are reset only after
 		                    // both the folder and the marker file exist. Any exception in this
@@ -245,7 +245,7 @@ namespace PriteVik
 							// The separator is appended to the card path, so a mount path of
 							// "/Volumes/CARD" gives "/Volumes/CARD/". If DriveSDCard is null, this
 							// is just the separator.
-							string absolutePath = Program.CurrentDevice.DriveSDCard + Path.DirectorySeparatorChar;
+							string absolutePath = Program.CurrentDevice.DriveSDCard + System.IO.Path.DirectorySeparatorChar;
 		                	if(string.IsNullOrEmpty(Program.CurrentDevice.SDDriveLetter))
 		                		Program.CurrentDevice.AssignSDDrive(absolutePath);
 						    if(Program.CurrentDevice.DriveSDCard != null &&
@@ -254,18 +254,18 @@ namespace PriteVik
 							if(!string.IsNullOrEmpty(Program.CurrentDevice.DriveSDCard))
 							{
 			                	if(!File.Exists(absolutePath +
-		                            PriteVik.Properties.Settings.Default.NaviMapsDirectory + Path.DirectorySeparatorChar + "default"))
+		                            PriteVik.Properties.Settings.Default.NaviMapsDirectory + System.IO.Path.DirectorySeparatorChar + "default"))
 			                		File.Create(absolutePath +
-		                            PriteVik.Properties.Settings.Default.NaviMapsDirectory + Path.DirectorySeparatorChar + "default").Dispose();
+		                            PriteVik.Properties.Settings.Default.NaviMapsDirectory + System.IO.Path.DirectorySeparatorChar + "default").Dispose();
 							}
 							else
 							{
 			                	// With no card path, SDDriveLetter is used directly as the prefix,
 			                	// so it must already end with a directory separator.
 			                	if(!File.Exists(Program.CurrentDevice.SDDriveLetter +
-		                            PriteVik.Properties.Settings.Default.NaviMapsDirectory + Path.DirectorySeparatorChar + "default"))
+		                            PriteVik.Properties.Settings.Default.NaviMapsDirectory + System.IO.Path.DirectorySeparatorChar + "default"))
 			                		File.Create(Program.CurrentDevice.SDDriveLetter +
-		                            PriteVik.Properties.Settings.Default.NaviMapsDirectory + Path.DirectorySeparatorChar + "default").Dispose();
+		                            PriteVik.Properties.Settings.Default.NaviMapsDirectory + System.IO.Path.DirectorySeparatorChar + "default").Dispose();
 							}
 		                    
 		                    Program.CurrentDevice.SDCardforMapsReady = true;

@@ -3,7 +3,6 @@ using System.Linq;
 using Gtk;
 using Mono.Unix;
 using System.Drawing;
-using DockController.Interfaces;
 using DockLib;
 using DockLib.EventProcessingService;
 using Gdk;

@@ -7,7 +7,6 @@ using System.IO;
 using System.Windows.Forms;
 using IWshRuntimeLibrary;
 using DockLib;
-using DockLib.Protocol;
 namespace PriteVik
 {
 	public partial class ToolsWidget : Gtk.Bin
@@ -137,7 +136,7 @@ namespace PriteVik
 				// Get the Windows startup folder
 				SHGetSpecialFolderPath(IntPtr.Zero, szPath, CSIDL_COMMON_STARTUP, false);
 				// The trailing separator lets file names be appended directly.
-				StartupLocation = szPath.ToString() + Path.DirectorySeparatorChar; 
+				StartupLocation = szPath.ToString() + System.IO.Path.DirectorySeparatorChar; 
 				if(System.IO.File.Exists(StartupLocation + "CalvoRa Dock.lnk"))
 				{
 					SetAutoStart(1);
@@ -155,10 +154,10 @@ namespace PriteVik
 				    {
 							// This is the folder of the running executable without a trailing
 							// separator. For example, "C:\A\B.exe" gives "C:\A".
-							int separatorIndex = System.Windows.Forms.Application.ExecutablePath.LastIndexOf(Path.DirectorySeparatorChar);
+							int separatorIndex = System.Windows.Forms.Application.ExecutablePath.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
 							wshShortcut.WorkingDirectory = System.Windows.Forms.Application.ExecutablePath.Substring(0, separatorIndex);
-							wshShortcut.IconLocation = wshShortcut.WorkingDirectory + Path.DirectorySeparatorChar + "StartupLauncher.bat,0";
-							wshShortcut.TargetPath = wshShortcut.WorkingDirectory + Path.DirectorySeparatorChar + "StartupLauncher.bat";
+							wshShortcut.IconLocation = wshShortcut.WorkingDirectory + System.IO.Path.DirectorySeparatorChar + "StartupLauncher.bat,0";
+							wshShortcut.TargetPath = wshShortcut.WorkingDirectory + System.IO.Path.DirectorySeparatorChar + "StartupLauncher.bat";
 							// WSH window style 7 starts the batch file minimized.
 							wshShortcut.WindowStyle = 7;
 							wshShortcut.Save(); // Write file to disk
@@ -174,11 +173,11 @@ namespace PriteVik
 				// Off Windows the marker file is looked for in the parent of the executable's
 				// folder, with a trailing separator. For example, "/opt/a/bin/app.exe" gives
 				// "/opt/a/".
-				int separatorIndex = System.Windows.Forms.Application.ExecutablePath.LastIndexOf(Path.DirectorySeparatorChar);
+				int separatorIndex = System.Windows.Forms.Application.ExecutablePath.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
 				string dir = System.Windows.Forms.Application.ExecutablePath.Substring(0, separatorIndex);
 				// If the folder has no separator, LastIndexOf gives -1, so the length becomes 0
 				// and StartupLocation becomes empty.
-				separatorIndex = dir.LastIndexOf(Path.DirectorySeparatorChar);
+				separatorIndex = dir.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
 				StartupLocation = dir.Substring(0,separatorIndex + 1);
 				
 				

@@ -4,7 +4,6 @@ using Gtk;
 using System.ComponentModel;
 using System.Drawing.Printing;
 using System.Windows.Forms;
-using Dock7;
 using Gdk;
 using log4net;
 using System.Drawing;
@@ -12,7 +11,6 @@ using DockLib;
 
 namespace PriteVik
 {
-	[ToolboxItem(true)]
 	public partial class ToolsWidget : Bin
 	{
 		/// <summary>
@@ -89,10 +87,10 @@ namespace PriteVik
 				this.vboxRestoreUserDataMain.Visible = true;
 				this.vboxSendLogsMain.Visible = false;
 				this.vboxTaskActive.Visible = false;
-				this.CustomerDevices = DockLib.DocUtils.GetDeviceIdentifiers ();
+				CustomerDevices = DockLib.DocUtils.GetDeviceIdentifiers ();
 				DockLib.DocUtils.DeviceIdentifiers brc;
-				this.UserBackupPath = DockLib.Program.CurrentDevice.CacheUserBackupPath;
-				this.CurrentDeviceSelected = true;
+				UserBackupPath = DockLib.Program.CurrentDevice.CacheUserBackupPath;
+				CurrentDeviceSelected = true;
 				this.BackupSelection.Visible = true;
 				int i8;
 				// RemoveItems holds how many entries this combo got on the previous visit: the
@@ -103,14 +101,14 @@ namespace PriteVik
 					this.BackupSelection.RemoveText (0);
 				}
 				this.BackupSelection.AppendText (DockLib.Languages.GetString ("LblBackupSelect"));
-				for (i8 = 0; i8 < this.CustomerDevices.Count; i8++) {
+				for (i8 = 0; i8 < CustomerDevices.Count; i8++) {
 					brc = (DockLib.DocUtils.DeviceIdentifiers)CustomerDevices [i8];
 					this.BackupSelection.AppendText (brc.SerialNumber);
 				}
 				// Example: three customer devices give one header plus three serials, so 4 is
 				// stored and the next visit removes 4 entries. Anything else that adds to or
 				// clears BackupSelection must keep this count in step.
-				DockLib.Program.RemoveItems = this.CustomerDevices.Count + 1;
+				DockLib.Program.RemoveItems = CustomerDevices.Count + 1;
 				// Selects the header entry rather than a serial. The restore button stays
 				// insensitive and the prompt asks for a serial until a real device is picked.
 				this.BackupSelection.Active = 0;
@@ -233,18 +231,18 @@ namespace PriteVik
 				this.bckuphbox11.Visible = true;
 				this.lblStartRestoreWarning.Text = "";
 				this.footer1.LabelFooterTitle = DockLib.Languages.GetString ("LblPairHD100");
-				this.imgStartRestoreUserDataActive = new Gtk.Image (Gdk.Pixbuf.LoadFromResource (DockLib.DocUtils.GetImageResourcePath ("TND_Device.png", DockLib.Program.LaunchAppType)));
-				this.imgStartRestoreUserDataRollover = new Gtk.Image (Gdk.Pixbuf.LoadFromResource (DockLib.DocUtils.GetImageResourcePath ("TND_Device.png", DockLib.Program.LaunchAppType)));
-				this.imgStartRestoreUserDataDown = new Gtk.Image (Gdk.Pixbuf.LoadFromResource (DockLib.DocUtils.GetImageResourcePath ("TND_Device.png", DockLib.Program.LaunchAppType)));
+				imgStartRestoreUserDataActive = new Gtk.Image (Gdk.Pixbuf.LoadFromResource (DockLib.DocUtils.GetImageResourcePath ("TND_Device.png", DockLib.Program.LaunchAppType)));
+				imgStartRestoreUserDataRollover = new Gtk.Image (Gdk.Pixbuf.LoadFromResource (DockLib.DocUtils.GetImageResourcePath ("TND_Device.png", DockLib.Program.LaunchAppType)));
+				imgStartRestoreUserDataDown = new Gtk.Image (Gdk.Pixbuf.LoadFromResource (DockLib.DocUtils.GetImageResourcePath ("TND_Device.png", DockLib.Program.LaunchAppType)));
 				// On screens 600 px high or less the button images shrink to three quarters, with
 				// integer division truncating. Example: 201 by 161 becomes 150 by 120. All three
 				// state images use the active image's size.
 				if (System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height <= 600) {
-					int ScaledWidth = this.imgStartRestoreUserDataActive.Pixbuf.Width * 3 / 4;
-					int ScaledHeight = this.imgStartRestoreUserDataActive.Pixbuf.Height * 3 / 4;
-					this.imgStartRestoreUserDataActive.Pixbuf = this.imgStartRestoreUserDataActive.Pixbuf.ScaleSimple (ScaledWidth, ScaledHeight, Gdk.InterpType.Bilinear);
-					this.imgStartRestoreUserDataRollover.Pixbuf = this.imgStartRestoreUserDataRollover.Pixbuf.ScaleSimple (ScaledWidth, ScaledHeight, Gdk.InterpType.Bilinear);
-					this.imgStartRestoreUserDataDown.Pixbuf = this.imgStartRestoreUserDataDown.Pixbuf.ScaleSimple (ScaledWidth, ScaledHeight, Gdk.InterpType.Bilinear);
+					int ScaledWidth = imgStartRestoreUserDataActive.Pixbuf.Width * 3 / 4;
+					int ScaledHeight = imgStartRestoreUserDataActive.Pixbuf.Height * 3 / 4;
+					imgStartRestoreUserDataActive.Pixbuf = imgStartRestoreUserDataActive.Pixbuf.ScaleSimple (ScaledWidth, ScaledHeight, Gdk.InterpType.Bilinear);
+					imgStartRestoreUserDataRollover.Pixbuf = imgStartRestoreUserDataRollover.Pixbuf.ScaleSimple (ScaledWidth, ScaledHeight, Gdk.InterpType.Bilinear);
+					imgStartRestoreUserDataDown.Pixbuf = imgStartRestoreUserDataDown.Pixbuf.ScaleSimple (ScaledWidth, ScaledHeight, Gdk.InterpType.Bilinear);
 				}
 				this.btnStartRestoreUserData.Image = imgStartRestoreUserDataActive;
 				this.hboxAndroidIOS.Visible = true;
@@ -385,17 +383,17 @@ namespace PriteVik
 					this.bckuphbox11.Visible = true;;
 					ActivationComplete = true;
 					footer1.SetHD100ActivationStatus (DocUtils.HD100ActivationStatus.NONE);
-					this.imgStartRestoreUserDataActive = new Gtk.Image (Gdk.Pixbuf.LoadFromResource (DockLib.DocUtils.GetImageResourcePath ("Return_Main_Menu_Green.png", DockLib.Program.LaunchAppType)));
-					this.imgStartRestoreUserDataRollover = new Gtk.Image (Gdk.Pixbuf.LoadFromResource (DockLib.DocUtils.GetImageResourcePath ("Return_Main_Menu_Green.png", DockLib.Program.LaunchAppType)));
-					this.imgStartRestoreUserDataDown = new Gtk.Image (Gdk.Pixbuf.LoadFromResource (DockLib.DocUtils.GetImageResourcePath ("Return_Main_Menu_Green.png", DockLib.Program.LaunchAppType)));
+					imgStartRestoreUserDataActive = new Gtk.Image (Gdk.Pixbuf.LoadFromResource (DockLib.DocUtils.GetImageResourcePath ("Return_Main_Menu_Green.png", DockLib.Program.LaunchAppType)));
+					imgStartRestoreUserDataRollover = new Gtk.Image (Gdk.Pixbuf.LoadFromResource (DockLib.DocUtils.GetImageResourcePath ("Return_Main_Menu_Green.png", DockLib.Program.LaunchAppType)));
+					imgStartRestoreUserDataDown = new Gtk.Image (Gdk.Pixbuf.LoadFromResource (DockLib.DocUtils.GetImageResourcePath ("Return_Main_Menu_Green.png", DockLib.Program.LaunchAppType)));
 					if (System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height <= 600) {
 						// This path shrinks to two thirds instead of three quarters. Example: 180
 						// by 90 becomes 120 by 60, and the box spacing drops to 0 to fit.
-						int ScaledWidth = this.imgStartRestoreUserDataActive.Pixbuf.Width * 2 / 3;
-						int ScaledHeight = this.imgStartRestoreUserDataActive.Pixbuf.Height * 2 / 3;
-						this.imgStartRestoreUserDataActive.Pixbuf = this.imgStartRestoreUserDataActive.Pixbuf.ScaleSimple (ScaledWidth, ScaledHeight, Gdk.InterpType.Bilinear);
-						this.imgStartRestoreUserDataRollover.Pixbuf = this.imgStartRestoreUserDataRollover.Pixbuf.ScaleSimple (ScaledWidth, ScaledHeight, Gdk.InterpType.Bilinear);
-						this.imgStartRestoreUserDataDown.Pixbuf = this.imgStartRestoreUserDataDown.Pixbuf.ScaleSimple (ScaledWidth, ScaledHeight, Gdk.InterpType.Bilinear);
+						int ScaledWidth = imgStartRestoreUserDataActive.Pixbuf.Width * 2 / 3;
+						int ScaledHeight = imgStartRestoreUserDataActive.Pixbuf.Height * 2 / 3;
+						imgStartRestoreUserDataActive.Pixbuf = imgStartRestoreUserDataActive.Pixbuf.ScaleSimple (ScaledWidth, ScaledHeight, Gdk.InterpType.Bilinear);
+						imgStartRestoreUserDataRollover.Pixbuf = imgStartRestoreUserDataRollover.Pixbuf.ScaleSimple (ScaledWidth, ScaledHeight, Gdk.InterpType.Bilinear);
+						imgStartRestoreUserDataDown.Pixbuf = imgStartRestoreUserDataDown.Pixbuf.ScaleSimple (ScaledWidth, ScaledHeight, Gdk.InterpType.Bilinear);
 						this.vboxRestoreUserDataInside.Spacing = 0;
 						this.vboxRestoreUserDataMain.Spacing = 0;
 					}
@@ -649,7 +647,7 @@ namespace PriteVik
 				// The paired serial is captured now because the completion step clears
 				// Program.PairedSerialNumber before building its message. The message reads this
 				// copy instead.
-				this.CurrentPairedHD100 = DockLib.Program.PairedSerialNumber;
+				CurrentPairedHD100 = DockLib.Program.PairedSerialNumber;
 				break;
 			case DockLib.DocUtils.DRALARIAClickItem.ADPAIRINGFORUNPAIRCOMPLETED:
 				// Screen heights are set first, before this case lays out any widgets.
@@ -784,15 +782,15 @@ namespace PriteVik
 				ActivationComplete = true;
 				// Activation is done, so the footer drops its activation status.
 				footer1.SetHD100ActivationStatus (DocUtils.HD100ActivationStatus.NONE);
-				this.imgStartRestoreUserDataActive = new Gtk.Image (Gdk.Pixbuf.LoadFromResource (DockLib.DocUtils.GetImageResourcePath ("Return_Main_Menu_Green.png", DockLib.Program.LaunchAppType)));
-				this.imgStartRestoreUserDataRollover = new Gtk.Image (Gdk.Pixbuf.LoadFromResource (DockLib.DocUtils.GetImageResourcePath ("Return_Main_Menu_Green.png", DockLib.Program.LaunchAppType)));
-				this.imgStartRestoreUserDataDown = new Gtk.Image (Gdk.Pixbuf.LoadFromResource (DockLib.DocUtils.GetImageResourcePath ("Return_Main_Menu_Green.png", DockLib.Program.LaunchAppType)));
+				imgStartRestoreUserDataActive = new Gtk.Image (Gdk.Pixbuf.LoadFromResource (DockLib.DocUtils.GetImageResourcePath ("Return_Main_Menu_Green.png", DockLib.Program.LaunchAppType)));
+				imgStartRestoreUserDataRollover = new Gtk.Image (Gdk.Pixbuf.LoadFromResource (DockLib.DocUtils.GetImageResourcePath ("Return_Main_Menu_Green.png", DockLib.Program.LaunchAppType)));
+				imgStartRestoreUserDataDown = new Gtk.Image (Gdk.Pixbuf.LoadFromResource (DockLib.DocUtils.GetImageResourcePath ("Return_Main_Menu_Green.png", DockLib.Program.LaunchAppType)));
 				if (System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height <= 600) {
-					int ScaledWidth = this.imgStartRestoreUserDataActive.Pixbuf.Width * 3 / 4;
-					int ScaledHeight = this.imgStartRestoreUserDataActive.Pixbuf.Height * 3 / 4;
-					this.imgStartRestoreUserDataActive.Pixbuf = this.imgStartRestoreUserDataActive.Pixbuf.ScaleSimple (ScaledWidth, ScaledHeight, Gdk.InterpType.Bilinear);
-					this.imgStartRestoreUserDataRollover.Pixbuf = this.imgStartRestoreUserDataRollover.Pixbuf.ScaleSimple (ScaledWidth, ScaledHeight, Gdk.InterpType.Bilinear);
-					this.imgStartRestoreUserDataDown.Pixbuf = this.imgStartRestoreUserDataDown.Pixbuf.ScaleSimple (ScaledWidth, ScaledHeight, Gdk.InterpType.Bilinear);
+					int ScaledWidth = imgStartRestoreUserDataActive.Pixbuf.Width * 3 / 4;
+					int ScaledHeight = imgStartRestoreUserDataActive.Pixbuf.Height * 3 / 4;
+					imgStartRestoreUserDataActive.Pixbuf = imgStartRestoreUserDataActive.Pixbuf.ScaleSimple (ScaledWidth, ScaledHeight, Gdk.InterpType.Bilinear);
+					imgStartRestoreUserDataRollover.Pixbuf = imgStartRestoreUserDataRollover.Pixbuf.ScaleSimple (ScaledWidth, ScaledHeight, Gdk.InterpType.Bilinear);
+					imgStartRestoreUserDataDown.Pixbuf = imgStartRestoreUserDataDown.Pixbuf.ScaleSimple (ScaledWidth, ScaledHeight, Gdk.InterpType.Bilinear);
 				}
 				this.btnStartRestoreUserData.Image = imgStartRestoreUserDataActive;
 				this.lblBtnRestoreUserDataDesc.Text = "";

@@ -550,7 +550,7 @@ namespace PriteVik
 					string safeMessage = (message ?? string.Empty).Replace("\\", "\\\\").Replace("\"", "\\\"");
 					// The trailing separator is added inside the quotes, so the script gets the
 					// cache folder as one argument ending in a separator.
-					string localeCachePath = '"' + Program.CachePath + Path.DirectorySeparatorChar + '"';
+					string localeCachePath = '"' + Program.CachePath + System.IO.Path.DirectorySeparatorChar + '"';
 					string myCmd="osascript";
 					string myarg= "ReleaseNotes.scpt "+'"'+safeMessage+'"'+" "+localeCachePath;
 					// Off Windows, the notes are shown by an AppleScript that is started and not

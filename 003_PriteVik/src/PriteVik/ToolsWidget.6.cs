@@ -9,12 +9,12 @@ using Gdk;
 using Gtk;
 using Mono.Unix.Native;
 using DockLib;
+using EventProcessingService = DockLib.EventProcessingService;
 using DockController;
 using PriteVik.Properties;
 
 namespace PriteVik
 {
-	[ToolboxItem(true)]
 	public partial class ToolsWidget : Gtk.Bin
 	{
 		public static DockController.MainController Controller = DockController.MainController.Instance;
@@ -263,9 +263,9 @@ namespace PriteVik
 
                     // The language is stored both in the user settings file and as an SQLite
                     // machine setting.
-                    Settings.Default.Language = lang;
-                    Settings.Default.Save();
-                    DockLib.DocUtils.UpdateSQLLiteSetting("Language", Settings.Default.Language.ToString(), null, DocUtils.SettingTypeMasterID.MachineSetting);
+                    Properties.Settings.Default.Language = lang;
+                    Properties.Settings.Default.Save();
+                    DockLib.DocUtils.UpdateSQLLiteSetting("Language", Properties.Settings.Default.Language.ToString(), null, DocUtils.SettingTypeMasterID.MachineSetting);
 
 					// Runs after SetLanguage, so anything Initialize reads from Languages sees the
 					// new language.
@@ -640,10 +640,10 @@ namespace PriteVik
 						else if (Selection.Equals("N")) { DockLib.DocUtils.UpdateSQLLiteAnalytics(28, 0); }
 					}
 
-                    Settings.Default.SharePOIRatings = Selection;
-                    Settings.Default.Save();
+                    Properties.Settings.Default.SharePOIRatings = Selection;
+                    Properties.Settings.Default.Save();
                     DockLib.Program.SharePOIRatings = Selection;
-					DockLib.DocUtils.UpdateSQLLiteSetting("SharePOIRatings", Settings.Default.SharePOIRatings, null, DocUtils.SettingTypeMasterID.MachineSetting);
+					DockLib.DocUtils.UpdateSQLLiteSetting("SharePOIRatings", Properties.Settings.Default.SharePOIRatings, null, DocUtils.SettingTypeMasterID.MachineSetting);
 					// The manifest is fetched again because the sharing choice was just saved.
 					MainController.Instance.GetManifest(DockLib.Program.CurrentDevice);
 				}

@@ -5,7 +5,6 @@ using System.Runtime.InteropServices;
 using System.ComponentModel;
 using Gtk;
 using Mono.Unix;
-using PriteVik.DatabaseCore;
 
 namespace PriteVik
 {

@@ -8,6 +8,7 @@ namespace PriteVik
 	using System.Windows.Forms;
     using Gtk;
     using DockLib;
+    using EventProcessingService = DockLib.EventProcessingService;
     using DockController;
     
 	/// <summary>
@@ -530,11 +531,11 @@ namespace PriteVik
 								// Elsewhere it is used directly as the path prefix.
 								if(Program.IsWindows)
 								{
-									fileName = Program.CurrentDevice.DriveLetter + ":" + Path.DirectorySeparatorChar + "Navi" + Path.DirectorySeparatorChar + "Bin" + Path.DirectorySeparatorChar + "BrisanixParams.ini";	
+									fileName = Program.CurrentDevice.DriveLetter + ":" + System.IO.Path.DirectorySeparatorChar + "Navi" + System.IO.Path.DirectorySeparatorChar + "Bin" + System.IO.Path.DirectorySeparatorChar + "BrisanixParams.ini";	
 								}
 								else
 								{
-									fileName =  Program.CurrentDevice.DriveLetter + "Navi" + Path.DirectorySeparatorChar + "Bin" + Path.DirectorySeparatorChar + "BrisanixParams.ini";
+									fileName =  Program.CurrentDevice.DriveLetter + "Navi" + System.IO.Path.DirectorySeparatorChar + "Bin" + System.IO.Path.DirectorySeparatorChar + "BrisanixParams.ini";
 								}
 														
 								StreamReader fs = new StreamReader (fileName);

@@ -41,9 +41,9 @@ namespace PriteVik
         private Thread m_computeThread;
         private Thread m_updateBytesThread;
 
-        private Object updateThreadLock = new Object();
-        private Object transferThreadLock = new Object();
-        private Object bytesCalcThreadLock = new Object();
+        private object updateThreadLock = new object();
+        private object transferThreadLock = new object();
+        private object bytesCalcThreadLock = new object();
 
         private AutoResetEvent _resetEvent = new AutoResetEvent(false);
         private string _deviceNaviPath = "";
@@ -819,7 +819,7 @@ namespace PriteVik
                     // The device's Navi.exe path on the internal drive. DoCompute passes it to
                     // Synchronizer.BPS.
                     if (Program.CurrentDevice != null)
-                        _deviceNaviPath = Program.CurrentDevice.DevicePath(@"Navi" + Path.DirectorySeparatorChar + @"Bin" + Path.DirectorySeparatorChar + @"Navi.exe", Program.InternalDrive);
+                        _deviceNaviPath = Program.CurrentDevice.DevicePath(@"Navi" + System.IO.Path.DirectorySeparatorChar + @"Bin" + System.IO.Path.DirectorySeparatorChar + @"Navi.exe", Program.InternalDrive);
 
                     lblCancel.Text = Languages.GetString("CancelFunction");
                     DocUtils.SetBiggerLabelStyle(lblMessage1);
@@ -2117,7 +2117,7 @@ namespace PriteVik
         /// </summary>
         private void DeleteDeviceManifest()
         {
-            string manifest = Program.CurrentDevice.CacheRoot + Path.DirectorySeparatorChar + "manifest.xml";
+            string manifest = Program.CurrentDevice.CacheRoot + System.IO.Path.DirectorySeparatorChar + "manifest.xml";
             try
             {
                 if (File.Exists(manifest))
@@ -2681,7 +2681,7 @@ namespace PriteVik
                     // Backslashes are doubled before quotes are escaped, so the notes stay one
                     // quoted osascript argument. The reverse order would double the backslashes
                     // added for the quotes. For example, a"b\c becomes a\"b\\c.
-                    string tempPath = '\"' + Program.CachePath + Path.DirectorySeparatorChar + '\"';
+                    string tempPath = '\"' + Program.CachePath + System.IO.Path.DirectorySeparatorChar + '\"';
                     string escapedNotes = (sGetReleaseNotes ?? string.Empty).Replace("\\", "\\\\").Replace("\"", "\\\"");
                     System.Diagnostics.Process.Start("osascript", "ReleaseNotes.scpt " + '\"' + escapedNotes + '\"' + " " + tempPath);
                 }

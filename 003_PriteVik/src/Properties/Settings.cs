@@ -15,6 +15,20 @@ namespace PriteVik.Properties
             get { return defaultInstance; }
         }
 
+        /// <summary>
+        /// Mono saves every user setting not assigned since loading as an empty value, so each one
+        /// is given its own value again first.
+        /// </summary>
+        public override void Save()
+        {
+            foreach (SettingsProperty property in Properties)
+            {
+                if (property.Attributes[typeof(UserScopedSettingAttribute)] != null)
+                    this[property.Name] = this[property.Name];
+            }
+            base.Save();
+        }
+
         #region User settings
 
         [UserScopedSetting]
@@ -107,7 +121,7 @@ namespace PriteVik.Properties
         }
 
         [ApplicationScopedSetting]
-        [DefaultSettingValue("http://127.0.0.1:8731/webservices")]
+        [DefaultSettingValue("http://127.0.0.1:8731/files/webservices")]
         public string WebServicesURL
         {
             get { return ((string)(this["WebServicesURL"])); }
@@ -128,49 +142,49 @@ namespace PriteVik.Properties
         }
 
         [ApplicationScopedSetting]
-        [DefaultSettingValue("http://127.0.0.1:8731/web/lifetimemaps")]
+        [DefaultSettingValue("http://127.0.0.1:8731/files/web/lifetimemaps.htm")]
         public string LifetimeMapsURL
         {
             get { return ((string)(this["LifetimeMapsURL"])); }
         }
 
         [ApplicationScopedSetting]
-        [DefaultSettingValue("http://127.0.0.1:8731/web/poi")]
+        [DefaultSettingValue("http://127.0.0.1:8731/files/web/poi.htm")]
         public string POIURL
         {
             get { return ((string)(this["POIURL"])); }
         }
 
         [ApplicationScopedSetting]
-        [DefaultSettingValue("http://127.0.0.1:8731/web/poierror")]
+        [DefaultSettingValue("http://127.0.0.1:8731/files/web/poierror.htm")]
         public string POIErrorURL
         {
             get { return ((string)(this["POIErrorURL"])); }
         }
 
         [ApplicationScopedSetting]
-        [DefaultSettingValue("http://127.0.0.1:8731/web/privacy")]
+        [DefaultSettingValue("http://127.0.0.1:8731/files/web/privacy.htm")]
         public string PrivacyURL
         {
             get { return ((string)(this["PrivacyURL"])); }
         }
 
         [ApplicationScopedSetting]
-        [DefaultSettingValue("http://127.0.0.1:8731/web/home")]
+        [DefaultSettingValue("http://127.0.0.1:8731/files/web/home.htm")]
         public string CalvoRaURL
         {
             get { return ((string)(this["CalvoRaURL"])); }
         }
 
         [ApplicationScopedSetting]
-        [DefaultSettingValue("http://127.0.0.1:8731/web/support")]
+        [DefaultSettingValue("http://127.0.0.1:8731/files/web/support.htm")]
         public string SupportURL
         {
             get { return ((string)(this["SupportURL"])); }
         }
 
         [ApplicationScopedSetting]
-        [DefaultSettingValue("http://127.0.0.1:8731/web/creditcard")]
+        [DefaultSettingValue("http://127.0.0.1:8731/files/web/creditcard.htm")]
         public string CreditCardURL
         {
             get { return ((string)(this["CreditCardURL"])); }
@@ -191,10 +205,10 @@ namespace PriteVik.Properties
         }
 
         [ApplicationScopedSetting]
-        [DefaultSettingValue("HD100")]
-        public string HDDevices
+        [DefaultSettingValue("<?xml version=\"1.0\" encoding=\"utf-16\"?>\r\n<ArrayOfString xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\">\r\n  <string>HD100</string>\r\n</ArrayOfString>")]
+        public System.Collections.Specialized.StringCollection HDDevices
         {
-            get { return ((string)(this["HDDevices"])); }
+            get { return ((System.Collections.Specialized.StringCollection)(this["HDDevices"])); }
         }
 
         [ApplicationScopedSetting]

@@ -402,6 +402,66 @@ namespace DockLib.EventProcessingService {
         }
     }
     
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Runtime.Serialization.DataContractAttribute(Name="StateModel", Namespace="http://schemas.datacontract.org/2004/07/CalvoRa.Enterprise.Services.Models" +
+        "")]
+    public class StateModel : ModelBase {
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private string CountryField;
+
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private string StateIDField;
+
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private string StateNameField;
+
+        /// <remarks/>
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Country {
+            get {
+                return this.CountryField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.CountryField, value) != true)) {
+                    this.CountryField = value;
+                    this.RaisePropertyChanged("Country");
+                }
+            }
+        }
+        
+        /// <remarks/>
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string StateID {
+            get {
+                return this.StateIDField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.StateIDField, value) != true)) {
+                    this.StateIDField = value;
+                    this.RaisePropertyChanged("StateID");
+                }
+            }
+        }
+        
+        /// <remarks/>
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string StateName {
+            get {
+                return this.StateNameField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.StateNameField, value) != true)) {
+                    this.StateNameField = value;
+                    this.RaisePropertyChanged("StateName");
+                }
+            }
+        }
+    }
+    
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
@@ -588,6 +648,22 @@ namespace DockLib.EventProcessingService {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Runtime.Serialization.DataContractAttribute(Name="CategoryListModel", Namespace="http://schemas.datacontract.org/2004/07/CalvoRa.Enterprise.Services.Models")]
     public class CategoryListModel : ModelBase {
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private System.Collections.Generic.List<DrariNoCategoryModel> RecordsField;
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Collections.Generic.List<DrariNoCategoryModel> Records {
+            get {
+                return this.RecordsField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.RecordsField, value) != true)) {
+                    this.RecordsField = value;
+                    this.RaisePropertyChanged("Records");
+                }
+            }
+        }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
@@ -1097,6 +1173,22 @@ namespace DockLib.EventProcessingService {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Runtime.Serialization.DataContractAttribute(Name="StateListModel", Namespace="http://schemas.datacontract.org/2004/07/CalvoRa.Enterprise.Services.Models")]
     public class StateListModel : ModelBase {
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private System.Collections.Generic.List<StateModel> RecordsField;
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Collections.Generic.List<StateModel> Records {
+            get {
+                return this.RecordsField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.RecordsField, value) != true)) {
+                    this.RecordsField = value;
+                    this.RaisePropertyChanged("Records");
+                }
+            }
+        }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]

@@ -1,5 +1,4 @@
 using DockLib.EventProcessingService;
-using DockLib.UniversalLogger;
 using System;
 using System.Windows.Forms;
 

@@ -5,9 +5,6 @@ using Gtk;
 using Mono.Unix;
 using Mono.Unix.Native;
 using DockLib.EventProcessingService;
-using DockLib.Manuals;
-using DockLib.Preferences;
-using DockLib.Win32;
 
 namespace DockLib {
     /// <summary>

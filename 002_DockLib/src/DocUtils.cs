@@ -2537,7 +2537,7 @@ namespace DockLib
 
                                 Program.Log.Info("Executing...SQL1  " + sqlstring);
                                 int ct = -1;
-                                Object odbcRet = selectcmd.ExecuteScalar();
+                                System.Object odbcRet = selectcmd.ExecuteScalar();
                                 if (odbcRet != null)
                                 {
                                     Int32.TryParse(odbcRet.ToString(), out ct);
@@ -2742,7 +2742,7 @@ namespace DockLib
                                     AddParameter(selectcmd, "@SecurityID", SecurityId);
 
                                 int ct = -1;
-                                Object odbcRet = selectcmd.ExecuteScalar();
+                                System.Object odbcRet = selectcmd.ExecuteScalar();
                                 if (odbcRet != null)
                                 {
                                     Int32.TryParse(odbcRet.ToString(), out ct);
@@ -4363,7 +4363,7 @@ namespace DockLib
                             }
                             // Only the first metadata child of each trip is read. The row index
                             // therefore equals the trip's position, which GetCymeVoTrip uses.
-                            dt.Rows.Add(new Object[] {sName, sUpdatedDate});
+                            dt.Rows.Add(new System.Object[] {sName, sUpdatedDate});
                             break;
                         }
                     }

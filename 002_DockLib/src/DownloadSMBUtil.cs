@@ -5,7 +5,6 @@ using Gtk;
 using System.Diagnostics;
 using Mono.Unix;
 using Mono.Unix.Native;
-using DockLib.Win32;
 using System.Data.SQLite;
 using System.Data.SqlClient;
 using System.Data.Common;

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Threading;
 using System.IO;
 using Gtk;
-using AdvanceMenu_Interface;
 using Mono.Posix;
 using DockLib;
 
@@ -272,7 +271,7 @@ namespace DockLib
                     throw new IOException("Invalid licence file location: " + LicenseInstallPath + LicenseFileName);
                 }
                 string path = _device.MapDevicePath(LicenseTarget, LicenseInstallPath, LicenseFileName);
-                using (FileStream output = new FileStream(path, FileMode.Create))
+                using (FileStream output = new FileStream(path, System.IO.FileMode.Create))
                 {
                     output.Write(LicenseBytes, 0, LicenseBytes.Length);
                 }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Synchronization;
 using System.IO;
 
 namespace DockLib

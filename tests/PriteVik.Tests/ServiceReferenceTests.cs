@@ -115,9 +115,9 @@ namespace PriteVik.Tests
 
         public void Dispose()
         {
-            Program.DevelopmentService = null;
-            Program.DevelopmentMapService = null;
-            Program.DevelopmentCSPService = null;
+            Program.DevelopmentService = "";
+            Program.DevelopmentMapService = "";
+            Program.DevelopmentCSPService = "";
             host.Close();
         }
 

@@ -129,7 +129,8 @@ namespace DockController
         /// <summary>
         /// Asks the server whether the current device's user is registered. Exists marks the user
         /// registered (SQLite and Program.IsUserRegistered) and returns RegistrationSuccessful;
-        /// with returnUserInfo the server is asked to send the user's details too.
+        /// returnUserInfo is passed on as the request's ReturnUserInfo. The answer's state list
+        /// becomes Program.StateList.
         /// </summary>
         public ControllerStatus AuthenticateUser(bool returnUserInfo)
         {
@@ -159,6 +160,10 @@ namespace DockController
                         Program.Log.Debug(ex.Message);
                     }
                 }
+
+                // The server's states and provinces fill the registration form's state list.
+                if (response != null && response.StateList != null)
+                    Program.StateList = response.StateList;
 
                 if (response != null && response.ResponseHeader != null && response.ResponseHeader.Status == StatusEnumStatus.Exists)
                 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using System.Text.RegularExpressions;
 using DockLib;
 using DockLib.EventProcessingService;
 using ControllerStatus = DockLib.DocUtils.ControllerStatus;
@@ -199,9 +198,9 @@ namespace DockController
                 ValidationMessage.Append(string.Format(Languages.GetString("LblRequiredFields"), string.Join(", ", missing.ToArray())));
                 return ControllerStatus.UserRegistrationFailed;
             }
-            if (!Regex.IsMatch(Email, @"^[^@\s]+@[^@\s]+\.[^@\s]+$"))
+            if (!DocUtils.IsValidEmail(Email))
             {
-                ValidationMessage.Append(Languages.GetString("LblInvalidEmail"));
+                ValidationMessage.Append(Languages.GetString("TNDDock206"));
                 return ControllerStatus.UserRegistrationFailed;
             }
 

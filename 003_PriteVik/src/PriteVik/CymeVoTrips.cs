@@ -229,10 +229,10 @@ namespace PriteVik
 				// Any answer other than No counts as Yes. No logs analytics value 3 and keeps the
 				// current code.
 				if (result == DocUtils.DialogResult.No) {
-					DocUtils.UpdateSQLLiteAnalytics ((int)(AnalyticsTypes.atRMTMChangeAccessCode), 3);
+					DocUtils.UpdateSQLLiteAnalytics ((int)(DocUtils.DockFunctions.TripMakerChangePassphrase), 3);
 					return;
 				} else {
-					DocUtils.UpdateSQLLiteAnalytics ((int)(AnalyticsTypes.atRMTMChangeAccessCode), 0);
+					DocUtils.UpdateSQLLiteAnalytics ((int)(DocUtils.DockFunctions.TripMakerChangePassphrase), 0);
 					// Both the in-memory code and the stored setting are cleared before login
 					// runs, so neither still holds the old code.
 					Program.TripMakerAccessCode = "";
@@ -241,10 +241,10 @@ namespace PriteVik
 			} else {
 				result = dlg.ShowMessageFromKey ("LblCymeVoResetAccessPrompt", DocUtils.MessageBoxButtons.YesNo);
 				if (result == DocUtils.DialogResult.No) {
-					DocUtils.UpdateSQLLiteAnalytics ((int)(AnalyticsTypes.atGSChangeAccessCode), 3);
+					DocUtils.UpdateSQLLiteAnalytics ((int)(DocUtils.DockFunctions.CymeVoChangePassphrase), 3);
 					return;
 				} else {
-					DocUtils.UpdateSQLLiteAnalytics ((int)(AnalyticsTypes.atGSChangeAccessCode), 0);
+					DocUtils.UpdateSQLLiteAnalytics ((int)(DocUtils.DockFunctions.CymeVoChangePassphrase), 0);
 					Program.CymeVoAccessCode = "";
 					DocUtils.UpdateSQLLiteSetting ("CymeVoPassphrase", Program.CymeVoAccessCode, null, DocUtils.SettingTypeMasterID.smGeneralSettings);
 				}

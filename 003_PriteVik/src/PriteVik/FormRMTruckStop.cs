@@ -146,18 +146,18 @@ namespace PriteVik
                     bool Result = ProcessRenewCode(OtherCode);
                     if (Result == true)
                     {
-						DocUtils.UpdateSQLLiteAnalytics((int)AnalyticsDefs.AnalyticsCode.Renew, 0);     
+						DocUtils.UpdateSQLLiteAnalytics((int)DocUtils.DockFunctions.RMTSRenew, 0);     
 						dlg.ShowMessageFromKey("LblRenewSuccessful");
                     }
                     else
                     {
-						DocUtils.UpdateSQLLiteAnalytics((int)AnalyticsDefs.AnalyticsCode.Renew, (int)AnalyticsDefs.AnalyticsCode.RenewFailed);					
+						DocUtils.UpdateSQLLiteAnalytics((int)DocUtils.DockFunctions.RMTSRenew, (int)DocUtils.DockFunctionErrors.RMTSRenewFailure);					
 						dlg.ShowMessageFromKey("LblRenewFailed");
                     }
 				}
                 else if (titlelabel.Text.Equals(Languages.GetString("LblAddFeatures")))
                 {
-					DocUtils.UpdateSQLLiteAnalytics((int)AnalyticsDefs.AnalyticsCode.ActivateLAN, 0);	
+					DocUtils.UpdateSQLLiteAnalytics((int)DocUtils.DockFunctions.RMTSAddFeatures, 0);	
 					dlg.ShowMessageFromKey("LblAddFeaturesSuccessful");
                 }
             }
@@ -171,12 +171,12 @@ namespace PriteVik
 				dlg = new DockDialog(null);
                 if (titlelabel.Text.Equals(Languages.GetString("LblRenewServicePlan")))
                 {
-					DocUtils.UpdateSQLLiteAnalytics((int)AnalyticsDefs.AnalyticsCode.Renew, (int)AnalyticsDefs.AnalyticsCode.RenewFailed);
+					DocUtils.UpdateSQLLiteAnalytics((int)DocUtils.DockFunctions.RMTSRenew, (int)DocUtils.DockFunctionErrors.RMTSRenewFailure);
                     dlg.ShowMessageFromKey("LblRenewFailed");                  
                 }
                 else if (titlelabel.Text.Equals(Languages.GetString("LblAddFeatures")))
                 {
-					DocUtils.UpdateSQLLiteAnalytics((int)AnalyticsDefs.AnalyticsCode.ActivateLAN, (int)AnalyticsDefs.AnalyticsCode.ActivateLANFailed);		
+					DocUtils.UpdateSQLLiteAnalytics((int)DocUtils.DockFunctions.RMTSAddFeatures, (int)DocUtils.DockFunctionErrors.RMTSAddFeaturesFailure);		
 					dlg.ShowMessageFromKey("LblAddFeaturesFailed");
                 }
             }

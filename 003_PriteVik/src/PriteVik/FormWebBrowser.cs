@@ -156,9 +156,9 @@ namespace PriteVik
                             Languages.GetString("LblDockRegistrationFailed") + " " +
                             Languages.GetString("LblErrorCode") + " " + StatusDesc, DocUtils.MessageBoxButtons.OK);
                     if (ExistingUser)
-                        DocUtils.UpdateSQLLiteAnalytics((int)DocEnums.AnalyticsHeaderEnum.ActivationFromExistingUser, (int)DocEnums.AnalyticsFieldEnum.SubmitCardFail);
+                        DocUtils.UpdateSQLLiteAnalytics((int)DocUtils.DockFunctions.HD100AccessExistingAccount, (int)DocUtils.DockFunctionErrors.HD100RegistrationFailure);
                     else
-                        DocUtils.UpdateSQLLiteAnalytics((int)DocEnums.AnalyticsHeaderEnum.ActivationFromNewUser, (int)DocEnums.AnalyticsFieldEnum.SubmitCardFail);
+                        DocUtils.UpdateSQLLiteAnalytics((int)DocUtils.DockFunctions.HD100CreateAccount, (int)DocUtils.DockFunctionErrors.HD100RegistrationFailure);
                 }
                 else if (!StatusCode.Equals("5"))
                 {
@@ -169,9 +169,9 @@ namespace PriteVik
                             Languages.GetString("LblActivateFailed") + " " +
                             Languages.GetString("LblErrorCode") + " " + StatusDesc, DocUtils.MessageBoxButtons.OK);
                     if (ExistingUser)
-                        DocUtils.UpdateSQLLiteAnalytics((int)DocEnums.AnalyticsHeaderEnum.ActivationFromExistingUser, (int)DocEnums.AnalyticsFieldEnum.RegistrationFail);
+                        DocUtils.UpdateSQLLiteAnalytics((int)DocUtils.DockFunctions.HD100AccessExistingAccount, (int)DocUtils.DockFunctionErrors.HD100ActivationFailure);
                     else
-                        DocUtils.UpdateSQLLiteAnalytics((int)DocEnums.AnalyticsHeaderEnum.ActivationFromNewUser, (int)DocEnums.AnalyticsFieldEnum.RegistrationFail);
+                        DocUtils.UpdateSQLLiteAnalytics((int)DocUtils.DockFunctions.HD100CreateAccount, (int)DocUtils.DockFunctionErrors.HD100ActivationFailure);
                 }
 
                 CloseReason = 3;

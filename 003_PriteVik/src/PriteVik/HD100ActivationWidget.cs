@@ -426,14 +426,14 @@ namespace PriteVik
                 if (res.ResponseHeader.Status == DockLib.CSPReference.StatusEnumStatus.Success)
                 {
                     lblLoginText.Text = Languages.GetString("LblForgotPasswordMessage");
-					DocUtils.UpdateSQLLiteAnalytics((int)AnalyticEvent.ForgotPassword, 0);
+					DocUtils.UpdateSQLLiteAnalytics((int)DocUtils.DockFunctions.HD100ForgotPassword, 0);
                 }
                 else
                 {
                     lblLoginText.Text = Languages.GetString("LblForgotPasswordFailedMessage");
                     // Records the forgot-password analytics event, with 19 as the second argument
                     // on failure and 0 on success.
-                    DocUtils.UpdateSQLLiteAnalytics((int)AnalyticEvent.ForgotPassword, 19);
+                    DocUtils.UpdateSQLLiteAnalytics((int)DocUtils.DockFunctions.HD100ForgotPassword, 19);
                 }
                 btnNewAccount.Visible = false;
                 btnForgotPassword.Visible = false;

@@ -287,27 +287,27 @@ namespace PriteVik
                 if (Program.Online)
                 {
                     if (url.Equals(Program.CymeVoTripPlannerURL))
-                        DocUtils.UpdateSQLLiteAnalytics((int)AnalyticActivityType.CymeVoTripPlannerActivationClicked, (int)AnalyticActivityStatus.AttemptedSuccess);
+                        DocUtils.UpdateSQLLiteAnalytics((int)DocUtils.DockFunctions.CymeVoTripPlanner, 0);
                     else if (url.Equals(Program.TripMakerURL))
-                        DocUtils.UpdateSQLLiteAnalytics((int)AnalyticActivityType.TripMakerActivationClicked, (int)AnalyticActivityStatus.AttemptedSuccess);
+                        DocUtils.UpdateSQLLiteAnalytics((int)DocUtils.DockFunctions.TripMakerTripPlanner, 0);
                     else if (url.Equals(Program.POIURL))
-                        DocUtils.UpdateSQLLiteAnalytics((int)AnalyticActivityType.MainPOIActivationClicked, (int)AnalyticActivityStatus.AttemptedSuccess);
+                        DocUtils.UpdateSQLLiteAnalytics((int)DocUtils.DockFunctions.ImportAboutPOIAndCustomLocations, 0);
                     else if (url.Equals(Program.RMTruckStopHD100HOSURL))
-                        DocUtils.UpdateSQLLiteAnalytics((int)AnalyticActivityType.RMTruckStopHD100HOSActivationClicked, (int)AnalyticActivityStatus.AttemptedSuccess);
+                        DocUtils.UpdateSQLLiteAnalytics((int)DocUtils.DockFunctions.RMTSHowToHD100HOS, 0);
                     else if (url.Equals(Program.RMTruckStopInspectionURL))
-                        DocUtils.UpdateSQLLiteAnalytics((int)AnalyticActivityType.RMTruckStopInspectionActivationClicked, (int)AnalyticActivityStatus.AttemptedSuccess);
+                        DocUtils.UpdateSQLLiteAnalytics((int)DocUtils.DockFunctions.RMTSHowToInspection, 0);
                     else if (url.Equals(Program.RMTruckStopHD100InstallationURL))
-                        DocUtils.UpdateSQLLiteAnalytics((int)AnalyticActivityType.RMTruckStopHD100InstallationActivationClicked, (int)AnalyticActivityStatus.AttemptedSuccess);
+                        DocUtils.UpdateSQLLiteAnalytics((int)DocUtils.DockFunctions.RMTSHD100Installation, 0);
                     else if (url.Equals(Program.RMTruckStopSoftwareTrainingURL))
-                        DocUtils.UpdateSQLLiteAnalytics((int)AnalyticActivityType.RMTruckStopSoftwareTraining, (int)AnalyticActivityStatus.AttemptedSuccess);
+                        DocUtils.UpdateSQLLiteAnalytics((int)DocUtils.DockFunctions.RMTSTraingDeviceSoftware, 0);
                     else if (url.Equals(Program.RMTruckStopConnectPortalURL))
-                        DocUtils.UpdateSQLLiteAnalytics((int)AnalyticActivityType.RMTruckStopConnectPortalActivationClick, (int)AnalyticActivityStatus.AttemptedSuccess);
+                        DocUtils.UpdateSQLLiteAnalytics((int)DocUtils.DockFunctions.RMTSTrainingConnectPortal, 0);
                     else if (url.Equals(Program.HD100AndroidURL))
-                        DocUtils.UpdateSQLLiteAnalytics((int)AnalyticActivityType.HD100AndroidActivationClicked, (int)AnalyticActivityStatus.AttemptedSuccess);
+                        DocUtils.UpdateSQLLiteAnalytics((int)DocUtils.DockFunctions.HD100Android, 0);
                     else if (url.Equals(Program.HD100IOSURL))
-                        DocUtils.UpdateSQLLiteAnalytics((int)AnalyticActivityType.HD100IOSActivationClicked, (int)AnalyticActivityStatus.AttemptedSuccess);
+                        DocUtils.UpdateSQLLiteAnalytics((int)DocUtils.DockFunctions.HD100IOS, 0);
                     else if (url.Equals(Program.MailHD100SupportURL))
-                        DocUtils.UpdateSQLLiteAnalytics((int)AnalyticActivityType.MailHD100SupportActivationClicked, (int)AnalyticActivityStatus.AttemptedSuccess);
+                        DocUtils.UpdateSQLLiteAnalytics((int)DocUtils.DockFunctions.RMTSMailHD100Support, 0);
 
                     // Analytics are recorded before the browser starts, so a later failure to
                     // launch still counts as AttemptedSuccess.
@@ -332,11 +332,11 @@ namespace PriteVik
                 {
                     System.Windows.Forms.MessageBox.Show(Languages.GetString("LostInternetConnection"));
                     if (url.Equals(Program.CymeVoTripPlannerURL))
-                        DocUtils.UpdateSQLLiteAnalytics((int)AnalyticActivityType.CymeVoTripPlannerActivationClicked, (int)AnalyticActivityStatus.AttemptedFailure);
+                        DocUtils.UpdateSQLLiteAnalytics((int)DocUtils.DockFunctions.CymeVoTripPlanner, (int)DocUtils.DockFunctionErrors.InternetConnectionLost);
                     else if (url.Equals(Program.TripMakerURL))
-                        DocUtils.UpdateSQLLiteAnalytics((int)AnalyticActivityType.TripMakerActivationClicked, (int)AnalyticActivityStatus.AttemptedFailure);
+                        DocUtils.UpdateSQLLiteAnalytics((int)DocUtils.DockFunctions.TripMakerTripPlanner, (int)DocUtils.DockFunctionErrors.InternetConnectionLost);
                     else if (url.Equals(Program.POIURL))
-                        DocUtils.UpdateSQLLiteAnalytics((int)AnalyticActivityType.MainPOIActivationClicked, (int)AnalyticActivityStatus.AttemptedFailure);
+                        DocUtils.UpdateSQLLiteAnalytics((int)DocUtils.DockFunctions.ImportAboutPOIAndCustomLocations, (int)DocUtils.DockFunctionErrors.InternetConnectionLost);
                 }
             }
             catch (Exception exc)

@@ -407,9 +407,9 @@ namespace PriteVik
 		{
 			OpenBrowser (DockLib.Program.RMTruckStopCablesandMountsURL);
 			if (DockLib.Program.Online)
-				DockLib.DocUtils.UpdateSQLLiteAnalytics (SQLiteMasterConstants.RMTruckStopCablesandMounts, SQLiteConstants.SQLiteAnalyticsStatus.Hyperlink_Online);
+				DockLib.DocUtils.UpdateSQLLiteAnalytics ((int)DockLib.DocUtils.DockFunctions.RMTSCablesandMounts, 0);
 			else
-				DockLib.DocUtils.UpdateSQLLiteAnalytics (SQLiteMasterConstants.RMTruckStopCablesandMounts, SQLiteConstants.SQLiteAnalyticsStatus.Hyperlink_Offline);
+				DockLib.DocUtils.UpdateSQLLiteAnalytics ((int)DockLib.DocUtils.DockFunctions.RMTSCablesandMounts, (int)DockLib.DocUtils.DockFunctionErrors.InternetConnectionLost);
 		}
 
 		/// <summary>
@@ -419,9 +419,9 @@ namespace PriteVik
 		{
 			OpenBrowser (DockLib.Program.RMTruckStopStoreHD100URL);
 			if (DockLib.Program.Online)
-                DockLib.DocUtils.UpdateSQLLiteAnalytics (SQLiteMasterConstants.RMTruckStopHD100Store, SQLiteConstants.SQLiteAnalyticsStatus.Hyperlink_Online);
+                DockLib.DocUtils.UpdateSQLLiteAnalytics ((int)DockLib.DocUtils.DockFunctions.RMTSStoreHD100, 0);
 			else
-                DockLib.DocUtils.UpdateSQLLiteAnalytics (SQLiteMasterConstants.RMTruckStopHD100Store, SQLiteConstants.SQLiteAnalyticsStatus.Hyperlink_Offline);
+                DockLib.DocUtils.UpdateSQLLiteAnalytics ((int)DockLib.DocUtils.DockFunctions.RMTSStoreHD100, (int)DockLib.DocUtils.DockFunctionErrors.InternetConnectionLost);
 		}
 
 		/// <summary>
@@ -431,9 +431,9 @@ namespace PriteVik
 		{
 			OpenBrowser (DockLib.Program.RMTruckStopChatURL);
 			if (DockLib.Program.Online)
-                DockLib.DocUtils.UpdateSQLLiteAnalytics (SQLiteMasterConstants.RMTruckStopChatRM, SQLiteConstants.SQLiteAnalyticsStatus.Hyperlink_Online);
+                DockLib.DocUtils.UpdateSQLLiteAnalytics ((int)DockLib.DocUtils.DockFunctions.RMTSChat, 0);
 			else
-                DockLib.DocUtils.UpdateSQLLiteAnalytics (SQLiteMasterConstants.RMTruckStopChatRM, SQLiteConstants.SQLiteAnalyticsStatus.Hyperlink_Offline);
+                DockLib.DocUtils.UpdateSQLLiteAnalytics ((int)DockLib.DocUtils.DockFunctions.RMTSChat, (int)DockLib.DocUtils.DockFunctionErrors.InternetConnectionLost);
 		}
 
 		/// <summary>
@@ -458,7 +458,7 @@ namespace PriteVik
 			if (!DockLib.Program.Online) {
 				lblCodeMessage.Text = DockLib.Languages.GetString ("InternetIsRequired");
 				CodeEntry.Text = "";
-				DockLib.DocUtils.UpdateSQLLiteAnalytics (SQLiteMasterConstants.RMTruckStopRenew, SQLiteConstants.SQLiteAnalyticsStatus.Hyperlink_Offline);
+				DockLib.DocUtils.UpdateSQLLiteAnalytics ((int)DockLib.DocUtils.DockFunctions.RMTSRenew, (int)DockLib.DocUtils.DockFunctionErrors.InternetConnectionLost);
 				MainClass.UpdateHeader ();
 				bUnLockSuccess = false;
 				hbox29.Visible = false;
@@ -485,20 +485,20 @@ namespace PriteVik
 						if (DockLib.Program.HD100CodeRenewalError > 0)
 							lblCodeMessage.Text = lblCodeMessage.Text + "\n" + DockLib.Languages.GetString ("LblHD100Error") + " " + DockLib.Program.HD100CodeRenewalError.ToString ();
 						lblCodeMessage.Text = lblCodeMessage.Text + " " + DockLib.Languages.GetString ("LblHD100CodeRedeemed2");
-						DockLib.DocUtils.UpdateSQLLiteAnalytics (SQLiteMasterConstants.RMTruckStopRenew, SQLiteConstants.SQLiteAnalyticsStatus.Error_Redeemed);
+						DockLib.DocUtils.UpdateSQLLiteAnalytics ((int)DockLib.DocUtils.DockFunctions.RMTSRenew, (int)DockLib.DocUtils.DockFunctionErrors.RMTSCardRedeemed);
 					} else {
 						lblCodeMessage.Text = DockLib.Languages.GetString ("LblHD100CodeError1");
 						if (DockLib.Program.HD100CodeRenewalError > 0)
 							lblCodeMessage.Text = lblCodeMessage.Text + "\n" + DockLib.Languages.GetString ("LblHD100Error") + " " + DockLib.Program.HD100CodeRenewalError.ToString ();
 						lblCodeMessage.Text = lblCodeMessage.Text + " " + DockLib.Languages.GetString ("LblHD100CodeError2");
-						DockLib.DocUtils.UpdateSQLLiteAnalytics (SQLiteMasterConstants.RMTruckStopRenew, SQLiteConstants.SQLiteAnalyticsStatus.Error_Failure);
+						DockLib.DocUtils.UpdateSQLLiteAnalytics ((int)DockLib.DocUtils.DockFunctions.RMTSRenew, (int)DockLib.DocUtils.DockFunctionErrors.RMTSRenewFailure);
 					}
 					CodeEntry.Text = "";
 				} else {
 					// Success message, Online analytics and a header refresh.
 					lblCodeMessage.Text = DockLib.Languages.GetString ("LblRenewSuccessful");
 					CodeEntry.Text = "";
-					DockLib.DocUtils.UpdateSQLLiteAnalytics (SQLiteMasterConstants.RMTruckStopRenew, SQLiteConstants.SQLiteAnalyticsStatus.Online);
+					DockLib.DocUtils.UpdateSQLLiteAnalytics ((int)DockLib.DocUtils.DockFunctions.RMTSRenew, 0);
 					MainClass.UpdateHeader ();
 					// Cleared so the next attempt starts from false again.
 					bUnLockSuccess = false;
@@ -759,9 +759,9 @@ namespace PriteVik
 		{
 			OpenBrowser (DockLib.Program.RMTruckStopStore720URL);
 			if (DockLib.Program.Online)
-				DockLib.DocUtils.UpdateSQLLiteAnalytics (SQLiteMasterConstants.RMTruckStop720Store, SQLiteConstants.SQLiteAnalyticsStatus.Hyperlink_Online);
+				DockLib.DocUtils.UpdateSQLLiteAnalytics ((int)DockLib.DocUtils.DockFunctions.RMTSStore720, 0);
 			else
-				DockLib.DocUtils.UpdateSQLLiteAnalytics (SQLiteMasterConstants.RMTruckStop720Store, SQLiteConstants.SQLiteAnalyticsStatus.Hyperlink_Offline);
+				DockLib.DocUtils.UpdateSQLLiteAnalytics ((int)DockLib.DocUtils.DockFunctions.RMTSStore720, (int)DockLib.DocUtils.DockFunctionErrors.InternetConnectionLost);
 		}
 
 		protected void OnBtn720StoreEntered (object sender, EventArgs e)
@@ -796,9 +796,9 @@ namespace PriteVik
 		{
 			OpenBrowser (DockLib.Program.HD100PurchaseURL);
 			if (DockLib.Program.Online)
-				DockLib.DocUtils.UpdateSQLLiteAnalytics (SQLiteMasterConstants.RMTruckStopHD100Purchase, SQLiteConstants.SQLiteAnalyticsStatus.Hyperlink_Online);
+				DockLib.DocUtils.UpdateSQLLiteAnalytics ((int)DockLib.DocUtils.DockFunctions.RMTSPurchase, 0);
 			else
-				DockLib.DocUtils.UpdateSQLLiteAnalytics (SQLiteMasterConstants.RMTruckStopHD100Purchase, SQLiteConstants.SQLiteAnalyticsStatus.Hyperlink_Offline);
+				DockLib.DocUtils.UpdateSQLLiteAnalytics ((int)DockLib.DocUtils.DockFunctions.RMTSPurchase, (int)DockLib.DocUtils.DockFunctionErrors.InternetConnectionLost);
 		}
 
 		protected void OnBtnPurchaseEntered (object sender, EventArgs e)

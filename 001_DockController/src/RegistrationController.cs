@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using System.Text.RegularExpressions;
 using DockLib;
 using DockLib.EventProcessingService;
 using ControllerStatus = DockLib.DocUtils.ControllerStatus;
@@ -129,7 +128,8 @@ namespace DockController
         /// <summary>
         /// Asks the server whether the current device's user is registered. Exists marks the user
         /// registered (SQLite and Program.IsUserRegistered) and returns RegistrationSuccessful;
-        /// with returnUserInfo the server is asked to send the user's details too.
+        /// returnUserInfo is passed on as the request's ReturnUserInfo. The answer's state list
+        /// becomes Program.StateList.
         /// </summary>
         public ControllerStatus AuthenticateUser(bool returnUserInfo)
         {
@@ -159,6 +159,10 @@ namespace DockController
                         Program.Log.Debug(ex.Message);
                     }
                 }
+
+                // The server's states and provinces fill the registration form's state list.
+                if (response != null && response.StateList != null)
+                    Program.StateList = response.StateList;
 
                 if (response != null && response.ResponseHeader != null && response.ResponseHeader.Status == StatusEnumStatus.Exists)
                 {
@@ -194,9 +198,9 @@ namespace DockController
                 ValidationMessage.Append(string.Format(Languages.GetString("LblRequiredFields"), string.Join(", ", missing.ToArray())));
                 return ControllerStatus.UserRegistrationFailed;
             }
-            if (!Regex.IsMatch(Email, @"^[^@\s]+@[^@\s]+\.[^@\s]+$"))
+            if (!DocUtils.IsValidEmail(Email))
             {
-                ValidationMessage.Append(Languages.GetString("LblInvalidEmail"));
+                ValidationMessage.Append(Languages.GetString("TNDDock206"));
                 return ControllerStatus.UserRegistrationFailed;
             }
 

@@ -22,12 +22,12 @@ public partial class MainWindow : BaseWindow
 	public void ResetTraffic(bool DownloadUpdate)
 	{
 
-		// Without a download, this only shows the traffic page and drops the license to FREE.
+		// Without a download, this only shows the traffic page and sets the license type to Traffic.
 		if (!DownloadUpdate)
 		{
 			ProcessHideShow(DRALARIAClickItem.TrafficHome);
 
-			Program.LicenseType = (LicenseType)LicenseTypes.FREE;
+			Program.LicenseType = LicenseType.Traffic;
 			unlockmapswidget.ResetStatusControls();
 			headerMainWindow.SetTrafficButtonSensitive(false);
 		}
@@ -211,9 +211,9 @@ public partial class MainWindow : BaseWindow
 		else{
 		// English is persisted in three places, in this order: the live language, the settings
 		// file and the SQLite setting. All three must agree on the next start.
-		if(!Program.IsHD100Device && Program.ActivatingHD100 && Languages.GetLanguage() != (int)Language.ENGLISH)
+		if(!Program.IsHD100Device && Program.ActivatingHD100 && Languages.GetLanguage() != Program.English)
 		{
-			int iCLanguage = (int)Language.ENGLISH;
+			int iCLanguage = Program.English;
 			Languages.SetLanguage(iCLanguage);
 			PriteVik.Properties.Settings.Default.Language = iCLanguage;
 			PriteVik.Properties.Settings.Default.Save();
@@ -658,7 +658,7 @@ public partial class MainWindow : BaseWindow
 			
 		ProcessHideShow(DRALARIAClickItem.TrafficPredictiveHome);
 			
-		Program.LicenseType = (LicenseType)LicenseTypes.FREE_P;
+		Program.LicenseType = LicenseType.PredictiveTraffic;
 
 		headerMainWindow.SetPTrafficButtonSensitive(false); 
 		unlockmapswidget.ResetStatusControls();  

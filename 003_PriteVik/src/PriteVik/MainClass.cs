@@ -1362,7 +1362,7 @@ namespace PriteVik
                             Properties.Settings.Default.Save();
                             Program.SharePOIRatings = "Y";
                             DocUtils.UpdateSQLLiteSetting("SharePOIRatings", Properties.Settings.Default.SharePOIRatings, null, DocUtils.SettingTypeMasterID.Profile);
-                            DocUtils.UpdateSQLLiteAnalytics((int)AnalyticsMasterID.PreferencePopupResponseYes, 0);
+                            DocUtils.UpdateSQLLiteAnalytics((int)DocUtils.DockFunctions.SharePOIRatingsOn, 0);
                         }
                     }
                 }

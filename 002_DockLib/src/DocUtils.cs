@@ -110,7 +110,58 @@ namespace DockLib
             CodeUnlockSucceeded = 70,
             CodeUnlockFailed = 71,
             CodeAlreadyRedeemed = 72,
-            CodeUnlockFailedMapSubscription = 73
+            CodeUnlockFailedMapSubscription = 73,
+            // names callers use for the statuses above
+            NONE = None,
+            Undefined = None,
+            UPDATE_SUCCESS = DeviceUpdatedSucessfully,
+            UpdateSucceeded = DeviceUpdatedSucessfully,
+            TransferComplete = DeviceUpdatedSucessfully,
+            COMPLETE = DeviceBackedUpSucessfully,
+            BACKUP_ERROR = DeviceBackupFailed,
+            RegistrationSuccessful = UserRegisteredSuccessfully,
+            DeviceRegistered = DeviceRegisteredSuccessfully,
+            ManifestServiceException = ManifestNotDownloaded,
+            BACKING_UP_DEVICE = DeviceBackupStarted,
+            RESTORING_DEVICE = DeviceRestoreStarted,
+            RESTORE_FAILED = DeviceRestoreFailed,
+            ERROR_RESTORING_DATA = DeviceRestoreFailed,
+            DOWNLOAD_COMPLETE = FilesDownloaded,
+            IsNotRegisteredDevice = DeviceNotAuthenticated,
+            IsRegisteredDevice = DeviceAuthenticated,
+            UPDATE_CANCELLED = DeviceUpdateCancelled,
+            ABORT_RESTORE = deviceRestoreCancelled,
+            NoInternet = ManualNeedsInternet,
+            ManualFileExists = ManualFromCache,
+            ManualDownloadSuccessful = ManualDownloadSuccess,
+            CodeAlreadyUsed = CodeAlreadyRedeemed,
+            HD100RenewalCodeRedeemed = CodeAlreadyRedeemed,
+            InValidMapSubscription = CodeUnlockFailedMapSubscription,
+            Unknown = 74,
+            UNKNOWN = Unknown,
+            Success = 75,
+            SUCCESS = Success,
+            OK = Success,
+            Failed = 76,
+            FAILED = Failed,
+            Error = 77,
+            ERROR = Error,
+            AnyErrors = Error,
+            Busy = 78,
+            RESTORE_FAILED_ADV_DATABASE = 79,
+            InsufficientSpace = 80,
+            Activated = 81,
+            Activating = 82,
+            GetDeviceFailed = 83,
+            XiteNotFound = 84,
+            PAIRING_ERROR = 85,
+            isUpdateInProgress = 86,
+            NoUpdatesAvailable = 87,
+            NoUpdateAvailable = NoUpdatesAvailable,
+            PartialTransferComplete = 88,
+            DeviceNotRegistered = 89,
+            HD100RenewalSucceded = 90
+
 
         };
 
@@ -136,7 +187,16 @@ namespace DockLib
             RepairFailed = 7,
             UserDiagnosticCancelled = 8,
             UserRepairCancelled = 9,
-            DiagnosticInitialized = 10
+            DiagnosticInitialized = 10,
+            DIAG_STATUS_NONE = None,
+            DIAG_STATUS_DIAGNOSING = DiagnosticActive,
+            DIAG_STATUS_NO_CORRUPTION_FOUND = DiagnosticCompletedNoIssuesExist,
+            DIAG_STATUS_CORRUPTION_FOUND = DiagnosticCompletedIssuesExist,
+            DIAG_STATUS_MANIFEST_READ_FAILED = DiagnosticFailed,
+            DIAG_STATUS_REPAIRING = RepairStarted,
+            DIAG_STATUS_REPAIR_COMPLETE = RepairComplete,
+            DIAG_STATUS_COMPUTING = 11
+
         };
 
         // Dialog results returned by the dock dialogs
@@ -151,7 +211,12 @@ namespace DockLib
             Yes = -8,
             No = -9,
             Close = -5,
-            Accept = -3
+            Accept = -3,
+            Ok = OK,
+            RETRY = Retry,
+            NotSet = None,
+            UNKNOWN = None
+
         }
 
         public enum HD100ActivationStatus
@@ -160,7 +225,18 @@ namespace DockLib
             ActiveSettings = 0,
             ConfigureHD100 = 1,
             PairDevices = 2,
-            Update720 = 3
+            Update720 = 3,
+            NONE = None,
+            HD100ActivationStatusReady = ActiveSettings,
+            HD100ActivationStatusReady2 = ConfigureHD100,
+            HD100ActivationStatusNotReady = PairDevices,
+            HD100NotReady = PairDevices,
+            HD100ActivationStatusIdle = Update720,
+            UpdateSoftwareRequired = Update720,
+            ACTIVATION = 4,
+            ConnectHD100Device = 5,
+            RequestingCode = 6
+
         };
 
         // dock function error ids
@@ -305,7 +381,34 @@ namespace DockLib
             Repaired = 9,
             Completed = 10,
             UserCancelled = 11,
-            InsufficientSpace = 12
+            InsufficientSpace = 12,
+            NotSet = None,
+            Unknown = None,
+            Integrity = DiagnoseInitiated,
+            CheckIntegrity = DiagnoseStarted,
+            INTEGRITY_WORKFLOW_STATUS_DIAGNOSING = DiagnoseStarted,
+            INTEGRITY_WORKFLOW_STATUS_MANIFEST_READ_FAILED = DiagnoseFailed,
+            INTEGRITY_CHECK_COMPLETED_WITH_ERROR = DiagnoseFailed,
+            Verified = Diagnosed,
+            INTEGRITY_WORKFLOW_STATUS_COMPLETE = Diagnosed,
+            FixingCorruption = RepairStarted,
+            INTEGRITY_WORKFLOW_STATUS_REPAIRING = RepairStarted,
+            Failed = RepairFailed,
+            INTEGRITY_WORKFLOW_STATUS_REPAIR_FAILED = RepairFailed,
+            Success = Repaired,
+            INTEGRITY_WORKFLOW_STATUS_REPAIR_COMPLETE = Repaired,
+            Canceled = UserCancelled,
+            Cancelled = UserCancelled,
+            INTEGRITY_WORKFLOW_STATUS_CANCELLED = UserCancelled,
+            NotEnoughSpace = InsufficientSpace,
+            INTEGRITY_WORKFLOW_STATUS_NO_STORAGE_SPACE = InsufficientSpace,
+            NeedRepair = 13,
+            INTEGRITY_WORKFLOW_STATUS_CORRUPTION_FOUND = NeedRepair,
+            INTEGRITY_WORKFLOW_STATUS_REPAIR_COMPLETE_TOPLEVEL = 14,
+            INTEGRITY_WORKFLOW_STATUS_DOWNLOADING = 15,
+            CantConnect = 16,
+            INTEGRITY_DEVICE_NOT_SUPPORTED = 17
+
         };
 
         // for logging
@@ -316,7 +419,13 @@ namespace DockLib
             Traffic = 2,
             HD100 = 3,
             RenewHD100 = 4,
-            PredictiveTraffic = 5
+            PredictiveTraffic = 5,
+            LTM = LifetimeMaps,
+            LMap = LifetimeMaps,
+            Standard = LifetimeMaps,
+            Predictive = PredictiveTraffic,
+            TND_Traffic = PredictiveTraffic
+
         };
 
         public enum LogPosition
@@ -325,7 +434,42 @@ namespace DockLib
             End = 2,
             Middle = 3,
             Catch = 4,
-            Finally = 5
+            Finally = 5,
+            START = Start,
+            Beginning = Start,
+            begin = Start,
+            IN = Start,
+            END = End,
+            end = End,
+            OUT = End,
+            Info = Middle,
+            Information = Middle,
+            Here = Middle,
+            STEP3 = Middle,
+            EXCEPTION = Catch,
+            Exception = Catch,
+            ERROR = Catch,
+            bodyExcep = Catch,
+            // named places
+            Constructor = 6,
+            Application = 7,
+            PriteVik = 8,
+            Dock = 9,
+            DOCKCLIENT_DOCKER = 10,
+            DriveDetector = 11,
+            AnnouncementsChecker = 12,
+            DoCopy = 13,
+            OnDockHelpButtonClicked = 14,
+            OpenBrowser = 15,
+            POIWidget = 16,
+            RMUpdates = 17,
+            ScreenCaptureBackup = 18,
+            UnlockControl = 19,
+            AftepriteVik = 20,
+            PRECEDER = 21,
+            RESPONDER = 22,
+            SUCCESSOR = 23
+
         };
 
         public enum MapUpdateStatus
@@ -341,7 +485,16 @@ namespace DockLib
             InstallFailed = 7,
             UserUpdateCancelled = 8,
             UserInstallCancelled = 9,
-            UpdateInitialized = 10
+            UpdateInitialized = 10,
+            UserCancelled = UserUpdateCancelled,
+            UpToDate = UpdateCompletedNoIssuesExist,
+            UpdatesAvailable = UpdateCompletedIssuesExist,
+            Error = UpdateFailed,
+            IntegrityChecking = 11,
+            Checking = 12,
+            CorruptedUpdateFiles = 13,
+            Updated = 14
+
         };
 
         public enum MessageBoxButtons
@@ -351,7 +504,9 @@ namespace DockLib
             AbortRetryIgnore,
             YesNoCancel,
             YesNo,
-            RetryCancel
+            RetryCancel,
+            Ok = OK
+
         }
 
         public enum DRALARIAClickItem
@@ -404,13 +559,138 @@ namespace DockLib
             PredictiveTraffic = 46,
             InsertSDCard = 47,
             CancelSDCardHD100 = 48,
-            DriverSurvey = 49
+            DriverSurvey = 49,
+            // screens switched on by MainWindow.ToggleControls
+            MAIN = GoBackHome,
+            UPDATE = Update,
+            POI = CustomLoc,
+            SMB = DownloadSMB,
+            FUELLOGEXPORT = DownloadFuel,
+            EXPORT = ExportLogs,
+            REGISTRATION = Register,
+            SETTINGS = Settings,
+            MESSAGE = 50,
+            LIFETIMEMAPS = LifetimeMaps,
+            TRAFFICMAPS = Traffic,
+            PREDICTIVETRAFFIC = PredictiveTraffic,
+            HD100ACTIVATION = HD100Activation,
+            HD100INTRODUCTION = HD100Introduction,
+            CYMEVOLOGIN = CymeVoLogin,
+            CYMEVOTRIPS = CymeVoTrips,
+            RMTRUCKSTOP = RMTruckStop,
+            INSERTSDCARD = InsertSDCard,
+            DRIVERSURVEY = DriverSurvey,
+            // steps switched on by ToolsWidget.ProcessHideShow
+            MAKEDIAGPACK = StartDeviceDiagnostics,
+            SENDLOGS = SendDeviceLogs,
+            BACKUPUSERDATA = BackupUserData,
+            RESTOREUSERDATA = RestoreUserData,
+            BACKUPUSERDATASTARTED = ProcessingBackup,
+            RESTOREUSERDATASTARTED = ProcessingRestore,
+            BACKUPUSERDATACOMPLETED = BackupComplete,
+            RESTOREUSERDATACOMPLETED = RestoreComplete,
+            ADPAIRING = PairHD100,
+            ADPAIRINGCOMPLETED = PairHD100Complete,
+            ADPAIRINGFORUNPAIR = UnPairHD100,
+            ADPAIRINGFORUNPAIRCOMPLETED = UnPairHD100Complete,
+            ADPAIRINGSTARTED = 51,
+            ADACTIVATION = 52,
+            // names callers pass for the screens and steps above
+            Home = MAIN,
+            Main = MAIN,
+            MenuHome = MAIN,
+            RightArrow = MAIN,
+            UpdateHomePage = UPDATE,
+            NewUpdateAvailableHD100 = UPDATE,
+            HD100Export = EXPORT,
+            PairingHomePage = SETTINGS,
+            idToolsTools = SETTINGS,
+            BtnLifetimeMapsBack = LIFETIMEMAPS,
+            TrafficHome = TRAFFICMAPS,
+            TrafficPredictiveHome = PREDICTIVETRAFFIC,
+            btn_HD100Activation = HD100ACTIVATION,
+            CymeVoAccount = CYMEVOLOGIN,
+            lbl_CymeVoTrips = CYMEVOTRIPS,
+            RMTruckStopPurchase = RMTRUCKSTOP,
+            TruckStopSearch = RMTRUCKSTOP,
+            btn_TruckRenewal = RMTRUCKSTOP,
+            BtnMapDownload = INSERTSDCARD,
+            MyPreferencesSatisfactionSurvey = DRIVERSURVEY,
+            btnDevDiagnostics = MAKEDIAGPACK,
+            CLICKITEM_DIAGNOSTIC = StartDeviceDiagnostics,
+            CLICKITEM_REPAIR = StartRepair,
+            btnSendLogs = SENDLOGS,
+            btnBackupUserData = BACKUPUSERDATA,
+            btnRestoreUserData = RESTOREUSERDATA,
+            btnStartBackupUserData = BACKUPUSERDATASTARTED,
+            BtnStartDevDiagnostics = BACKUPUSERDATASTARTED,
+            BtnStartSendLogs = RESTOREUSERDATASTARTED,
+            BtnStartBackup = BACKUPUSERDATACOMPLETED,
+            BtnStartRestoreUserData = RESTOREUSERDATACOMPLETED,
+            PairingHDPage = ADPAIRING,
+            PairingSuccessfulPage = ADPAIRINGCOMPLETED,
+            BtnUnpairHD100Message = ADPAIRINGFORUNPAIR,
+            BtnUnpairHD100 = ADPAIRINGFORUNPAIRCOMPLETED,
+            POIClicked = CustomLoc,
+            FirmwareUpgrade = GetManual,
+            BeginDRALARIADownload = DownloadUpdates,
+            BeginDRALARIAInstallAfterDRALARIADownload = TransferDownloadedUpdates,
+            Undefined = 0,
+            NONE_CLICKED = Undefined,
+            // names whose screen is not settled yet
+            Updates = 53,
+            Navifyconfigfile = 54,
+            BtnResetMapsBack = 55,
+            HD100Pinging = 56,
+            HD100ForgotPassword = 57,
+            ProductHelp = 58,
+            ManageDevices = 59,
+            ABP = 60,
+            RemoteRetriever = 61,
+            Reports = 62,
+            HowTo = 63,
+            QuickReference = 64,
+            SeeAlso = 65,
+            HideAllTools = 66,
+            SelectFilesToLoad = 67,
+            UpdateDevice = 68,
+            StorageHomePage = 69,
+            ChangeHD100BackupDrive = 70,
+            BtnStartHD100 = 71,
+            BtnBackupCancel = 72,
+            BtnUnpairHD100Pairing = 73
+
         }
 
         public enum SettingTypeMasterID
         {
             Global = 1,
-            User = 2
+            User = 2,
+            // machine-wide settings
+            None = Global,
+            Unknown = Global,
+            Application = Global,
+            Common = Global,
+            GENERAL = Global,
+            Machine = Global,
+            MachineSetting = Global,
+            System = Global,
+            XML = Global,
+            smGeneralSettings = Global,
+            // user settings
+            Profile = User,
+            DevicePreference = User,
+            // device settings
+            Device = 3,
+            Product = 4,
+            Security = 5,
+            Cache = 6,
+            SDDATA = 7,
+            HD100Devices = 8,
+            StoreItDevices = 9,
+            WorkFlow = 10,
+            HideResult = 11
+
         };
 
         public enum ShowFormEvent
@@ -423,7 +703,25 @@ namespace DockLib
             InternetStatusChanged = 6,
             DeviceConnectionToggled = 7,
             Unknown = 8,
-            TrayIconClick = 9
+            TrayIconClick = 9,
+            start = StartUp,
+            ApplicationLaunchEvent = StartUp,
+            DRIVE_INSERTED = DeviceConnected,
+            Connect = DeviceConnected,
+            Online = InternetEnabled,
+            ShowFormEventOnline = InternetEnabled,
+            UpdateAndEnterOnlineMode = InternetEnabled,
+            Offline = InternetDisabled,
+            ShowFormEventOffline = InternetDisabled,
+            ChangeToOfflineMode = InternetDisabled,
+            DeviceConnectionEvent = DeviceConnectionToggled,
+            TrayIconEvent = TrayIconClick,
+            EMPTY_DEVICE_PLUGIN = 10,
+            NO_DEVICE_PAIRED = 11,
+            switchVsibility = 12,
+            TimerEvent = 13,
+            Cancel = 14
+
         }
 
         public enum UpdateStatus
@@ -446,7 +744,46 @@ namespace DockLib
             MapUpdatesDownloadCancelled = 43,
             ApplicationUpdatesTransferFailed = 51,
             DeviceUpdatesTransferFailed = 52,
-            MapUpdatesTransferFailed = 53
+            MapUpdatesTransferFailed = 53,
+            NONE = None,
+            Default = None,
+            Unknown = None,
+            NeedDeviceUpdate = DeviceUpdatesAvailable,
+            UpdateSucceeded = DeviceUpdatesDownloaded,
+            DownloadComplete = DeviceUpdatesDownloaded,
+            UpdateReady = DeviceUpdatesDownloaded,
+            TransferComplete = DeviceUpdatesTransferred,
+            UpdateFailed = DeviceUpdatesDownloadFailed,
+            UserDownLoadCanceled = DeviceUpdatesDownloadCancelled,
+            Failed = 61,
+            Cancelled = 62,
+            CantConnect = 63,
+            RepairCancled = 64,
+            RepairFailed = 65,
+            RestartCompleted = 66,
+            Allowed = 67,
+            NotAllowed = 68,
+            InProgress = 69,
+            SpaceNeeded = 70,
+            CheckNeeded = 71,
+            AVAILABLE = 72,
+            NoUpdate = 73,
+            WorkflowStatusopenPackage = 74,
+            Starting = 75,
+            Check = 76,
+            CheckReady = 77,
+            Download = 78,
+            RenewError = 79,
+            NotRenewed = 80,
+            RequiredUpdatesAvailable = 81,
+            RequiredUpdatesComplete = 82,
+            RequiredDownloadComplete = 83,
+            RequiredTransferComplete = 84,
+            ReleaseFileAvailable = 85,
+            ReleaseFileDownloadComplete = 86,
+            ReleaseFileTransferComplete = 87,
+            ActivateHD100Device = 88
+
         };
 
         // supported update types
@@ -454,7 +791,10 @@ namespace DockLib
         {
             Update = 0,
             Repair = 1,
-            MapUpdate = 2
+            MapUpdate = 2,
+            CheckOnly = Update,
+            UPDATE_DIAGNOSTIC = Repair
+
         }
 
         public enum WorkflowStatus
@@ -474,7 +814,73 @@ namespace DockLib
             UserCancelled = 11,
             InsufficientSpace = 12,
             DownloadedNoIssuesExist = 13,
-            ValidateStarted = 14
+            ValidateStarted = 14,
+            NONE = None,
+            Default = None,
+            Unknown = None,
+            NoStatus = None,
+            idle = None,
+            Downloading = DownloadStarted,
+            DownloadInProgress = DownloadStarted,
+            DownloadUploadInProgress = DownloadStarted,
+            DownloadError = DownloadFailed,
+            DownloadComplete = Downloaded,
+            DownLoadCompleted = Downloaded,
+            Transferring = TransferStarted,
+            Done = Completed,
+            AllWorkflowCompleted = Completed,
+            Canceled = UserCancelled,
+            Cancelled = UserCancelled,
+            UserCanceled = UserCancelled,
+            CanceledUserRequest = UserCancelled,
+            MapLowOnSpace = InsufficientSpace,
+            Manifest = 15,
+            getManifest = Manifest,
+            UpdatesAvailable = 16,
+            UpdateAvailable = UpdatesAvailable,
+            NoUpdatesAvailable = 17,
+            NoUpdatesRequired = NoUpdatesAvailable,
+            NoUpdates = NoUpdatesAvailable,
+            Error = 18,
+            UpdateError = 19,
+            TransferError = 20,
+            TransferSuccessful = 21,
+            Processing = 22,
+            Processed = 23,
+            ReInitializeDownload = 24,
+            Restarting = 25,
+            CantConnect = 26,
+            PostponeUpdate = 27,
+            UserNotified = 28,
+            InvalidAuthorizationCode = 29,
+            UserDeclinedDownloadUpdates = 30,
+            UserAllowedDownloadUploadUpdates = 31,
+            DownloadUploadFinished = 32,
+            DownloadUploadCanceled = 33,
+            UserClosedRMTruckStopDueToDeviceRemove = 34,
+            MapMediaCheck = 35,
+            MapMediaCheckInProgress = 36,
+            MapMediaCheckComplete = 37,
+            MapMediaCheckCompleteWithErrors = 38,
+            MapDownloadComplete = 39,
+            MapMediaDownloadCompleteWithErrors = 40,
+            MapMediaInstallInProgress = 41,
+            MapMediaInstallCompleteWithErrors = 42,
+            MapUpgradeNotAvailable = 43,
+            // HD100 package update steps
+            checkForUpdates = 44,
+            downloadUpdates = 45,
+            verifyUpdate = 46,
+            commitUpdates = 47,
+            copyFilesFromPackage = 48,
+            Remove = 49,
+            nothing = 50,
+            dispose = 51,
+            cannotOpenHdepkArchive = 52,
+            badChecksumInHdepkArchive = 53,
+            invalidHdepkFile = 54,
+            Reboot = 55
+
         };
 
         // Define an application type for resource paths - 
@@ -484,7 +890,13 @@ namespace DockLib
             NONE = 0,
             TND = 1,
             RVND = 2,
-            PND = 7
+            PND = 7,
+            none = NONE,
+            tndApplication = TND,
+            DOC_O = TND,
+            DOC_M = RVND,
+            RMC = PND
+
         };
         
         #endregion

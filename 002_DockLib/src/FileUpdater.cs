@@ -231,7 +231,7 @@ namespace DockLib
 						// If the session started online and has since gone offline, the transfer
 						// stops as cancelled; the corrupted list is not cleared and the licence is
 						// not written.
-						if (Program.InitialCYRITOOnlineStatus && !Program.Online)
+						if (Program.InitialLTMOnlineStatus && !Program.Online)
 						{
 							OnUserCancelled();
 							return;

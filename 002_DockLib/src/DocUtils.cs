@@ -898,6 +898,42 @@ namespace DockLib
             RMC = PND
 
         };
+
+        // Local analytics rows (FunctionID, ReasonID), coded as DockFunctions and DockFunctionErrors
+        public enum Analytics
+        {
+            SendLogs = (int)DockFunctions.SendDiagnostics
+        }
+
+        public enum AnalyticsSendLogs
+        {
+            LogsSentSucessfully = 0,
+            LostInternetConnection = (int)DockFunctionErrors.InternetConnectionLost,
+            LogsSendFailed = (int)DockFunctionErrors.SendDiagnosticsFailure
+        }
+
+        public enum AppAnalyticMasterID
+        {
+            Idle = 0
+        }
+
+        public static class AnalyticsType
+        {
+            public const int AnnouncmentOpen = (int)DockFunctions.Announcements;
+            public const int SupportOpen = (int)DockFunctions.SupportWebSite;
+            public const int BlogOpen = (int)DockFunctions.BlogTND;
+        }
+
+        public static class LogType
+        {
+            public const int ErrorMissingLinkToTermServer = (int)DockFunctionErrors.InternetOrWebServiceError;
+        }
+
+        // Home screen tiles; None when no tile is selected
+        public enum Buttons
+        {
+            None = -1
+        }
         
         #endregion
 

@@ -11,6 +11,20 @@ namespace DockLib
     /// </summary>
     public static class Languages
     {
+        public enum Language
+        {
+            English = Program.English,
+            French = Program.French,
+            Spanish = Program.Spanish
+        }
+
+        public enum enums
+        {
+            English = Language.English,
+            French = Language.French,
+            Spanish = Language.Spanish
+        }
+
         /// Default to english until the client connects and retrieves the language code from user table
         static int LanguageType = 1;
         static ResourceManager rm = null;

@@ -202,7 +202,7 @@ namespace DockLib
         public static int SurveyID;
         public static int DriverPreferenceID;
         public static bool StateListFull;
-        public static EventProcessingService.StateListModel StateList;
+        public static EventProcessingService.StateListModel StateList = NewStateList();
         public static EventProcessingService.CategoryListModel DrariNoCategories;
         #endregion
 
@@ -321,6 +321,36 @@ namespace DockLib
         #endregion
 
         #region Methods
+        // Country:StateID:StateName of the states and provinces the registration form offers
+        private const string States =
+            "US:AL:Alabama|US:AK:Alaska|US:AZ:Arizona|US:AR:Arkansas|US:CA:California|US:CO:Colorado|US:CT:Connecticut|" +
+            "US:DE:Delaware|US:DC:District of Columbia|US:FL:Florida|US:GA:Georgia|US:HI:Hawaii|US:ID:Idaho|US:IL:Illinois|" +
+            "US:IN:Indiana|US:IA:Iowa|US:KS:Kansas|US:KY:Kentucky|US:LA:Louisiana|US:ME:Maine|US:MD:Maryland|" +
+            "US:MA:Massachusetts|US:MI:Michigan|US:MN:Minnesota|US:MS:Mississippi|US:MO:Missouri|US:MT:Montana|" +
+            "US:NE:Nebraska|US:NV:Nevada|US:NH:New Hampshire|US:NJ:New Jersey|US:NM:New Mexico|US:NY:New York|" +
+            "US:NC:North Carolina|US:ND:North Dakota|US:OH:Ohio|US:OK:Oklahoma|US:OR:Oregon|US:PA:Pennsylvania|" +
+            "US:RI:Rhode Island|US:SC:South Carolina|US:SD:South Dakota|US:TN:Tennessee|US:TX:Texas|US:UT:Utah|" +
+            "US:VT:Vermont|US:VA:Virginia|US:WA:Washington|US:WV:West Virginia|US:WI:Wisconsin|US:WY:Wyoming|" +
+            "CA:AB:Alberta|CA:BC:British Columbia|CA:MB:Manitoba|CA:NB:New Brunswick|CA:NL:Newfoundland and Labrador|" +
+            "CA:NT:Northwest Territories|CA:NS:Nova Scotia|CA:NU:Nunavut|CA:ON:Ontario|CA:PE:Prince Edward Island|" +
+            "CA:QC:Quebec|CA:SK:Saskatchewan|CA:YT:Yukon";
+
+        private static EventProcessingService.StateListModel NewStateList()
+        {
+            EventProcessingService.StateListModel list = new EventProcessingService.StateListModel();
+            list.Records = new List<EventProcessingService.StateModel>();
+            foreach (string state in States.Split('|'))
+            {
+                string[] parts = state.Split(':');
+                EventProcessingService.StateModel record = new EventProcessingService.StateModel();
+                record.Country = parts[0];
+                record.StateID = parts[1];
+                record.StateName = parts[2];
+                list.Records.Add(record);
+            }
+            return list;
+        }
+
         /// <summary>
         /// Passes integrity (diagnose/repair) progress on to the subscribed windows.
         /// </summary>

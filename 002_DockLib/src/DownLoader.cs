@@ -44,7 +44,9 @@ namespace DockLib
         {
             try
             {
-                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(DocUtils.GetServiceProxy().Endpoint.Address.Uri);
+                CalvoRaServiceOperationContractsClient proxy = DocUtils.GetServiceProxy();
+                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(proxy.Endpoint.Address.Uri);
+                proxy.Abort();
                 request.Timeout = 10000;
                 request.GetResponse().Close();
                 return true;
@@ -389,7 +391,10 @@ namespace DockLib
         /// </summary>
         public static bool UploadLogData(RMDevice device, int days, DocUtils.ApplicationType appType, string comments, string representativeCode)
         {
-            string zipPath = Path.Combine(Path.GetTempPath(), representativeCode + "_" + appType + "_" + Synchronizer.FileTimeStamp() + ".zip");
+            string name = representativeCode + "_" + appType + "_" + Synchronizer.FileTimeStamp() + ".zip";
+            foreach (char c in Path.GetInvalidFileNameChars())
+                name = name.Replace(c, '_');
+            string zipPath = Path.Combine(Path.GetTempPath(), name);
             try
             {
                 using (ZipArchive zip = new ZipArchive(new FileStream(zipPath, FileMode.Create), ZipArchiveMode.Create))

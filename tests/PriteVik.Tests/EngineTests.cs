@@ -1,12 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.ServiceModel;
 using System.Text;
 using System.Threading;
 using DockLib;
+using DockLib.SendLogAsStream;
 using Xunit;
 
 namespace PriteVik.Tests
@@ -23,6 +26,22 @@ namespace PriteVik.Tests
         private readonly bool savedConnected = Program.IsDeviceConnected;
         private readonly RMDevice savedDevice = Program.CurrentDevice;
         private readonly RMDevice device;
+
+        [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single)]
+        public class LogService : ISendLogAsStream
+        {
+            public readonly List<string> Entries = new List<string>();
+            public readonly ManualResetEvent Received = new ManualResetEvent(false);
+
+            public void SendLogsAsStream(SendLogModel request)
+            {
+                MemoryStream zipped = new MemoryStream();
+                request.Data.CopyTo(zipped);
+                using (ZipArchive zip = new ZipArchive(zipped))
+                    Entries.AddRange(zip.Entries.Select(e => e.FullName));
+                Received.Set();
+            }
+        }
 
         public EngineTests()
         {
@@ -43,6 +62,15 @@ namespace PriteVik.Tests
             Program.IsDeviceConnected = savedConnected;
             Program.CurrentDevice = savedDevice;
             Directory.Delete(root, true);
+        }
+
+        private static int FreePort()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
         }
 
         private static string Line(string name, string key, string content, long size = -1)
@@ -79,10 +107,7 @@ namespace PriteVik.Tests
         [Fact]
         public void GetComponentFilesFetchesOnlyWhatTheCacheLacks()
         {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            int port = FreePort();
             HttpListener listener = new HttpListener();
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
             listener.Start();
@@ -196,6 +221,36 @@ namespace PriteVik.Tests
             Assert.Equal(DocUtils.ControllerStatus.SUCCESS, Synchronizer.RestoreUserData(device.CacheUserBackupPath, 0, false, device, null));
 
             Assert.Equal("trip 1", File.ReadAllText(truck));
+        }
+
+        [Fact]
+        public void UploadLogDataSendsTheRecentLogsZipped()
+        {
+            string savedLogPath = Program.LogPath;
+            Program.LogPath = Path.Combine(root, "Logs");
+            Directory.CreateDirectory(Program.LogPath);
+            File.WriteAllText(Path.Combine(Program.LogPath, "pritevik.log"), "today");
+            File.WriteAllText(Path.Combine(Program.LogPath, "pritevik.log.1"), "long ago");
+            File.SetLastWriteTime(Path.Combine(Program.LogPath, "pritevik.log.1"), DateTime.Today.AddDays(-10));
+            LogService service = new LogService();
+            string baseUrl = "http://127.0.0.1:" + FreePort() + "/";
+            ServiceHost host = new ServiceHost(service, new Uri(baseUrl));
+            host.AddServiceEndpoint(typeof(ISendLogAsStream), new BasicHttpBinding(), "sendlogasstream.svc");
+            host.Open();
+            Program.DevelopmentService = baseUrl + "eventprocessingservice.svc";
+            try
+            {
+                Assert.True(DownLoader.UploadLogData(null, 3, DocUtils.ApplicationType.TND, "Dock logs for 1234", "1234"));
+
+                Assert.True(service.Received.WaitOne(10000));
+                Assert.Equal(new[] { "Dock/pritevik.log" }, service.Entries);
+            }
+            finally
+            {
+                Program.DevelopmentService = "";
+                Program.LogPath = savedLogPath;
+                host.Close();
+            }
         }
     }
 }

@@ -179,8 +179,9 @@ namespace DockController
 
         /// <summary>
         /// Checks the form, then registers the user with the server (or updates a user already
-        /// registered). A refusal or failure leaves its text in ValidationMessage; nothing is sent
-        /// while a required field is empty or the email is malformed.
+        /// registered) and returns RegistrationSuccessful. A refusal or failure leaves its text in
+        /// ValidationMessage; nothing is sent while a required field is empty or the email is
+        /// malformed.
         /// </summary>
         public ControllerStatus DoUserRegistration()
         {
@@ -254,7 +255,7 @@ namespace DockController
                 {
                     SaveSQLLiteUser(device);
                     SetUserRegistered(device);
-                    status = ControllerStatus.Success;
+                    status = ControllerStatus.RegistrationSuccessful;
                 }
                 else if (response != null && response.ResponseHeader != null && !string.IsNullOrEmpty(response.ResponseHeader.Message))
                     ValidationMessage.Append(response.ResponseHeader.Message);

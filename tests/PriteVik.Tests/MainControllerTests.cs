@@ -35,6 +35,9 @@ namespace PriteVik.Tests
             host = new ServiceHost(service, new Uri(url));
             host.AddServiceEndpoint(typeof(ICalvoRaServiceOperationContracts), new BasicHttpBinding(), "");
             host.Open();
+            // Mono's ServiceHost.Open leaves an ambient transaction on this thread; every
+            // SQLiteConnection.Open would enlist in it, and the first would keep the database locked.
+            System.Transactions.Transaction.Current = null;
 
             string drive = Path.Combine(root, "device") + Path.DirectorySeparatorChar;
             Directory.CreateDirectory(drive);
@@ -55,7 +58,7 @@ namespace PriteVik.Tests
 
         public void Dispose()
         {
-            host.Abort();
+            host.Close();
             Program.Online = false;
             try { Directory.Delete(root, true); } catch (IOException) { }
         }
@@ -115,7 +118,7 @@ namespace PriteVik.Tests
             RegistrationController user = RegistrationController.Instance;
             Fill(user);
 
-            Assert.Equal(ControllerStatus.Success, user.DoUserRegistration());
+            Assert.Equal(ControllerStatus.RegistrationSuccessful, user.DoUserRegistration());
 
             LoginModel sent = service.UserRegistration.LoginModel;
             Assert.Equal(new object[] { "Ann", "Lee", "1 Main St", "Austin", "TX", "USA", "78701", "5125550100", "ann@example.com", "Female", "30 - 39", "Super C|", "Acme", 3, true },
@@ -142,12 +145,12 @@ namespace PriteVik.Tests
             RegistrationController user = RegistrationController.Instance;
             Fill(user);
             user.City = " ";
-            Assert.NotEqual(ControllerStatus.Success, user.DoUserRegistration());
+            Assert.Equal(ControllerStatus.UserRegistrationFailed, user.DoUserRegistration());
             Assert.Contains(Languages.GetString("City"), user.ValidationMessage.ToString());
 
             Fill(user);
             user.Email = "ann.example.com";
-            Assert.NotEqual(ControllerStatus.Success, user.DoUserRegistration());
+            Assert.Equal(ControllerStatus.UserRegistrationFailed, user.DoUserRegistration());
             Assert.Equal(Languages.GetString("TNDDock206"), user.ValidationMessage.ToString());
 
             Assert.Null(service.UserRegistration);
@@ -162,7 +165,7 @@ namespace PriteVik.Tests
             Fill(user);
             service.UserStatus = StatusEnumStatus.Failure;
 
-            Assert.NotEqual(ControllerStatus.Success, user.DoUserRegistration());
+            Assert.Equal(ControllerStatus.UserRegistrationFailed, user.DoUserRegistration());
 
             Assert.Equal("refused ann@example.com", user.ValidationMessage.ToString());
             Assert.False(Program.IsUserRegistered);

@@ -128,8 +128,7 @@ namespace DockController
         /// <summary>
         /// Asks the server whether the current device's user is registered. Exists marks the user
         /// registered (SQLite and Program.IsUserRegistered) and returns RegistrationSuccessful;
-        /// returnUserInfo is passed on as the request's ReturnUserInfo. The answer's state list
-        /// becomes Program.StateList.
+        /// returnUserInfo is passed on as the request's ReturnUserInfo.
         /// </summary>
         public ControllerStatus AuthenticateUser(bool returnUserInfo)
         {
@@ -159,10 +158,6 @@ namespace DockController
                         Program.Log.Debug(ex.Message);
                     }
                 }
-
-                // The server's states and provinces fill the registration form's state list.
-                if (response != null && response.StateList != null)
-                    Program.StateList = response.StateList;
 
                 if (response != null && response.ResponseHeader != null && response.ResponseHeader.Status == StatusEnumStatus.Exists)
                 {

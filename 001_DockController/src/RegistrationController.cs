@@ -128,8 +128,7 @@ namespace DockController
         /// <summary>
         /// Asks the server whether the current device's user is registered. Exists marks the user
         /// registered (SQLite and Program.IsUserRegistered) and returns RegistrationSuccessful;
-        /// returnUserInfo is passed on as the request's ReturnUserInfo. The answer's state list
-        /// becomes Program.StateList.
+        /// returnUserInfo is passed on as the request's ReturnUserInfo.
         /// </summary>
         public ControllerStatus AuthenticateUser(bool returnUserInfo)
         {
@@ -160,10 +159,6 @@ namespace DockController
                     }
                 }
 
-                // The server's states and provinces fill the registration form's state list.
-                if (response != null && response.StateList != null)
-                    Program.StateList = response.StateList;
-
                 if (response != null && response.ResponseHeader != null && response.ResponseHeader.Status == StatusEnumStatus.Exists)
                 {
                     SetUserRegistered(device);
@@ -179,8 +174,9 @@ namespace DockController
 
         /// <summary>
         /// Checks the form, then registers the user with the server (or updates a user already
-        /// registered). A refusal or failure leaves its text in ValidationMessage; nothing is sent
-        /// while a required field is empty or the email is malformed.
+        /// registered) and returns RegistrationSuccessful. A refusal or failure leaves its text in
+        /// ValidationMessage; nothing is sent while a required field is empty or the email is
+        /// malformed.
         /// </summary>
         public ControllerStatus DoUserRegistration()
         {
@@ -254,7 +250,7 @@ namespace DockController
                 {
                     SaveSQLLiteUser(device);
                     SetUserRegistered(device);
-                    status = ControllerStatus.Success;
+                    status = ControllerStatus.RegistrationSuccessful;
                 }
                 else if (response != null && response.ResponseHeader != null && !string.IsNullOrEmpty(response.ResponseHeader.Message))
                     ValidationMessage.Append(response.ResponseHeader.Message);

@@ -48,7 +48,8 @@ namespace PriteVik
 		public LifetimeMapsWidget ()
 		{
 			this.Build ();
-			Program.MapProgressChanged += new ProgressChangedEventHandler (OnProgressChanged);
+			// Program.OnMapProgressChanged passes map progress on through this event.
+			Program.IntegrityProgressChanged += new ProgressChangedEventHandler (OnProgressChanged);
 			ResetStatusControls ();
 		}
 

@@ -541,12 +541,12 @@ this.btnLifetimeMaps.State = StateType.Normal;
 												  string.Empty
 		                                      			}));
 		// Analytics are recorded after the browser call whether or not the page opened. Offline
-		// opens are logged with InternetConnectionLost instead of 0.
+		// opens are logged with ErrorMissingLinkToTermServer instead of 0.
 		if(Program.Online){
-			DocUtils.UpdateSQLLiteAnalytics((int)DocUtils.DockFunctions.Announcements, 0);
+			DocUtils.UpdateSQLLiteAnalytics(DocUtils.AnalyticsType.AnnouncmentOpen, 0);
 		}
 		else{
-			DocUtils.UpdateSQLLiteAnalytics((int)DocUtils.DockFunctions.Announcements, (int)DocUtils.DockFunctionErrors.InternetConnectionLost);
+			DocUtils.UpdateSQLLiteAnalytics(DocUtils.AnalyticsType.AnnouncmentOpen, DocUtils.LogType.ErrorMissingLinkToTermServer);
 		}
 	}
 	protected void OnBtnSupportClicked(object sender, EventArgs e){
@@ -563,10 +563,10 @@ this.btnLifetimeMaps.State = StateType.Normal;
 		this.OpenBrowser(URL);
 		// Same online and offline logging split as the announcement page.
 		if(Program.Online){
-			DocUtils.UpdateSQLLiteAnalytics((int)DocUtils.DockFunctions.SupportWebSite, 0);
+			DocUtils.UpdateSQLLiteAnalytics(DocUtils.AnalyticsType.SupportOpen, 0);
 		}
 		else{
-			DocUtils.UpdateSQLLiteAnalytics((int)DocUtils.DockFunctions.SupportWebSite, (int)DocUtils.DockFunctionErrors.InternetConnectionLost);
+			DocUtils.UpdateSQLLiteAnalytics(DocUtils.AnalyticsType.SupportOpen, DocUtils.LogType.ErrorMissingLinkToTermServer);
 		}
 	}
 	protected void OnBtnCalvoRaClicked(object sender, EventArgs e){
@@ -583,7 +583,7 @@ this.btnLifetimeMaps.State = StateType.Normal;
 			DocUtils.UpdateSQLLiteAnalytics((int)DocUtils.DockFunctions.CalvoRaStore, 0);
 		}
 		else{
-			DocUtils.UpdateSQLLiteAnalytics((int)DocUtils.DockFunctions.CalvoRaStore, (int)DocUtils.DockFunctionErrors.InternetConnectionLost);
+			DocUtils.UpdateSQLLiteAnalytics((int)DocUtils.DockFunctions.CalvoRaStore, DocUtils.LogType.ErrorMissingLinkToTermServer);
 		}
 	}
 }

@@ -529,9 +529,9 @@ public partial class MainWindow : BaseWindow
         // Only the HD100 device is forced to English, and only when another language is set. The
         // runtime language, the saved settings file and the SQLite setting are all written so the
         // three agree on the next launch.
-        if (Program.IsHD100Device && Languages.GetLanguage() != Program.English)
+        if (Program.IsHD100Device && Languages.GetLanguage() != (int)Languages.enums.English)
         {
-            int language = Program.English;
+            int language = (int)Languages.enums.English;
 
             Languages.SetLanguage(language);
             PriteVik.Properties.Settings.Default.Language = language;

@@ -46,12 +46,18 @@ namespace PriteVik.Tests
             Type mainClass = typeof(PriteVik.MainWindow).Assembly.GetType("PriteVik.MainClass");
             PriteVik.MainWindow window = null;
             string failure = "the main window never started";
+            DateTime deadline = DateTime.Now.AddMinutes(1);
             // Runs inside MainClass's main loop once start-up is over, then ends that loop.
             GLib.Timeout.Add(500, delegate
             {
                 window = (PriteVik.MainWindow)Field(null, mainClass, "_win");
                 if (window == null || !DockLib.Program.AppStarted)
-                    return true;
+                {
+                    if (DateTime.Now < deadline || Gtk.Main.Level() == 0)
+                        return true;
+                    Gtk.Application.Quit();
+                    return false;
+                }
                 while (Gtk.Application.EventsPending())
                     Gtk.Application.RunIteration();
                 failure = null;

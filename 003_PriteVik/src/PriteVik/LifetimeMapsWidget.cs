@@ -202,6 +202,9 @@ namespace PriteVik
 
 			ResetStatusControls ();
 			MainClass.EnableRegistrationButton (true);
+			// A cancelled copy ends as a failed transfer; the user asked to cancel, so say so.
+			if (bCancel)
+				status = DocUtils.WorkflowStatus.UserCancelled;
 			switch (status)
 			{
 			case DocUtils.WorkflowStatus.UserCancelled:

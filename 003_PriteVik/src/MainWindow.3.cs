@@ -580,10 +580,10 @@ this.btnLifetimeMaps.State = StateType.Normal;
 		                                      			}));
 		// Same online and offline logging split as the announcement and support pages.
 		if(Program.Online){
-			DocUtils.UpdateSQLLiteAnalytics(DocUtils.AnalyticsType.BlogOpen, 0);
+			DocUtils.UpdateSQLLiteAnalytics((int)DocUtils.DockFunctions.CalvoRaStore, 0);
 		}
 		else{
-			DocUtils.UpdateSQLLiteAnalytics(DocUtils.AnalyticsType.BlogOpen, DocUtils.LogType.ErrorMissingLinkToTermServer);
+			DocUtils.UpdateSQLLiteAnalytics((int)DocUtils.DockFunctions.CalvoRaStore, DocUtils.LogType.ErrorMissingLinkToTermServer);
 		}
 	}
 }

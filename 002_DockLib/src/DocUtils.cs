@@ -3137,6 +3137,14 @@ namespace DockLib
         /// way it pushes the value into the application configuration and refreshes both settings
         /// sections. A failure only writes a log entry.
         /// </summary>
+        /// <summary>
+        /// A machine-wide setting.
+        /// </summary>
+        public static void UpdateSQLLiteSetting(string settingName, string settingValue)
+        {
+            UpdateSQLLiteSetting(settingName, settingValue, null, SettingTypeMasterID.Global);
+        }
+
         public static void UpdateSQLLiteSetting(string settingName, string settingValue, RMDevice rmd,
             SettingTypeMasterID settingTypeMasterID)
         {

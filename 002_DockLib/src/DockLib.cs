@@ -1102,6 +1102,11 @@ namespace DockLib
 	{
 		Gtk.Window parentWindow = null;
 		
+		public DockDialog()
+			: this(null)
+		{
+		}
+
 		public DockDialog(Gtk.Window win)
 		{
 			parentWindow = win;

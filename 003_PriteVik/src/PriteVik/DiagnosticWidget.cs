@@ -517,19 +517,19 @@ namespace PriteVik
                                 // Spanish and every other language 0.
                                 int tabAdjust = 0;
                                 int lng = Languages.GetLanguage();
-                                if (lng == (int) Language.LANGUAGE_GERMAN)
+                                if (lng == (int) Languages.Language.German)
                                 {
                                     tabAdjust = 8;
                                 }
                                 else
                                 {
-                                    if (lng == (int) Language.LANGUAGE_FRENCH)
+                                    if (lng == (int) Languages.Language.French)
                                     {
                                         tabAdjust = 2;
                                     }
                                     else
                                     {
-                                        if (lng == (int) Language.LANGUAGE_SPANISH)
+                                        if (lng == (int) Languages.Language.Spanish)
                                         {
                                             tabAdjust = 0;
                                         }

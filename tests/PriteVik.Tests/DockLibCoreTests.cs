@@ -120,6 +120,22 @@ namespace PriteVik.Tests
         [Fact]
         public void SettingStoredUnderAMachineWideTypeIsReadWithoutADevice()
         {
+            // On a thread of its own: under Mono a WCF call (other tests make them) leaves a
+            // completed TransactionScope on its thread, and SQLite then refuses to open there.
+            Exception failure = null;
+            System.Threading.Thread worker = new System.Threading.Thread(delegate()
+            {
+                try { StoreAndReadMachineWideSetting(); }
+                catch (Exception ex) { failure = ex; }
+            });
+            worker.Start();
+            worker.Join();
+            if (failure != null)
+                throw failure;
+        }
+
+        void StoreAndReadMachineWideSetting()
+        {
             // UpdateSQLLiteSetting keeps a setting without a device only for the Global type;
             // Unknown is one of the names callers give it.
             string db = DocUtils.TNDDockClientDbPath;

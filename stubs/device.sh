@@ -59,10 +59,18 @@ check_name()
     esac
 }
 
+# A volume comes and goes in one step, as a mounted drive does: it is laid out in a temporary
+# folder and moved in (and moved out before it is removed), so the program's watch on /Volumes
+# never sees a half-made device (when $TMPDIR or /tmp is on the same filesystem as /Volumes).
 unplug()
 {
+    local gone volume
     check_name "$1"
-    rm -rf "${VOLUMES:?}/$1" "${VOLUMES:?}/$1_SD"
+    gone=$(mktemp -d "${TMPDIR:-/tmp}/pritevik-unplug.XXXXXX")
+    for volume in "$VOLUMES/$1" "$VOLUMES/$1_SD"; do
+        [ ! -e "$volume" ] || mv "$volume" "$gone/"
+    done
+    rm -rf "$gone"
 }
 
 # maps DIR: the maps folder with the incremental map file and the map data version file
@@ -105,7 +113,7 @@ SQL
 
 plug()
 {
-    local name="" type=TND sd=0 id product dev card n
+    local name="" type=TND sd=0 id product dev card n stage
     while [ $# -gt 0 ]; do
         case "$1" in
             --type) [ $# -ge 2 ] || usage; type=$2; shift ;;
@@ -129,8 +137,9 @@ plug()
 
     n=$(printf '%06d' $(( $(printf '%s/%s' "$type" "$name" | cksum | cut -d' ' -f1) % 1000000 )))
     SWVER=4.2.1
-    dev=$VOLUMES/$name
-    card=$VOLUMES/${name}_SD
+    stage=$(mktemp -d "${TMPDIR:-/tmp}/pritevik-plug.XXXXXX")
+    dev=$stage/$name
+    card=$stage/${name}_SD
     mkdir -p "$dev/Navi/Bin" "$dev/Navi/User"
     {
         echo "DID=$type-$n"
@@ -161,8 +170,12 @@ plug()
         userdata "$dev/RM"
         [ "$sd" = 0 ] || mkdir -p "$card/NaviMaps"
     fi
-    echo "plugged $type device $type-$n at $dev/"
-    [ "$sd" = 0 ] || echo "with its SD card at $card/"
+    mkdir -p "$VOLUMES"
+    [ "$sd" = 0 ] || mv "$card" "$VOLUMES/"
+    mv "$dev" "$VOLUMES/"
+    rmdir "$stage"
+    echo "plugged $type device $type-$n at $VOLUMES/$name/"
+    [ "$sd" = 0 ] || echo "with its SD card at $VOLUMES/${name}_SD/"
 }
 
 case "${1:-}" in

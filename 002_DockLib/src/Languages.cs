@@ -15,7 +15,8 @@ namespace DockLib
         {
             English = Program.English,
             French = Program.French,
-            Spanish = Program.Spanish
+            Spanish = Program.Spanish,
+            German = 4     // no German strings ship; DiagnosticWidget's padding rule names it
         }
 
         public enum enums

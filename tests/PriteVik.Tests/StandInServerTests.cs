@@ -25,9 +25,10 @@ namespace PriteVik.Tests
         public StandInServerTests()
         {
             string data = Path.Combine(root, "data");
-            foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "stubs", "data"), "*", SearchOption.AllDirectories))
+            string shipped = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "stubs", "data");
+            foreach (string file in Directory.GetFiles(shipped, "*", SearchOption.AllDirectories))
             {
-                string copy = data + file.Substring(file.IndexOf(Path.DirectorySeparatorChar + "data" + Path.DirectorySeparatorChar) + 5);
+                string copy = data + file.Substring(shipped.Length);
                 Directory.CreateDirectory(Path.GetDirectoryName(copy));
                 File.Copy(file, copy);
             }

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Threading;
 using Xunit;
 
 namespace PriteVik.Tests
@@ -14,6 +15,7 @@ namespace PriteVik.Tests
     {
         readonly string volume = "/Volumes/PVTEST" + Guid.NewGuid().ToString("N").Substring(0, 8);
         readonly string data = Path.Combine(Path.GetTempPath(), "mainwindow-" + Guid.NewGuid().ToString("N"));
+        readonly string did = "D" + Guid.NewGuid().ToString("N").Substring(0, 8);
         readonly string stubs = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "stubs", "bin"));
 
         public MainWindowTests()
@@ -21,7 +23,7 @@ namespace PriteVik.Tests
             Directory.CreateDirectory(Path.Combine(volume, "Navi", "Bin"));
             Directory.CreateDirectory(Path.Combine(volume, "NaviMaps"));
             File.WriteAllLines(Path.Combine(volume, "NaviInfo"), new[] {
-                "DID=D" + Guid.NewGuid().ToString("N").Substring(0, 8), "USN=U1", "UUID=V1", "SerialNumber=SN1", "SWVER=1.0.0", "ProductID=01" });
+                "DID=" + did, "USN=U1", "UUID=V1", "SerialNumber=SN1", "SWVER=1.0.0", "ProductID=01" });
             File.WriteAllText(Path.Combine(volume, "Navi", "Bin", "OSVer.ini"), "<Version>1.0</Version>\n");
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", data);
             Environment.SetEnvironmentVariable("PATH", stubs + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
@@ -79,10 +81,21 @@ namespace PriteVik.Tests
                 Gtk.Application.Quit();
                 return false;
             });
-            mainClass.GetMethod("Main").Invoke(null, new object[] { new string[0] });
+            // On a thread of its own: under Mono, a thread that hosted or called a WCF service in an
+            // earlier test keeps a completed ambient transaction, and SQLite then fails.
+            Exception thrown = null;
+            Thread program = new Thread(delegate()
+            {
+                try { mainClass.GetMethod("Main").Invoke(null, new object[] { new string[0] }); }
+                catch (Exception ex) { thrown = ex; }
+            });
+            program.Start();
+            program.Join();
+
+            Assert.Null(thrown);
 
             Assert.Null(failure);
-            Assert.Equal(volume + "/", DockLib.Program.CurrentDevice.DriveLetter);
+            Assert.Equal(volume + "/", DockLib.Program.RMDevices[did].DriveLetter);
         }
     }
 }

@@ -237,6 +237,8 @@ namespace PriteVik.Tests
             ServiceHost host = new ServiceHost(service, new Uri(baseUrl));
             host.AddServiceEndpoint(typeof(ISendLogAsStream), new BasicHttpBinding(), "sendlogasstream.svc");
             host.Open();
+            // Mono's ServiceHost.Open leaves an ambient transaction on this thread, which SQLite would join.
+            System.Transactions.Transaction.Current = null;
             Program.DevelopmentService = baseUrl + "eventprocessingservice.svc";
             try
             {

@@ -107,6 +107,8 @@ namespace PriteVik.Tests
             host.AddServiceEndpoint(typeof(ICSPStandIn), new BasicHttpBinding(), "cspservice.svc");
             host.AddServiceEndpoint(typeof(ISendLogAsStream), new BasicHttpBinding(), "sendlogasstream.svc");
             host.Open();
+            // Mono's ServiceHost.Open leaves an ambient transaction on this thread, which SQLite would join.
+            System.Transactions.Transaction.Current = null;
 
             Program.DevelopmentService = baseUrl + "eventprocessingservice.svc";
             Program.DevelopmentMapService = baseUrl + "mapdataservice.svc";

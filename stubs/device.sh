@@ -33,7 +33,7 @@
 #     navi.log   device log (Synchronizer.BackUpDeviceLogs copies RM/*.log)
 set -eu
 
-VOLUMES=/Volumes
+VOLUMES=${PRITEVIK_VOLUMES:-/Volumes}
 ROOT=$(cd "$(dirname "$0")/.." && pwd)
 
 usage()

@@ -599,9 +599,9 @@ namespace DockLib
             Home = MAIN,
             Main = MAIN,
             MenuHome = MAIN,
-            RightArrow = MAIN,
+            RightArrow = REGISTRATION,
             UpdateHomePage = UPDATE,
-            NewUpdateAvailableHD100 = UPDATE,
+            NewUpdateAvailableHD100 = HD100INTRODUCTION,
             HD100Export = EXPORT,
             PairingHomePage = SETTINGS,
             idToolsTools = SETTINGS,
@@ -628,22 +628,27 @@ namespace DockLib
             BtnStartBackup = BACKUPUSERDATACOMPLETED,
             BtnStartRestoreUserData = RESTOREUSERDATACOMPLETED,
             PairingHDPage = ADPAIRING,
-            PairingSuccessfulPage = ADPAIRINGCOMPLETED,
+            PairingSuccessfulPage = ADPAIRINGSTARTED,
             BtnUnpairHD100Message = ADPAIRINGFORUNPAIR,
             BtnUnpairHD100 = ADPAIRINGFORUNPAIRCOMPLETED,
             POIClicked = CustomLoc,
-            FirmwareUpgrade = GetManual,
+            FirmwareUpgrade = MESSAGE,
             BeginDRALARIADownload = DownloadUpdates,
             BeginDRALARIAInstallAfterDRALARIADownload = TransferDownloadedUpdates,
             Undefined = 0,
             NONE_CLICKED = Undefined,
-            // names whose screen is not settled yet
-            Updates = 53,
-            Navifyconfigfile = 54,
+            Updates = SETTINGS,
+            Navifyconfigfile = POI,
+            HD100Pinging = HD100ACTIVATION,
+            HD100ForgotPassword = HD100INTRODUCTION,
+            ProductHelp = MAIN,
+            SelectFilesToLoad = ADPAIRINGCOMPLETED,
+            UpdateDevice = ADPAIRING,
+            BtnStartHD100 = ADPAIRINGSTARTED,
+            BtnBackupCancel = ADPAIRINGCOMPLETED,
+            BtnUnpairHD100Pairing = ADPAIRINGCOMPLETED,
+            // names with no screen of their own here (compared, or leaving the screen as it is)
             BtnResetMapsBack = 55,
-            HD100Pinging = 56,
-            HD100ForgotPassword = 57,
-            ProductHelp = 58,
             ManageDevices = 59,
             ABP = 60,
             RemoteRetriever = 61,
@@ -652,13 +657,8 @@ namespace DockLib
             QuickReference = 64,
             SeeAlso = 65,
             HideAllTools = 66,
-            SelectFilesToLoad = 67,
-            UpdateDevice = 68,
             StorageHomePage = 69,
-            ChangeHD100BackupDrive = 70,
-            BtnStartHD100 = 71,
-            BtnBackupCancel = 72,
-            BtnUnpairHD100Pairing = 73
+            ChangeHD100BackupDrive = 70
 
         }
 
@@ -929,10 +929,10 @@ namespace DockLib
             public const int ErrorMissingLinkToTermServer = (int)DockFunctionErrors.InternetOrWebServiceError;
         }
 
-        // Home screen tiles; None when no tile is selected
+        // First home tile of the page shown; None: paging starts over at the first tile
         public enum Buttons
         {
-            None = -1
+            None = 0
         }
         
         #endregion

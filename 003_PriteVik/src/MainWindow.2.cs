@@ -320,7 +320,7 @@ public partial class MainWindow : BaseWindow
             System.Environment.Exit(1);
         }
 
-        //check if user is registered...go home temporarily
+        //check if user is registered...show registration until registered
         if (Program.Online && Program.UIAccessControl != null && Program.UIAccessControl.IsUserRegistrationRequired)
         {
             // The user counts as unregistered when no registered name is stored, or when the
@@ -329,7 +329,6 @@ public partial class MainWindow : BaseWindow
             if (!Program.IsHD100Device && !Program.IsUserRegistered &&
                 (string.IsNullOrEmpty(Program.RegisteredTo) || Languages.IsEqualToALanguage("Not Registered", Program.RegisteredTo)))
             {
-                //Process HomeClick
                 ProcessHideShow(DocUtils.DRALARIAClickItem.RightArrow);
                 ShowRegistration = true;
             }

@@ -504,7 +504,7 @@ public partial class MainWindow : BaseWindow
         vboxHome.Visible = true;
         m_RMDevices = devices;
         Program.MainWindow = this;
-        Program.CurrentWindow = "Main";
+        Program.CurrentWindow = "MAIN";
 
         // Idle analytics and the user data backup run only with a device attached. The analytics
         // upload below runs either way.

@@ -44,7 +44,7 @@ public partial class MainWindow : PriteVik.BaseWindow
         }
         else
         {
-            ProcessHideShow(DRALARIAClickItem.Update);
+            ProcessHideShow(DRALARIAClickItem.Home);
         }
     }
 

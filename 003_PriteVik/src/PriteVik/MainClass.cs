@@ -182,7 +182,7 @@ namespace PriteVik
             }
 
             Program.AppStarted = false;
-            Program.LastInternetStatus = DownLoader.HaveInternetConnection();
+            Program.Online = Program.LastInternetStatus = DownLoader.HaveInternetConnection();
             InitializeWindowSize();
             // Only exceptions raised on a Windows Forms message loop reach this handler, and it
             // ends the process through HandleException.

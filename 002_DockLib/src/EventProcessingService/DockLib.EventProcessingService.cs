@@ -221,29 +221,21 @@ namespace DockLib.EventProcessingService {
         [System.Runtime.Serialization.EnumMemberAttribute()]
         Info = 4,
         
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        BaseException = 5,
+        BaseException = Error,
         
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        DALDENORDock = 6,
+        DALDENORDock = Info,
         
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        FatalException = 7,
+        FatalException = Critical,
         
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        HTTPCall = 8,
+        HTTPCall = Error,
         
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        LogDebug = 9,
+        LogDebug = Info,
         
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        MethodCall = 10,
+        MethodCall = Info,
         
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        Regular = 11,
+        Regular = Info,
         
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        XNDLOGTYPE_RUNNINGPROCESS = 12,
+        XNDLOGTYPE_RUNNINGPROCESS = Info,
         
         Information = Info,
         

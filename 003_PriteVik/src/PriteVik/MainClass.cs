@@ -1019,7 +1019,7 @@ namespace PriteVik
             Gtk.Image an_image = new Gtk.Image(Gtk.Stock.Quit, Gtk.IconSize.Menu);
             i.Image = an_image;
             popupMenu.Add(i);
-            i.Activated += delegate { Gtk.Application.Quit(); };
+            i.Activated += delegate { ExitApplication(); };
 
             ImageMenuItem j = new ImageMenuItem(Languages.GetString("trayIconOpen"));
             Gtk.Image an_image1 = new Gtk.Image(Gtk.Stock.Redo, Gtk.IconSize.Menu);

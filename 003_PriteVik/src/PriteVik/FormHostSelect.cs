@@ -222,9 +222,9 @@ namespace PriteVik
                 m_DevelopmentCSPService = "http://connecttest.example/CalvoRaConnectService/CSPService.svc";
                 Program.LifetimeMapsURL = "http://storedev.example/ltm-virtual.html"; 
                 Program.MapDownloadURL = "http://repotest.example/MapDataDownload/GlobalServerMapDownloadInfo.xml";
-				Program.CurrentDevice.MapDataVersion = "";
+				Program.CurrentDevice?.MapDataVersion = "";
 				
-				Program.CurrentDevice.GetMapDataVersion(Program.LaunchAppType);
+				Program.CurrentDevice?.GetMapDataVersion(Program.LaunchAppType);
                 
 			}
 			else if (myServer.DevelopmentService.ToLower() == "http://devhost.example:89/calvoraservice/eventprocessingservice.svc")
@@ -233,16 +233,16 @@ namespace PriteVik
                 m_DevelopmentCSPService = "http://devhost.example:89/CalvoRaConnectService/CSPService.svc";
                 Program.LifetimeMapsURL = "http://storedev.example/ltm-virtual.html"; 
                 Program.MapDownloadURL = "http://repotest.example/MapDataDownload/GlobalServerMapDownloadInfo.xml";
-				Program.CurrentDevice.MapDataVersion = "";
-				Program.CurrentDevice.GetMapDataVersion(Program.LaunchAppType);
+				Program.CurrentDevice?.MapDataVersion = "";
+				Program.CurrentDevice?.GetMapDataVersion(Program.LaunchAppType);
 			}
 			
 			else if (myServer.DevelopmentService.ToLower() == "http://beta.example/calvoraservice/eventprocessingservice.svc")
 			{
 				m_DevelopmentMapService = "http://beta.example/CalvoRaMapService/MapDataService.svc";
 				Program.MapDownloadURL = "http://repotest.example/MapDataDownload/GlobalServerMapDownloadInfo.xml";
-				Program.CurrentDevice.MapDataVersion = "";
-				Program.CurrentDevice.GetMapDataVersion(Program.LaunchAppType);
+				Program.CurrentDevice?.MapDataVersion = "";
+				Program.CurrentDevice?.GetMapDataVersion(Program.LaunchAppType);
 			}
 			
 			else if (myServer.DevelopmentService.ToLower() == "http://docktest.example/calvoraservicebeta/eventprocessingservice.svc")
@@ -251,16 +251,16 @@ namespace PriteVik
                 m_DevelopmentCSPService = "http://connecttest.example/CalvoRaConnectService/CSPService.svc";
                 Program.LifetimeMapsURL = "http://storedev.example/ltm-virtual.html"; 
                 Program.MapDownloadURL = "http://repotest.example/MapDataDownload/GlobalServerMapDownloadInfo.xml";
-				Program.CurrentDevice.MapDataVersion = "";
-				Program.CurrentDevice.GetMapDataVersion(Program.LaunchAppType);
+				Program.CurrentDevice?.MapDataVersion = "";
+				Program.CurrentDevice?.GetMapDataVersion(Program.LaunchAppType);
 			}
 			else if (myServer.DevelopmentService.ToLower() == "http://dockstaging.example/calvoraservice/eventprocessingservice.svc")
 			{
 				
 				m_DevelopmentMapService = "http://dockstaging.example/CalvoRaMapService/MapDataService.svc";
                 Program.MapDownloadURL = "http://repo2.example/MapDataDownload/GlobalServerMapDownloadInfo.xml";
-				Program.CurrentDevice.MapDataVersion = "";
-				Program.CurrentDevice.GetMapDataVersion(Program.LaunchAppType);
+				Program.CurrentDevice?.MapDataVersion = "";
+				Program.CurrentDevice?.GetMapDataVersion(Program.LaunchAppType);
 			}
 			else if (myServer.DevelopmentService.StartsWith("http://localhost"))
 			{

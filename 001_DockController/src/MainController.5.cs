@@ -20,9 +20,11 @@ namespace DockController
                 return;
             
             // Expects the date as eight digits in MMddyyyy form, e.g. "03152024" gives month 3,
-            // day 15, year 2024; a shorter string throws from Substring and a non-numeric part
-            // throws from Convert.ToInt32.
+            // day 15, year 2024; a non-numeric part throws from Convert.ToInt32. An empty date
+            // (the server gave none) leaves the file as it is.
             String expiratonDate = MainController.Instance.GetTrafficExpirationDate();
+            if (String.IsNullOrEmpty(expiratonDate))
+                return;
 
             int month = Convert.ToInt32(expiratonDate.Substring(0, 2));
             int day = Convert.ToInt32(expiratonDate.Substring(2, 2));
@@ -518,22 +520,25 @@ namespace DockController
                 if (Program.UIAccessControl != null)
                     Program.HD100FleetExpirationDate = Program.UIAccessControl.HD100FleetExpirationDate;
 
-                // Same MMddyyyy parse as the traffic check; a malformed string throws here,
-                // outside the try block.
+                // Same MMddyyyy parse as the traffic check; an empty date (offline, or no
+                // service plan) is not parsed, and the check runs again next time.
                 string expiratonDate = Instance.GetHD100ExpirationDate();
 
-                int month = Convert.ToInt32(expiratonDate.Substring(0, 2));
-                int day = Convert.ToInt32(expiratonDate.Substring(2, 2));
-                int year = Convert.ToInt32(expiratonDate.Substring(4, 4));
+                if (!String.IsNullOrEmpty(expiratonDate))
+                {
+                    int month = Convert.ToInt32(expiratonDate.Substring(0, 2));
+                    int day = Convert.ToInt32(expiratonDate.Substring(2, 2));
+                    int year = Convert.ToInt32(expiratonDate.Substring(4, 4));
 
-                DateTime SetExpratDate = new System.DateTime(year, month, day);
+                    DateTime SetExpratDate = new System.DateTime(year, month, day);
 
-                // The user is marked as a fleet user only on an exact DateTime match; a
-                // time-of-day component on the fleet date prevents the match.
-                if (SetExpratDate == Program.HD100FleetExpirationDate)
-                    Program.IsHD100FleetUser = true;
+                    // The user is marked as a fleet user only on an exact DateTime match; a
+                    // time-of-day component on the fleet date prevents the match.
+                    if (SetExpratDate == Program.HD100FleetExpirationDate)
+                        Program.IsHD100FleetUser = true;
 
-                Program.IsSetExpirationAlreadyDone = true;
+                    Program.IsSetExpirationAlreadyDone = true;
+                }
             }
 
             if (Program.UIAccessControl != null && Program.UIAccessControl.IsDriverSurveyVisible)

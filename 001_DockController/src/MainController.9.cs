@@ -578,8 +578,8 @@ namespace DockController
         if (device.Type.RequiresSDCard || device.RequiresSDCardforMapUpdate)
         {
           //For SD card devices NMS save map to device root and install (copy) map to SD card
-          long DeviceRootSpaceRemaining = Synchronizer.GetFreeSpace(device.DeviceRoot) + DeviceRootExtraSpaceInBytes - SpaceNeededOnDeviceRootInBytes - SDRequiredFreeSpaceInBytes;
-          long SDCardSpaceRemaining = Synchronizer.GetFreeSpace(device.SDDeviceRoot) + SDCardExtraSpaceInBytes - SpaceNeededOnSDecardInBytes - DeviceRootRequiredFreeSpaceInBytes;
+          long DeviceRootSpaceRemaining = Synchronizer.GetFreeSpace(device.DeviceRoot) + DeviceRootExtraSpaceInBytes - SpaceNeededOnDeviceRootInBytes - DeviceRootRequiredFreeSpaceInBytes;
+          long SDCardSpaceRemaining = Synchronizer.GetFreeSpace(device.SDDeviceRoot) + SDCardExtraSpaceInBytes - SpaceNeededOnSDecardInBytes - SDRequiredFreeSpaceInBytes;
           // Remaining space of zero or below on either volume stops the install before any file is
           // copied.
           if (DeviceRootSpaceRemaining <= 0 || SDCardSpaceRemaining <= 0)
@@ -733,13 +733,13 @@ namespace DockController
         if (!u.HasUpdates)
           Program.MapDataDownloadUpdater = null;
 
-        // A finished transfer is reported as MapMediaInstallCompleteWithErrors. This status is
-        // also what the caller receives.
-        returnStatus = WorkflowStatus.MapMediaInstallCompleteWithErrors;
+        // A finished transfer is reported as MapMediaInstallComplete. This status is also what
+        // the caller receives.
+        returnStatus = WorkflowStatus.MapMediaInstallComplete;
 
         request = new WorkFlowStatusRequest();
         WorkFlowStatusModel = new WorkFlowStatusModel();
-        WorkFlowStatusModel.CurrentMapDownloadWorkFlowStatus = WorkflowStatus.MapMediaInstallCompleteWithErrors.ToString();
+        WorkFlowStatusModel.CurrentMapDownloadWorkFlowStatus = WorkflowStatus.MapMediaInstallComplete.ToString();
         requestHeader = new RequestHeader();
         requestHeader.SecurityTokenKey = DocUtils.GetSecurityTokenKey();
         request.Header = requestHeader;

@@ -867,6 +867,7 @@ namespace DockLib
             MapMediaInstallInProgress = 41,
             MapMediaInstallCompleteWithErrors = 42,
             MapUpgradeNotAvailable = 43,
+            MapMediaInstallComplete = 56,
             // HD100 package update steps
             checkForUpdates = 44,
             downloadUpdates = 45,

@@ -1071,8 +1071,10 @@ namespace PriteVik
 	            {
 					// Cleared on the worker thread whether or not the check succeeded. The queued
 					// IntegrityDownloadGUI sets IsAppBusy again on the GTK thread according to the
-					// workflow status.
+					// workflow status. A cancel ends with its run, so map progress raised later on
+					// the shared event is not cancelled here.
 					Program.IsAppBusy = false;
+					bCancel = false;
 				}
 	        }
 
@@ -1099,6 +1101,7 @@ namespace PriteVik
 	            finally
 	            {
 					Program.IsAppBusy = false;
+					bCancel = false;
 				}
 	        }
 

@@ -750,6 +750,7 @@ namespace PriteVik
 		protected void OnBtnEnterClicked (object sender, EventArgs e)
 		{
 			DocUtils.ControllerStatus status = DocUtils.ControllerStatus.Unknown;
+			bUnLockSuccess = false;
 			
 			// A blank or whitespace-only code never reaches Activate. status stays Unknown and the
 			// error branch shows the generic code error.
@@ -767,7 +768,7 @@ namespace PriteVik
                 }
                 
                 status = DockController.MainController.Instance.Activate (CodeEntry.Text.Trim ());
-				if (status == DocUtils.ControllerStatus.Success)
+				if (status == DocUtils.ControllerStatus.Activated)
 					bUnLockSuccess = true;
 
 			} 

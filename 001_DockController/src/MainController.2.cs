@@ -31,6 +31,8 @@ namespace DockController
             try
             {
                 GetAccessControlList(Program.CurrentDevice);
+                // Lifetime maps stay locked until the server's access list says map download is activated.
+                Program.LifeTimeMapsLocked = Program.UIAccessControl == null || !Program.UIAccessControl.IsMapDownloadActivated;
 
                 CheckTrafficExpiration();
                 GetConfiguration();

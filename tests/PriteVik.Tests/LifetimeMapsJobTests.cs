@@ -30,19 +30,21 @@ namespace PriteVik.Tests
         }
 
         /// <summary>
-        /// Registers and authenticates the device, then stands for the purchase with the test's own
-        /// call; the program reads the licence from the server and fetches the purchased manifest, as
-        /// MainWindow's DoThinking does before the screen starts. Returns the manifest's size.
+        /// Registers and authenticates the device (locked: nothing purchased), then stands for the
+        /// purchase with the test's own call; the program reads the licence from the server at the
+        /// next authentication and fetches the purchased manifest, as MainWindow's DoThinking does
+        /// before the screen starts. Returns the manifest's size.
         /// </summary>
         long Purchase()
         {
             MainController controller = MainController.Instance;
             Assert.Equal(ControllerStatus.IsRegisteredDevice, controller.Authenticated());
+            Assert.True(Program.LifeTimeMapsLocked);
             controller.GetPurchasedManifest(Program.CurrentDevice);
             Assert.Empty(controller.PurchasedManifest.Components.SelectMany(c => c.Files));
             env.Server.SetLicenceFlag("IsMapDownloadActivated", true);
-            controller.GetAccessControlList(Program.CurrentDevice);
-            Assert.True(Program.UIAccessControl.IsMapDownloadActivated);
+            Assert.Equal(ControllerStatus.Success, controller.DoAuthentication());
+            Assert.False(Program.LifeTimeMapsLocked);
             controller.GetPurchasedManifest(Program.CurrentDevice);
             return controller.PurchasedManifest.Components.SelectMany(c => c.Files).Sum(f => f.Size);
         }
@@ -121,7 +123,7 @@ namespace PriteVik.Tests
         {
             env = new JobEnvironment();
             Assert.Equal(ControllerStatus.IsRegisteredDevice, MainController.Instance.Authenticated());
-            Program.LifeTimeMapsLocked = true;
+            Assert.True(Program.LifeTimeMapsLocked);
             Program.LicenseType = DocUtils.LicenseType.LTM;
             UnlockMapsWidget screen = new UnlockMapsWidget();
             Assert.Equal(Languages.GetString("LblLifetimePurchase"), Field<Gtk.Label>(screen, "lblMessage1").Text);

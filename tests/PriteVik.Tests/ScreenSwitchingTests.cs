@@ -43,7 +43,7 @@ namespace PriteVik.Tests
         }
 
         /// <summary>Runs MainClass.Main; once the home screen is up, runs atHome on the GTK thread and ends the program.</summary>
-        static void AtHome(Action<MainWindow> atHome)
+        internal static void AtHome(Action<MainWindow> atHome)
         {
             Type mainClass = typeof(MainWindow).Assembly.GetType("PriteVik.MainClass");
             Exception failed = new Exception("the main window never started");

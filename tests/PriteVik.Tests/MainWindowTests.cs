@@ -77,6 +77,7 @@ namespace PriteVik.Tests
                 if (((Gtk.Label)Field(window, typeof(PriteVik.MainWindow), "lblSettings")).Text == "")
                     failure = "home labels empty";
                 mainClass.GetMethod("CleanUpIcons").Invoke(null, null);
+                ScreenSwitchingTests.Release(window);
                 window.Destroy();
                 Gtk.Application.Quit();
                 return false;

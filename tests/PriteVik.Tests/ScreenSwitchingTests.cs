@@ -39,18 +39,22 @@ namespace PriteVik.Tests
 
         static T Field<T>(object owner, string field)
         {
-            return (T)owner.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+            return (T)owner.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.FlattenHierarchy).GetValue(owner);
         }
 
         /// <summary>Runs MainClass.Main; once the home screen is up, runs atHome on the GTK thread and ends the program.</summary>
         internal static void AtHome(Action<MainWindow> atHome)
         {
             Type mainClass = typeof(MainWindow).Assembly.GetType("PriteVik.MainClass");
+            FieldInfo win = mainClass.GetField("_win", BindingFlags.NonPublic | BindingFlags.Static);
+            // Main runs once in a program's life: what an earlier start in this process left is cleared.
+            win.SetValue(null, null);
+            Program.AppStarted = false;
             Exception failed = new Exception("the main window never started");
             DateTime deadline = DateTime.Now.AddMinutes(1);
             GLib.Timeout.Add(500, delegate
             {
-                var window = (MainWindow)mainClass.GetField("_win", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                var window = (MainWindow)win.GetValue(null);
                 if ((window == null || !Program.AppStarted) && DateTime.Now < deadline)
                     return true;
                 try
@@ -64,7 +68,10 @@ namespace PriteVik.Tests
                 catch (Exception ex) { failed = ex; }
                 mainClass.GetMethod("CleanUpIcons").Invoke(null, null);
                 if (window != null)
+                {
+                    Release(window);
                     window.Destroy();
+                }
                 Gtk.Application.Quit();
                 return false;
             });
@@ -76,8 +83,29 @@ namespace PriteVik.Tests
             });
             program.Start();
             program.Join();
+            win.SetValue(null, null);
+            Program.AppStarted = false;
             if (failed != null)
-                throw failed;
+                throw new Exception("at home: " + failed.Message, failed);
+        }
+
+        /// <summary>
+        /// A program has one main window; a test process starts several. What outlives a window is let
+        /// go: its watch on /Volumes (later tests' devices) and its diagnostics' handler of the static
+        /// Program.IntegrityProgressChanged (later tests' progress, drawn on widgets gone), and its timers.
+        /// </summary>
+        internal static void Release(MainWindow window)
+        {
+            Field<System.IO.FileSystemWatcher>(window, "m_TNDFileWatcher").EnableRaisingEvents = false;
+            Program.IntegrityProgressChanged -= Field<DiagnosticWidget>(Field<ToolsWidget>(window, "toolswidget1"), "diagnosticwidget3").OnProgressChanged;
+            // and its GLib timers (the internet check keeps no id): found by the handler's target
+            var sources = (System.Collections.Hashtable)typeof(GLib.Source).GetField("source_handlers", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            foreach (object proxy in new System.Collections.ArrayList(sources.Values))
+            {
+                var handler = (Delegate)proxy.GetType().GetField("real_handler", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(proxy);
+                if (handler != null && handler.Target == window)
+                    GLib.Source.Remove((uint)proxy.GetType().GetField("ID", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(proxy));
+            }
         }
 
         static KeyValuePair<Item, string> Pair(Item item, string panel)
@@ -148,6 +176,15 @@ namespace PriteVik.Tests
                 foreach (var step in tools)
                 {
                     toolsWidget.ProcessHideShow(step.Key);
+                    if (step.Key == Item.btnDevDiagnostics)
+                    {
+                        // Diagnostics fetch the full manifest on a thread and redraw when it is in:
+                        // that happens here, not in a later test.
+                        var diagnostics = Field<DiagnosticWidget>(toolsWidget, "diagnosticwidget3");
+                        Field<Thread>(diagnostics, "m_FullManifestThread").Join(30000);
+                        while (Gtk.Application.EventsPending())
+                            Gtk.Application.RunIteration();
+                    }
                     string shown = Shown(toolPanels).Replace("hboxToolsHeader", "").Trim();
                     if (shown != step.Value)
                         wrong.Add("tools " + step.Key + ": " + shown);

@@ -639,7 +639,7 @@ namespace DockLib
             NONE_CLICKED = Undefined,
             Updates = SETTINGS,
             Navifyconfigfile = POI,
-            HD100Pinging = HD100ACTIVATION,
+            HD100Pinging = HD100INTRODUCTION,
             HD100ForgotPassword = HD100INTRODUCTION,
             ProductHelp = MAIN,
             SelectFilesToLoad = ADPAIRINGCOMPLETED,

@@ -128,7 +128,7 @@ namespace PriteVik.Tests
                 Pair(Item.UPDATE, "hboxUpdateMain2"), Pair(Item.Update, "hboxUpdateMain2"), Pair(Item.UpdateHomePage, "hboxUpdateMain2"),
                 Pair(Item.REGISTRATION, "vboxRegistration"), Pair(Item.RightArrow, "vboxRegistration"),
                 Pair(Item.NewUpdateAvailableHD100, "hboxHD100Introduction"), Pair(Item.HD100ForgotPassword, "hboxHD100Introduction"),
-                Pair(Item.btn_HD100Activation, "hboxHD100Activation"), Pair(Item.HD100Pinging, "hboxHD100Activation"),
+                Pair(Item.btn_HD100Activation, "hboxHD100Activation"), Pair(Item.HD100Pinging, "hboxHD100Introduction"),
                 Pair(Item.Navifyconfigfile, "hboxPOIorExport poiwidget"),
                 Pair(Item.EXPORT, "hboxPOIorExport exportwidget1"), Pair(Item.HD100Export, "hboxPOIorExport exportwidget1"),
                 Pair(Item.SMB, "hBoxDownloadSMB"), Pair(Item.FUELLOGEXPORT, "hBoxDownloadSMB"),

@@ -225,6 +225,7 @@ namespace DockController
 					string detail = e.Message + "\r\n" + "Stack=" + e.StackTrace + "\r\n";
 					Program.Log.Error("Error Updating Device (Updating IntelliRoute TND)" + device.DeviceID + " From Update Dialog: " + detail);
 					controllerStatus = DocUtils.ControllerStatus.InsufficientSpace;
+					Program.CurrentWorkFlowStatus = DocUtils.WorkflowStatus.TransferError;
 				}
 			}
 			finally

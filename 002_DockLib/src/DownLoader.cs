@@ -211,6 +211,7 @@ namespace DockLib
             }
 
             long doneBytes = 0;
+            bool ended = false;
             try
             {
                 if (DisplayProgressBar != null) DisplayProgressBar(true);
@@ -224,6 +225,8 @@ namespace DockLib
                     long startBytes = doneBytes;
                     downloader.progressChanged += delegate(object sender, ProgressChangedEventArgs e)
                     {
+                        // a download whose caller was aborted (the user's Cancel) stops
+                        ((CancelableProgressChangedEvent)e).Cancel = ended;
                         ProgressStatus progress = (ProgressStatus)e.UserState;
                         CurrentDownloadFileCount = doneFiles + progress.CurrentFileNumber;
                         currentDownloadUpdateFileName = progress.CurrentFile;
@@ -257,6 +260,7 @@ namespace DockLib
             }
             finally
             {
+                ended = true;
                 bytesDownloaded = doneBytes;
                 if (DisplayProgressBar != null) DisplayProgressBar(false);
             }

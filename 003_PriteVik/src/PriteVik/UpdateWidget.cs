@@ -656,7 +656,7 @@ namespace PriteVik
                 Program.Log.Info("Inside DoUpdate in UpdateWidget...");
                 DocUtils.ControllerStatus status = DocUtils.ControllerStatus.Undefined;
                 Program.IsAppBusy = true;
-                ToggleDRALARIASettingsButtons();
+                Gtk.Application.Invoke(delegate { ToggleDRALARIASettingsButtons(); });
                 status = DockController.MainController.Instance.DoUpdateDevice(null, threadNofifyUpdate);
                 // The final wakeup comes before the service report, so the screen does not wait on
                 // the network.
@@ -1636,7 +1636,7 @@ namespace PriteVik
 
                 DocUtils.ControllerStatus status = DocUtils.ControllerStatus.Undefined;
                 Program.IsAppBusy = true;
-                ToggleDRALARIASettingsButtons();
+                Gtk.Application.Invoke(delegate { ToggleDRALARIASettingsButtons(); });
                 status = DockController.MainController.Instance.Transfer(null, threadNofifyTransfer);
                 // The final wakeup comes before the service report, so the screen shows the result
                 // without waiting on the network.

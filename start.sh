@@ -57,4 +57,16 @@ run=()
 cd install
 status=0
 "${run[@]}" mono PriteVik.exe "$@" || status=$?
+# A client update restarts the program through PriteVikLauncher: the server stays up while the
+# launcher or a program it started from this install folder runs.
+restarted()
+{
+    local p
+    for p in /proc/[0-9]*; do
+        [ "$(readlink "$p/cwd" 2>/dev/null)" = "$ROOT/install" ] || continue
+        tr '\0' ' ' < "$p/cmdline" 2>/dev/null | grep -q 'PriteVik\.exe\|PriteVikLauncher' && return 0
+    done
+    return 1
+}
+while restarted; do sleep 2; done
 exit $status

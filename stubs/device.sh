@@ -4,10 +4,13 @@
 #
 #   stubs/device.sh plug [NAME] [--type TND|RVND|RMC|HD100] [--sd]   lays out /Volumes/NAME
 #   stubs/device.sh unplug NAME                                      removes it (and its card)
+#   stubs/device.sh restart NAME                                     restarts it (after an install)
 #
 # NAME defaults to the type (TND by default). An RMC device always gets its SD card
 # /Volumes/NAME_SD (its maps and RM folder live there); --sd adds an empty card to other types.
 # Plugging again lays the device out afresh with the same ids: they come from the type and NAME.
+# Restarting keeps its files: the device then reports the version its navigation program names
+# ("stand-in navigation program VERSION") as SWVER, and its volume goes away and comes back.
 #
 # Device volume (README "Device layout"):
 #   NaviInfo | RVNDInfo | RMCInfo   ID file (Key=Value): DID, USN, UUID, DSN, SerialNumber,
@@ -38,7 +41,7 @@ ROOT=$(cd "$(dirname "$0")/.." && pwd)
 
 usage()
 {
-    echo "usage: $0 plug [NAME] [--type TND|RVND|RMC|HD100] [--sd] | $0 unplug NAME" >&2
+    echo "usage: $0 plug [NAME] [--type TND|RVND|RMC|HD100] [--sd] | $0 unplug NAME | $0 restart NAME" >&2
     exit 2
 }
 
@@ -178,8 +181,26 @@ plug()
     [ "$sd" = 0 ] || echo "with its SD card at $VOLUMES/${name}_SD/"
 }
 
+restart()
+{
+    local dev=$VOLUMES/$1 version id stage
+    check_name "$1"
+    [ -d "$dev" ] || { echo "no device at $dev" >&2; exit 1; }
+    version=$(sed -n '1s/^stand-in navigation program //p' "$dev/Navi/Bin/navi.exe" 2>/dev/null)
+    for id in NaviInfo RVNDInfo RMCInfo; do
+        [ -f "$dev/$id" ] && [ -n "$version" ] && sed -i "s/^SWVER=.*/SWVER=$version/" "$dev/$id"
+    done
+    stage=$(mktemp -d "${TMPDIR:-/tmp}/pritevik-plug.XXXXXX")
+    mv "$dev" "$stage/"
+    sleep 3
+    mv "$stage/$1" "$VOLUMES/"
+    rmdir "$stage"
+    echo "restarted device at $dev/ with software version ${version:-unchanged}"
+}
+
 case "${1:-}" in
     plug) shift; plug "$@" ;;
     unplug) [ $# -eq 2 ] || usage; unplug "$2" ;;
+    restart) [ $# -eq 2 ] || usage; restart "$2" ;;
     *) usage ;;
 esac

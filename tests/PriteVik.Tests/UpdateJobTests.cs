@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Threading;
 using DockController;
 using DockLib;
 using Xunit;
@@ -74,6 +76,59 @@ namespace PriteVik.Tests
             // nothing left to fetch: the tile compares the cache's manifest.xml and shows up to date
             Assert.Equal(UpdateStatus.Unknown, controller.GetUpdateStatus());
             Assert.True(Manifest.FromDisk(Path.Combine(env.Device.CacheRoot, "manifest.xml")).IsSame(Program.Manifest));
+        }
+
+        [Fact]
+        public void CancelStopsTheDownloadAndTheUpdateStaysAvailable()
+        {
+            Assert.Equal(ControllerStatus.Success, controller.GetManifest(Program.CurrentDevice));
+            // the files come from a slow server of the test's own: a first part, then the rest once released
+            HttpListener slow = new HttpListener();
+            string url = "http://127.0.0.1:" + JobEnvironment.FreePort() + "/";
+            slow.Prefixes.Add(url);
+            slow.Start();
+            int requests = 0;
+            ManualResetEvent started = new ManualResetEvent(false), released = new ManualResetEvent(false);
+            new Thread(delegate()
+            {
+                try
+                {
+                    while (true)
+                    {
+                        HttpListenerContext context = slow.GetContext();
+                        Interlocked.Increment(ref requests);
+                        context.Response.ContentLength64 = 100000;
+                        for (int i = 0; i < 100; i++)
+                        {
+                            context.Response.OutputStream.Write(new byte[1000], 0, 1000);
+                            context.Response.OutputStream.Flush();
+                            started.Set();
+                            if (i == 0)
+                                released.WaitOne();
+                            Thread.Sleep(10);
+                        }
+                        context.Response.Close();
+                    }
+                }
+                catch (Exception) { }
+            }) { IsBackground = true }.Start();
+            foreach (Component component in controller.Manifest.Components)
+                component.BaseURL = url;
+
+            Thread update = new Thread(delegate() { controller.DoUpdateDevice(null, null); });
+            update.Start();
+            Assert.True(started.WaitOne(30000));
+            // UpdateWidget.OnBtnCancelClicked
+            update.Abort();
+            update.Join();
+            released.Set();
+            Thread.Sleep(3000);
+            slow.Stop();
+
+            Assert.Equal(1, requests);
+            Assert.Equal(WorkflowStatus.UserCanceled, ServerWorkFlow());
+            Assert.False(File.Exists(Path.Combine(env.Device.CacheRoot, "manifest.xml")));
+            Assert.Equal(UpdateStatus.NotAllowed, controller.GetUpdateStatus());
         }
 
         [Fact]

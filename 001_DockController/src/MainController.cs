@@ -463,7 +463,7 @@ namespace DockController
 
                     status = (response.ResponseHeader.Status == DockLib.EventProcessingService.StatusEnumStatus.Pass) ? ControllerStatus.Success : ControllerStatus.ManifestServiceException;
 
-                    if (Manifest == null)
+                    if (FullManifest == null)
                     {
                         if (!device.IsConnected(AppID) && (device.ProductID == null || device.VendorID == null))
                         { }

@@ -23,6 +23,10 @@ namespace PriteVik.Tests
 
         public ScreenSwitchingTests()
         {
+            // A first start that finds a program update restarts through the launcher and exits: the
+            // cache already holds the program manifest the stand-in offers.
+            Directory.CreateDirectory(Path.Combine(data, "PriteVik", "Cache", "ClientCache"));
+            new CheckClientUpdate().NeedClientUpdate().ToDisk(Path.Combine(data, "PriteVik", "Cache", "ClientCache", "manifest.xml"));
             JobEnvironment.Run(Path.Combine(JobEnvironment.RepoDir, "stubs", "device.sh"), "plug " + name);
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", data);
             string stubs = Path.Combine(JobEnvironment.RepoDir, "stubs", "bin");

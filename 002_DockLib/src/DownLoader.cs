@@ -330,7 +330,7 @@ namespace DockLib
 
         #region Uploads
         /// <summary>
-        /// Sends every DrariNo database waiting in the device's upload folder and removes each
+        /// Sends every DrariNo database marked ready in the device's upload folder and removes each
         /// one the server accepted. Failures are thrown.
         /// </summary>
         public static void UploadUserData(RMDevice device, DocUtils.ApplicationType appType, ThreadNotify threadNotify)
@@ -340,7 +340,8 @@ namespace DockLib
             CalvoRaServiceOperationContractsClient proxy = DocUtils.GetServiceProxy();
             foreach (string file in Directory.GetFiles(device.CacheUploadPath))
             {
-                if (Path.GetFileName(file).StartsWith("TEMP_"))
+                // Only databases the DrariNo window marked Ready_ are sent; the others are still being edited.
+                if (!Path.GetFileName(file).StartsWith("Ready_"))
                     continue;
                 DrariNoRequest request = new DrariNoRequest();
                 request.Header = Header();

@@ -541,14 +541,14 @@ namespace PriteVik
                                                         // the ID is null or empty. Every button renamed in
                                                         // one pass gets the same count part, so only the ID
                                                         // suffix tells them apart.
-                                                        if (m_Table.Rows.Count > 0) ((Widget)btnDeleted).Name = "BtnDeleteComment" + Convert.ToInt32(CountWidgetInVboxRuntime() + 1).ToString() + "-" + ((m_Table.Rows[count]["ID"] != null && !String.IsNullOrEmpty(m_Table.Rows[count]["ID"].ToString())) ? m_Table.Rows[count]["ID"].ToString() : "0");
+                                                        if (m_Table.Rows.Count > count) ((Widget)btnDeleted).Name = "BtnDeleteComment" + Convert.ToInt32(CountWidgetInVboxRuntime() + 1).ToString() + "-" + ((m_Table.Rows[count]["ID"] != null && !String.IsNullOrEmpty(m_Table.Rows[count]["ID"].ToString())) ? m_Table.Rows[count]["ID"].ToString() : "0");
                                                         else
                                                         {
                                                             ((Widget)btnDeleted).Name = "BtnDeleteComment" + Convert.ToInt32(CountWidgetInVboxRuntime() + 1).ToString();
                                                         }
                                                         btnDeleted.Clicked += new System.EventHandler(this.OnBtnClicked);
-                                                        count++;
                                                     }
+                                                    count++;
                                                 }
                                             }
                                         }
@@ -1458,7 +1458,8 @@ namespace PriteVik
                 this.btnRoutingSuggestion.Pressed += new EventHandler(OnBtnRoutingSuggestionPressed);
                 this.btnRoutingSuggestion.Released += new EventHandler(OnBtnRoutingSuggestionReleased);
                 this.btnRoutingSuggestion.Entered += new EventHandler(OnBtnRoutingSuggestionEntered);
-
+                // Closing the window (its close box or the footer's home) saves through FormClosing.
+                this.Destroyed += delegate { FormClosing(); };
 
                 // ResetControls needs the buttons and labels built above, as it sets their images
                 // and texts.

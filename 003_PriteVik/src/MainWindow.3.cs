@@ -15,7 +15,8 @@ public partial class MainWindow : BaseWindow
 	/// state.
 	/// </summary>
 	protected void OnBtnEntered(object sender, EventArgs e){
-		this.GdkWindow.Cursor = new Gdk.Cursor(Gdk.CursorType.Hand1);
+		// CreateImages calls this for the announcement count before the window is first shown.
+		if (this.GdkWindow != null) this.GdkWindow.Cursor = new Gdk.Cursor(Gdk.CursorType.Hand1);
 		if(sender != null){
 			Button b = sender as Button;
 			if(b != null){

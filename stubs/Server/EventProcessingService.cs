@@ -385,11 +385,12 @@ namespace StandIn
                 return Unknown(new PreferenceResponse());
             int opted;
             lock (Records)
-                Records.Preferences.TryGetValue(device.USN + "|" + request.PreferenceModel.PreferenceName, out opted);
+                if (!Records.Preferences.TryGetValue(device.USN + "|" + request.PreferenceModel.PreferenceName, out opted))
+                    opted = 1;
             return Answer(new PreferenceResponse(), StatusEnumStatus.Success, new PreferenceModel { PreferenceName = request.PreferenceModel.PreferenceName, Opted = opted });
         }
 
-        /// <summary>service.txt "Survey=id|URL": offered to a device opted in to the preference until it completes it.</summary>
+        /// <summary>service.txt "Survey=id|URL": offered to a device not opted out of the preference (devices are opted in until they answer) until it completes it.</summary>
         public SurveyResponse GetDeviceSurvey(SurveyRequest request)
         {
             ProductModel device = server.DeviceByToken(request.Header);
@@ -399,7 +400,8 @@ namespace StandIn
             int opted;
             lock (Records)
             {
-                Records.Preferences.TryGetValue(device.USN + "|" + request.SurveyModel.PreferenceName, out opted);
+                if (!Records.Preferences.TryGetValue(device.USN + "|" + request.SurveyModel.PreferenceName, out opted))
+                    opted = 1;
                 if (survey.Length < 2 || opted == 0 || Records.SurveysDone.Contains(device.USN + "|" + survey[0]))
                     return Answer(new SurveyResponse(), StatusEnumStatus.None);
             }

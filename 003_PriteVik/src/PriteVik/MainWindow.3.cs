@@ -93,8 +93,8 @@ namespace PriteVik
             var bDownLoadOccurred = false;
             var bManualFileExist = false;
             Program.ManualBackGroundStarted = true;
-                footer15.Sensitive = false;
-                EnableRegistrationButton(false);
+                // This runs on the download thread: the widgets are changed on the GTK thread.
+                Gtk.Application.Invoke(delegate { footer15.Sensitive = false; EnableRegistrationButton(false); });
             try
             {
                 var request = new EventProcessingService.GetManualRequest();
@@ -249,8 +249,7 @@ namespace PriteVik
             finally
             {
                 Program.ManualBackGroundStarted = false;
-                footer15.Sensitive = true;
-                EnableRegistrationButton(true);
+                Gtk.Application.Invoke(delegate { footer15.Sensitive = true; EnableRegistrationButton(true); });
                 threadNotifyManual.WakeupMain();
             }
         }

@@ -40,6 +40,13 @@ namespace PriteVik.Tests
         public void Dispose()
         {
             MainClass.SetValue(null, null);
+            MainController controller = MainController.Instance;
+            controller.UpdateDeviceEvent -= Window.ModelEventUpdateDevice;
+            controller.UpdateApplicationEvent -= Window.ModelEventUpdateApplication;
+            controller.ShowTNDDockUpdateEvent -= Window.ModelEventShowTNDDockUpdate;
+            controller.ShowDeviceLetterEvent -= Window.ModelEventShowDeviceLetter;
+            controller.RedirectToHomeEvent -= Window.ModelEventRedirectToHome;
+            controller.UpdateHeaderEvent -= Window.ModelEventUpdateHeader;
             Window.Destroy();
             Env.Dispose();
         }

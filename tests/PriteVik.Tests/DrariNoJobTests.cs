@@ -3,35 +3,37 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
-using DockController;
 using DockLib;
 using DockLib.EventProcessingService;
 using Xunit;
-using ControllerStatus = DockLib.DocUtils.ControllerStatus;
 
 namespace PriteVik.Tests
 {
     /// <summary>
-    /// DrariNo driver feedback (FormDrariNoNew1): the device's database merged into the cache,
-    /// edited, added to and deleted from on screen, saved and sent to the server stand-in.
+    /// DrariNo driver feedback: the main window's DrariNo tile opens FormDrariNoNew1 on the device's
+    /// feedback merged in the cache; entries are edited, added and deleted on screen, saved and sent
+    /// to the server stand-in. Every question is answered as a user going on would (Yes, OK).
     /// </summary>
-    public class DrariNoJobTests : IDisposable
+    public class DrariNoJobTests : IClassFixture<ContentWindow>
     {
-        readonly JobEnvironment env = new JobEnvironment();
+        readonly ContentWindow content;
+        readonly MainWindow window;
 
-        public void Dispose()
+        public DrariNoJobTests(ContentWindow content)
         {
-            env.Dispose();
+            this.content = content;
+            window = content.Window;
         }
 
         static T Field<T>(object owner, string name)
         {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+            return ContentWindow.Field<T>(owner, name);
         }
 
         static void Click(FormDrariNoNew1 form, Gtk.Button button)
         {
             typeof(FormDrariNoNew1).GetMethod("OnBtnClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { button, EventArgs.Empty });
+            ContentWindow.Pump();
         }
 
         static TRWidget[] Entries(FormDrariNoNew1 form)
@@ -46,28 +48,51 @@ namespace PriteVik.Tests
             Field<Gtk.TextView>(entry, "TxtComments").Buffer.Text = comment;
         }
 
-        [Fact]
-        public void DeviceFeedbackIsMergedEditedAndSentWhenTheWindowCloses()
+        string Label()
         {
-            Gtk.Application.Init();
-            Assert.Equal(ControllerStatus.IsRegisteredDevice, MainController.Instance.Authenticated());
-            Program.DrariNoCategories = null;
-            string deviceDB = Path.Combine(env.Device.RMUserDataPath, "DrariNo.DB");
-            Assert.True(File.Exists(deviceDB));
-            // Answers Yes to the delete question (and any other the window asks).
+            return Field<Gtk.Label>(window, "lblDrariNo").Text;
+        }
+
+        /// <summary>Runs the test with the questions the windows ask answered: Yes, or OK where that is the only answer.</summary>
+        static void Answering(Action test)
+        {
             uint answer = GLib.Timeout.Add(50, delegate
             {
-                foreach (Gtk.Window window in Gtk.Window.ListToplevels())
-                    if (window is Gtk.MessageDialog && window.Visible)
-                        ((Gtk.Dialog)window).Respond(Gtk.ResponseType.Yes);
+                foreach (Gtk.Window dialog in Gtk.Window.ListToplevels())
+                    if (dialog is Gtk.MessageDialog && dialog.Visible)
+                        ((Gtk.Dialog)dialog).Respond(((Gtk.Dialog)dialog).ActionArea.Children.OfType<Gtk.Button>().Any(b => b.Label == Gtk.Stock.Yes) ? Gtk.ResponseType.Yes : Gtk.ResponseType.Ok);
                 return true;
             });
-            try
-            {
-                FormDrariNoNew1 form = new FormDrariNoNew1();
-                form.Initialize();
+            try { test(); }
+            finally { GLib.Source.Remove(answer); }
+        }
 
-                Assert.False(File.Exists(deviceDB));
+        FormDrariNoNew1 Open()
+        {
+            ContentWindow.Call(window, "OnBtnDrariNoClicked");
+            return Gtk.Window.ListToplevels().OfType<FormDrariNoNew1>().Single(f => f.Visible);
+        }
+
+        DrariNoModel LastUpload()
+        {
+            string upload = content.Env.Server.Uploads.Last(u => Path.GetFileName(u).Contains("_drarino_"));
+            using (FileStream stream = File.OpenRead(upload))
+                return ((DrariNoRequest)new DataContractSerializer(typeof(DrariNoRequest)).ReadObject(stream)).DrariNoModel;
+        }
+
+        [Fact]
+        public void TheDevicesFeedbackIsShownEditedAndSent()
+        {
+            // A device laid out afresh, then home: the tile counts the device's entries, taking them into the cache.
+            JobEnvironment.Run(Path.Combine(JobEnvironment.RepoDir, "stubs", "device.sh"), "plug DEV --type TND",
+                "PRITEVIK_VOLUMES=" + Path.GetDirectoryName(content.Env.Drive.TrimEnd(Path.DirectorySeparatorChar)));
+            window.ProcessHideShow(DocUtils.DRALARIAClickItem.Home);
+            Assert.Equal(Languages.GetString("LblDrariNo") + " (3)", Label());
+            Assert.False(File.Exists(Path.Combine(content.Env.Device.RMUserDataPath, "DrariNo.DB")));
+
+            Answering(delegate
+            {
+                FormDrariNoNew1 form = Open();
                 Assert.Equal(new[] { "Road closed", "Wrong speed limit", "Other" }, Entries(form).Select(e => Field<Gtk.ComboBox>(e, "cmbTitle").ActiveText));
                 Field<Gtk.Entry>(form, "entryEmail").Text = "driver@example.com";
                 Fill(Entries(form)[2], -1, "The truck stop closed for good.");
@@ -79,23 +104,37 @@ namespace PriteVik.Tests
                 Click(form, Field<Gtk.Button>(Entries(form)[1], "BtnDeleteComment"));
                 Assert.Equal(3, Entries(form).Length);
 
-                form.Destroy();
-            }
-            finally
-            {
-                GLib.Source.Remove(answer);
-            }
+                Click(form, Field<Gtk.Button>(form, "btnSend"));
+            });
 
-            Assert.Empty(Directory.GetFiles(env.Device.CacheUploadPath));
-            string upload = env.Server.Uploads.Single(u => Path.GetFileName(u).Contains("_drarino_"));
-            DrariNoRequest sent;
-            using (FileStream stream = File.OpenRead(upload))
-                sent = (DrariNoRequest)new DataContractSerializer(typeof(DrariNoRequest)).ReadObject(stream);
-            Assert.Equal("driver@example.com", sent.DrariNoModel.UserEmail);
+            DrariNoModel sent = LastUpload();
+            Assert.Equal("driver@example.com", sent.UserEmail);
             Assert.Equal(new[] { "Road closed|Ramp closed for construction.", "Other|The truck stop closed for good.", "Missing road|New road is missing." },
-                sent.DrariNoModel.Records.Select(r => r.Title + "|" + r.Comments));
+                sent.Records.Select(r => r.Title + "|" + r.Comments));
             Assert.Equal(new[] { "2024-03-04 09:15:00|I-70 exit 100, Columbus OH", "2024-03-06 11:05:00|Toronto ON" },
-                sent.DrariNoModel.Records.Take(2).Select(r => r.EntryDate + "|" + r.Location));
+                sent.Records.Take(2).Select(r => r.EntryDate + "|" + r.Location));
+            Assert.Empty(Directory.GetFiles(content.Env.Device.CacheUploadPath));
+            Assert.Equal(Languages.GetString("LblDrariNo"), Label());
+            Assert.True(window.Sensitive);
+        }
+
+        [Fact]
+        public void LeavingThroughTheFootersHomeSavesAndSendsTheEntries()
+        {
+            Answering(delegate
+            {
+                FormDrariNoNew1 form = Open();
+                Click(form, Field<Gtk.Button>(form, "btnAddComment"));
+                Fill(Entries(form).Last(), 1, "Left without sending.");
+
+                // Home counts (and so merges) the waiting entries before the window closes.
+                Field<Footer>(form, "footer2").GoHomeButton.Click();
+                ContentWindow.Pump();
+            });
+
+            Assert.Equal("Road closed|Left without sending.", LastUpload().Records.Select(r => r.Title + "|" + r.Comments).Last());
+            Assert.Empty(Directory.GetFiles(content.Env.Device.CacheUploadPath, "Ready_*"));
+            Assert.Equal(Languages.GetString("LblDrariNo"), Label());
         }
     }
 }

@@ -1460,6 +1460,11 @@ namespace PriteVik
                 this.btnRoutingSuggestion.Entered += new EventHandler(OnBtnRoutingSuggestionEntered);
                 // Closing the window (its close box or the footer's home) saves through FormClosing.
                 this.Destroyed += delegate { FormClosing(); };
+                // The footer's home goes home first, where the DrariNo count merges the files waiting
+                // in the upload folder, this window's too: the entries are saved before that.
+                this.footer2.GoHomeButton.Clicked -= this.footer2.OnBtnHomeClicked;
+                this.footer2.GoHomeButton.Clicked += delegate { FormClosing(); };
+                this.footer2.GoHomeButton.Clicked += this.footer2.OnBtnHomeClicked;
 
                 // ResetControls needs the buttons and labels built above, as it sets their images
                 // and texts.

@@ -1458,10 +1458,11 @@ namespace PriteVik
                 this.btnRoutingSuggestion.Pressed += new EventHandler(OnBtnRoutingSuggestionPressed);
                 this.btnRoutingSuggestion.Released += new EventHandler(OnBtnRoutingSuggestionReleased);
                 this.btnRoutingSuggestion.Entered += new EventHandler(OnBtnRoutingSuggestionEntered);
-                // Closing the window (its close box or the footer's home) saves through FormClosing.
+                // Closing the window saves its entries through FormClosing.
                 this.Destroyed += delegate { FormClosing(); };
-                // The footer's home goes home first, where the DrariNo count merges the files waiting
-                // in the upload folder, this window's too: the entries are saved before that.
+                // The footer's home goes home before it closes this window, and the home tile's count
+                // merges (and removes) the files waiting in the upload folder, this window's own too:
+                // the entries are saved first.
                 this.footer2.GoHomeButton.Clicked -= this.footer2.OnBtnHomeClicked;
                 this.footer2.GoHomeButton.Clicked += delegate { FormClosing(); };
                 this.footer2.GoHomeButton.Clicked += this.footer2.OnBtnHomeClicked;

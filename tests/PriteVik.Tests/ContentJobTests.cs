@@ -40,6 +40,8 @@ namespace PriteVik.Tests
         public void Dispose()
         {
             MainClass.SetValue(null, null);
+            // The window's watch on /Volumes outlives it: a later test's device would find it "already connected".
+            Field<FileSystemWatcher>(Window, "m_TNDFileWatcher")?.Dispose();
             MainController controller = MainController.Instance;
             controller.UpdateDeviceEvent -= Window.ModelEventUpdateDevice;
             controller.UpdateApplicationEvent -= Window.ModelEventUpdateApplication;

@@ -89,6 +89,9 @@ namespace PriteVik.Tests
             program.Join();
             win.SetValue(null, null);
             Program.AppStarted = false;
+            // Saving the program's settings left the configuration read with this test's data folder
+            // (user.config); a later start in another folder finds no service endpoints in it.
+            typeof(System.Configuration.ConfigurationManager).GetMethod("RefreshSection").Invoke(null, new object[] { "system.serviceModel/client" });
             if (failed != null)
                 throw new Exception("at home: " + failed.Message, failed);
         }

@@ -131,7 +131,7 @@ namespace PriteVik
             finally
             {                
                 if (GdkWindow != null)
-                    GdkWindow.Cursor = new Gdk.Cursor(Gdk.CursorType.Circle);
+                    GdkWindow.Cursor = new Gdk.Cursor(Gdk.CursorType.LeftPtr);
 
                 Program.IsAppBusy = false;
             }

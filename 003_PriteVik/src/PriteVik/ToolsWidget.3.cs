@@ -183,7 +183,7 @@ namespace PriteVik
 				
 				// The autostart choice is passed as 1 when the marker file exists and 2 when it is
 				// missing.
-				if(System.IO.File.Exists(StartupLocation + "ObveNix2"))
+				if(System.IO.File.Exists(StartupLocation + "RMDock2"))
 					SetAutoStart(1);
 				else
 					SetAutoStart(2);

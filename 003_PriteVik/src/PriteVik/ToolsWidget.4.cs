@@ -88,6 +88,8 @@ namespace PriteVik
 				this.vboxSendLogsMain.Visible = false;
 				this.vboxTaskActive.Visible = false;
 				CustomerDevices = DockLib.DocUtils.GetDeviceIdentifiers ();
+				// A restore chosen here is no pairing to cancel.
+				CancelPairingHD100 = false;
 				DockLib.DocUtils.DeviceIdentifiers brc;
 				UserBackupPath = DockLib.Program.CurrentDevice.CacheUserBackupPath;
 				CurrentDeviceSelected = true;

@@ -470,10 +470,10 @@ namespace PriteVik
 				// In backup-then-restore mode, the current data is saved before it is overwritten.
 				if (BackupandRestore)
 				{
-					MainClass.ActivateSharePOIRatings();
+					Gtk.Application.Invoke(delegate { MainClass.ActivateSharePOIRatings(); });
 					// Backup all of it!
 					bool bBackupComplete = Synchronizer.BackUpUserData(Program.CurrentDevice, true, null);
-					ProcessHideShow(DocUtils.DRALARIAClickItem.BtnStartSendLogs);
+					Gtk.Application.Invoke(delegate { ProcessHideShow(DocUtils.DRALARIAClickItem.BtnStartSendLogs); });
                 }
 
 				string TrueUserBackupPath = UserBackupPath;
@@ -506,7 +506,7 @@ namespace PriteVik
 				threadNotifyRestore.WakeupMain();
 				// Setting index 0 fires OnBackupSelectionChanged, which disables the restore
 				// button until a backup is picked again.
-				BackupSelection.Active = 0; // Reset the Combo Box text
+				Gtk.Application.Invoke(delegate { BackupSelection.Active = 0; }); // Reset the Combo Box text
 			}
 		}
 
@@ -533,7 +533,7 @@ namespace PriteVik
 					{
 						// StartupLocation must end with a directory separator, because file names
 						// are appended to it directly.
-						sLinkFile = StartupLocation + "Example Dock.lnk";
+						sLinkFile = StartupLocation + "CalvoRa Dock.lnk";
 						if (!System.IO.File.Exists(sLinkFile))
 						{
 							IWshRuntimeLibrary.WshShell shell = new IWshRuntimeLibrary.WshShellClass();
@@ -582,7 +582,7 @@ namespace PriteVik
 				{
 					if (Program.IsWindows)
 					{
-						sLinkFile = StartupLocation + "Example Dock.lnk";
+						sLinkFile = StartupLocation + "CalvoRa Dock.lnk";
 						if (System.IO.File.Exists(sLinkFile))
 						{
 							System.IO.File.Delete(sLinkFile);

@@ -46,7 +46,7 @@ namespace PriteVik
         /// <summary>
         /// Both counts start at 1, and Initialize adds one per record of each country; any record
         /// not marked "US" counts as Canadian. OnCmbCountryChanged uses them as the highest index
-        /// to remove. They keep growing each time Initialize runs.
+        /// to remove. Initialize counts them afresh each time it runs.
         /// </summary>
         private int TotalUS = 1; // US records count  
         private int TotalCAN = 1; // CAN records count
@@ -472,7 +472,7 @@ namespace PriteVik
             DocUtils.ControllerStatus status = Controller.DoUserRegistration();
             DockDialog messageDialog = new DockDialog((Gtk.Window)null);
 
-            if (status != DocUtils.ControllerStatus.Success)
+            if (status != DocUtils.ControllerStatus.RegistrationSuccessful)
             {
                 // The dialog appears only when all of these hold: the app is online, access
                 // control demands registration, and RegisteredTo is non-empty and not "Not
@@ -734,9 +734,9 @@ namespace PriteVik
 
             // Each active check button whose name appears below adds its text plus "|". Two
             // selections give "Class A Motor Home|Super C|", and none gives an empty string.
-            // Entries follow the order of vboxBody.AllChildren.
+            // Entries follow the order of the widgets below vboxBody, depth first.
             StringBuilder rvUsed = new StringBuilder(string.Empty);
-            foreach (object child in vboxBody.AllChildren)
+            foreach (object child in Descendants(vboxBody))
             {
                 Gtk.CheckButton check = child as Gtk.CheckButton;
                 if (check == null || !check.Active)
@@ -744,19 +744,19 @@ namespace PriteVik
 
                 switch (check.Name)
                 {
-                    case "chkClassA":
+                    case "chkRVClassA":
                         rvUsed.Append("Class A Motor Home").Append("|");
                         break;
-                    case "chkClassB":
+                    case "chkRVClassB":
                         rvUsed.Append("Class B Motor Home").Append("|");
                         break;
-                    case "chkClassC":
+                    case "chkRVClassC":
                         rvUsed.Append("Class C Motor Home").Append("|");
                         break;
-                    case "chkSuperC":
+                    case "chkRVSuperC":
                         rvUsed.Append("Super C").Append("|");
                         break;
-                    case "chkTravelTrailer":
+                    case "chkRVTravelTrailer":
                         rvUsed.Append("Travel Trailer").Append("|");
                         break;
                     case "chkHybridTravelTrailer":
@@ -782,7 +782,7 @@ namespace PriteVik
             Controller.RVVacationFrequency = int.TryParse(txtVacation.Text, out vacationFrequency) ? vacationFrequency : 0;
             Controller.ReceiveUpdate = rbReceiveUpdateYes.Active;
 
-            foreach (object child in vboxBody.AllChildren)
+            foreach (object child in Descendants(vboxBody))
             {
                 // RadioButton derives from CheckButton, so the age radios pass this cast. If none
                 // matches, AgeRange keeps its previous value.
@@ -861,6 +861,7 @@ namespace PriteVik
             // selection made in Build.
             if (Program.StateList != null)
             {
+                TotalUS = TotalCAN = 1;
                 for (int i = 0; i < Program.StateList.Records.Count; i++)
                 {
                     if (Program.StateList.Records[i].Country.Equals("US"))
@@ -1019,6 +1020,21 @@ namespace PriteVik
         #endregion Public Methods
 
         #region Private Methods
+
+        /// <summary>
+        /// Every widget below the container, depth first: the form's check buttons sit in nested
+        /// boxes.
+        /// </summary>
+        private static System.Collections.Generic.IEnumerable<Gtk.Widget> Descendants(Gtk.Container container)
+        {
+            foreach (Gtk.Widget child in container.AllChildren)
+            {
+                yield return child;
+                if (child is Gtk.Container)
+                    foreach (Gtk.Widget inner in Descendants((Gtk.Container)child))
+                        yield return inner;
+            }
+        }
 
         private void SetHeaderLabelMessage(string text)
         {

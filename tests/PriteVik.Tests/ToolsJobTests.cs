@@ -1,0 +1,340 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Threading;
+using DockController;
+using DockLib;
+using Xunit;
+
+namespace PriteVik.Tests
+{
+    /// <summary>
+    /// The program's main window over a job's stand-in server and device, built as MainClass builds
+    /// it once start-up has authenticated the device (needs a display: xvfb-run). Every message
+    /// dialog it shows is answered Yes and its text kept.
+    /// </summary>
+    sealed class ProgramWindow : IDisposable
+    {
+        static readonly Type mainClass = typeof(PriteVik.MainWindow).Assembly.GetType("PriteVik.MainClass");
+        public readonly PriteVik.MainWindow Window;
+        public readonly List<string> Messages = new List<string>();
+        readonly uint answerer;
+        readonly int checkInterval = Program.OnlineInternetCheckInterval;
+
+        public ProgramWindow()
+        {
+            Gtk.Application.Init();
+            Assert.Equal(DocUtils.ControllerStatus.IsRegisteredDevice, MainController.Instance.Authenticated());
+            Program.RMDevices = new RMDevices();
+            Program.RMDevices[Program.CurrentDevice.DeviceID] = Program.CurrentDevice;
+            // The window's periodic internet check would outlive it.
+            Program.OnlineInternetCheckInterval = int.MaxValue;
+            Window = new PriteVik.MainWindow(Program.RMDevices, Program.LaunchAppType, false);
+            mainClass.GetField("_win", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, Window);
+            Program.AppStarted = true;
+            var answered = new HashSet<Gtk.Window>();
+            answerer = GLib.Timeout.Add(100, delegate
+            {
+                foreach (Gtk.Window shown in Gtk.Window.ListToplevels())
+                    if (shown is Gtk.MessageDialog && shown.Visible && answered.Add(shown))
+                    {
+                        Messages.Add(((Gtk.MessageDialog)shown).Text);
+                        ((Gtk.Dialog)shown).Respond(Gtk.ResponseType.Yes);
+                    }
+                return true;
+            });
+        }
+
+        public void Dispose()
+        {
+            GLib.Source.Remove(answerer);
+            foreach (string timer in new[] { "BannerTimerID", "AnnouncementTimerID", "BannerRefreshTimerID", "ClientUpdateTimerID" })
+                GLib.Source.Remove(Field<uint>(Window, timer));
+            mainClass.GetField("_win", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            foreach (Gtk.Window shown in Gtk.Window.ListToplevels())
+                shown.Destroy();
+            Program.AppStarted = false;
+            Program.DiagnosticPopupWindow = false;
+            Program.OnlineInternetCheckInterval = checkInterval;
+            Pump();
+        }
+
+        public static T Field<T>(object owner, string name)
+        {
+            for (Type type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+                if (field != null)
+                    return (T)field.GetValue(owner);
+            }
+            throw new MissingFieldException(owner.GetType().Name, name);
+        }
+
+        /// <summary>Clicks a button of the window or of one of its widgets, as the user does.</summary>
+        public static void Click(object owner, string button)
+        {
+            Field<Gtk.Button>(owner, button).Click();
+        }
+
+        public static void Pump()
+        {
+            while (Gtk.Application.EventsPending())
+                Gtk.Application.RunIteration();
+        }
+
+        /// <summary>Runs the main loop until done holds (work on threads reports back through it).</summary>
+        public static void Until(Func<bool> done)
+        {
+            DateTime deadline = DateTime.Now.AddMinutes(1);
+            while (!done())
+            {
+                Assert.True(DateTime.Now < deadline, "gave up waiting");
+                Pump();
+                Thread.Sleep(20);
+            }
+        }
+
+        /// <summary>The program's settings (Properties.Settings.Default), kept for the next start.</summary>
+        public static object Setting(string name)
+        {
+            object settings = typeof(PriteVik.MainWindow).Assembly.GetType("PriteVik.Properties.Settings").GetProperty("Default").GetValue(null);
+            return settings.GetType().GetProperty(name).GetValue(settings);
+        }
+
+        public static void SaveSetting(string name, object value)
+        {
+            object settings = typeof(PriteVik.MainWindow).Assembly.GetType("PriteVik.Properties.Settings").GetProperty("Default").GetValue(null);
+            settings.GetType().GetProperty(name).SetValue(settings, value);
+            settings.GetType().GetMethod("Save").Invoke(settings, null);
+        }
+    }
+
+    /// <summary>
+    /// The Tools screen's entries (ToolsWidget, opened by the home screen's Settings tile) against
+    /// the stand-in server and device.
+    /// </summary>
+    public class ToolsJobTests : IDisposable
+    {
+        readonly JobEnvironment env = new JobEnvironment();
+        readonly ProgramWindow program;
+        readonly object tools;
+
+        public ToolsJobTests()
+        {
+            program = new ProgramWindow();
+            ProgramWindow.Click(program.Window, "btnSettings");
+            tools = ProgramWindow.Field<object>(program.Window, "toolswidget1");
+        }
+
+        public void Dispose()
+        {
+            program.Dispose();
+            env.Dispose();
+        }
+
+        Gtk.RadioButton Radio(int number)
+        {
+            return ProgramWindow.Field<Gtk.RadioButton>(tools, "radiobutton" + number);
+        }
+
+        void ReopenTools()
+        {
+            ProgramWindow.Click(program.Window, "btnSettings");
+        }
+
+        [Fact]
+        public void ALanguageChosenRelabelsTheScreenAndIsKeptForTheNextStart()
+        {
+            string english = Languages.GetString("LblLanguage");
+            try
+            {
+                Radio(2).Click();
+
+                Assert.Equal(2, Languages.GetLanguage());
+                Gtk.Label label = ProgramWindow.Field<Gtk.Label>(tools, "lblLanguage");
+                Assert.Equal(Languages.GetString("LblLanguage"), label.Text);
+                Assert.NotEqual(english, label.Text);
+                Assert.Equal(2, ProgramWindow.Setting("Language"));
+                Assert.Equal("2", DocUtils.GetSQLLiteSettingValue((RMDevice)null, "Language"));
+            }
+            finally
+            {
+                Languages.SetLanguage(1);
+                ProgramWindow.SaveSetting("Language", 1);
+                DocUtils.UpdateSQLLiteSetting("Language", "1", null, DocUtils.SettingTypeMasterID.MachineSetting);
+            }
+        }
+
+        [Fact]
+        public void StartWithTheComputerWritesTheStartUpFileTheScreenReadsBack()
+        {
+            // Off Windows: the folder above the program's own.
+            string file = Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath)), "RMDock2");
+            try
+            {
+                Radio(4).Click();
+                Assert.True(File.Exists(file));
+                ReopenTools();
+                Assert.True(Radio(4).Active);
+
+                Radio(5).Click();
+                Assert.False(File.Exists(file));
+                ReopenTools();
+                Assert.True(Radio(5).Active);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void SharingPOIRatingsIsSavedAndShownAgain()
+        {
+            object saved = ProgramWindow.Setting("SharePOIRatings");
+            try
+            {
+                Radio(6).Click();
+
+                Assert.Equal("Y", Program.SharePOIRatings);
+                Assert.Equal("Y", ProgramWindow.Setting("SharePOIRatings"));
+                Assert.Equal("Y", DocUtils.GetSQLLiteSettingValue((RMDevice)null, "SharePOIRatings"));
+                ReopenTools();
+                Assert.True(Radio(6).Active);
+            }
+            finally
+            {
+                ProgramWindow.SaveSetting("SharePOIRatings", saved);
+                Program.SharePOIRatings = "";
+            }
+        }
+
+        [Fact]
+        public void TheDefaultHomeScreenIsSavedAndShownAgain()
+        {
+            try
+            {
+                Radio(9).Click();
+
+                Assert.Equal("True", DocUtils.GetSQLLiteSettingValue((RMDevice)null, "RMTruckStop"));
+                ReopenTools();
+                Assert.True(Radio(9).Active);
+            }
+            finally
+            {
+                Radio(8).Click();
+            }
+        }
+
+        [Fact]
+        public void TheDriverSurveyOptInAndOutReachTheServer()
+        {
+            string preference = env.Device.USN + "|DriverSurvey";
+            Assert.True(Radio(11).Active);
+
+            Radio(10).Click();
+            lock (env.Server.Records)
+                Assert.Equal(1, env.Server.Records.Preferences[preference]);
+            ReopenTools();
+            Assert.True(Radio(10).Active);
+
+            Radio(11).Click();
+            lock (env.Server.Records)
+                Assert.Equal(0, env.Server.Records.Preferences[preference]);
+        }
+
+        [Fact]
+        public void BackUpCopiesTheDevicesUserDataIntoATimeStampedFolderOfTheCache()
+        {
+            ProgramWindow.Click(tools, "btnBackupUserData");
+            ProgramWindow.Click(tools, "btnStartBackupUserData");
+
+            Gtk.Label status = ProgramWindow.Field<Gtk.Label>(tools, "lblProcessingSubtitle");
+            ProgramWindow.Until(() => status.Text == Languages.GetString("UserBackupComplete"));
+            string backup = Directory.GetDirectories(Path.Combine(env.Device.CacheUserBackupPath, "RM"), "Backup_*").Single();
+            Assert.Equal(File.ReadAllBytes(Path.Combine(env.Drive, "RM", "Truck.db")), File.ReadAllBytes(Path.Combine(backup, "Truck.db")));
+            Assert.True(File.Exists(Path.Combine(Directory.GetDirectories(Path.Combine(env.Device.CacheUserBackupPath, "Navi"), "Backup_*").Single(), "Favorites.txt")));
+        }
+
+        [Fact]
+        public void RestoringAnotherDevicesBackupBacksThisOneUpFirstThenCopiesThatBackupOn()
+        {
+            // Another device, docked here before: its backup and its Security row.
+            string volumes = Path.GetDirectoryName(env.Drive.TrimEnd(Path.DirectorySeparatorChar));
+            JobEnvironment.Run(Path.Combine(JobEnvironment.RepoDir, "stubs", "device.sh"), "plug OTHER", "PRITEVIK_VOLUMES=" + volumes);
+            RMDevice other = RMDevice.GetDeviceInfo(Path.Combine(volumes, "OTHER") + Path.DirectorySeparatorChar, Program.LaunchAppType);
+            Assert.True(other.AssignDrive(Path.Combine(volumes, "OTHER") + Path.DirectorySeparatorChar));
+            File.WriteAllText(Path.Combine(other.RMUserDataPath, "Trip.txt"), "the other device's trip");
+            Assert.True(Synchronizer.BackUpUserData(other, true, null));
+            DocUtils.UpdateSQLLiteSecurity("SerialNumber", other.SerialNumber, other);
+            DocUtils.UpdateSQLLiteSecurity("DID", other.DID, other);
+
+            ProgramWindow.Click(tools, "btnRestoreUserData");
+            Gtk.ComboBox list = ProgramWindow.Field<Gtk.ComboBox>(tools, "BackupSelection");
+            Gtk.TreeIter entry;
+            for (list.Model.GetIterFirst(out entry); !((string)list.Model.GetValue(entry, 0)).StartsWith(other.SerialNumber + " "); list.Model.IterNext(ref entry)) { }
+            list.SetActiveIter(entry);
+            ProgramWindow.Click(tools, "btnStartRestoreUserData");
+
+            Gtk.Label status = ProgramWindow.Field<Gtk.Label>(tools, "lblProcessingSubtitle");
+            ProgramWindow.Until(() => status.Text == Languages.GetString("UserRestoreComplete"));
+            Assert.Equal(new[] { Languages.GetString("LblBackupUserDataFirst") }, program.Messages);
+            Assert.True(env.Device.HasRMUserBackup);
+            Assert.False(File.Exists(Path.Combine(Directory.GetDirectories(Path.Combine(env.Device.CacheUserBackupPath, "RM")).Single(), "Trip.txt")));
+            Assert.Equal("the other device's trip", File.ReadAllText(Path.Combine(env.Drive, "RM", "Trip.txt")));
+        }
+
+        [DllImport("libgdk-x11-2.0.so.0")]
+        static extern IntPtr gdk_window_get_cursor(IntPtr window);
+
+        [DllImport("libgdk-x11-2.0.so.0")]
+        static extern Gdk.CursorType gdk_cursor_get_cursor_type(IntPtr cursor);
+
+        [Fact]
+        public void SendLogsRefusesAnEmptyCodeThenSendsTheLogsWithTheCodeAndEndsTheBusyCursor()
+        {
+            ProgramWindow.Click(tools, "btnSendLogs");
+            object sendLogs = ProgramWindow.Field<object>(tools, "sendlogwidget1");
+            ((Gtk.Widget)sendLogs).Realize();
+
+            ProgramWindow.Click(sendLogs, "btnSendDeviceLogs");
+            ProgramWindow.Until(() => program.Messages.Count == 1);
+            Assert.Equal(Languages.GetString("LblSendLogsCodeRequired"), program.Messages[0]);
+            Assert.Empty(env.Server.Uploads);
+
+            ProgramWindow.Field<Gtk.Entry>(sendLogs, "SendLogsCodeEntry").Text = "4711";
+            ProgramWindow.Click(sendLogs, "btnSendDeviceLogs");
+
+            Assert.Equal(Languages.GetString("LogsSentSucessfully"), ProgramWindow.Field<Gtk.Label>(sendLogs, "LblStatusMessage").Text);
+            string upload = env.Server.Uploads.Single();
+            using (ZipArchive zip = new ZipArchive(File.OpenRead(upload)))
+                Assert.Contains(zip.Entries, e => e.FullName == "Device/navi.log");
+            Assert.EndsWith(" for 4711" + Environment.NewLine, File.ReadAllText(Path.Combine(env.Root, "state", "sentlogs.txt")));
+            Assert.Equal(Gdk.CursorType.LeftPtr, gdk_cursor_get_cursor_type(gdk_window_get_cursor(((Gtk.Widget)sendLogs).GdkWindow.Handle)));
+        }
+
+        [Fact]
+        public void ReleaseNotesShowTheNotesInstalledOnTheDevice()
+        {
+            string shown = Path.Combine(env.Root, "open.log");
+            Environment.SetEnvironmentVariable("PRITEVIK_OPEN_LOG", shown);
+            Environment.SetEnvironmentVariable("PATH", Path.Combine(JobEnvironment.RepoDir, "stubs", "bin") + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
+            // The device after an update: its manifest, and the notes it lists installed.
+            Assert.Equal(DocUtils.ControllerStatus.Success, MainController.Instance.GetManifest(env.Device));
+            env.Device.Manifest = Program.Manifest;
+            FileSpec notes = Program.Manifest.Components.SelectMany(c => c.Files).Single(f => f.Name == "ReleaseNotes.txt");
+            string installed = env.Device.MapDevicePath(notes.Target, notes.InstallPath, notes.Name);
+            Directory.CreateDirectory(Path.GetDirectoryName(installed));
+            File.Copy(Path.Combine(env.DataDir, "components", "0", "ReleaseNotes.txt"), installed);
+
+            ProgramWindow.Click(tools, "btnReleaseNotes");
+
+            ProgramWindow.Until(() => File.Exists(shown));
+            Assert.StartsWith("osascript ReleaseNotes.scpt Release notes 4.2.2\\n", File.ReadAllText(shown));
+        }
+    }
+}

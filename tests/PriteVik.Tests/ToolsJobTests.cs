@@ -23,7 +23,10 @@ namespace PriteVik.Tests
         public readonly PriteVik.MainWindow Window;
         public readonly List<string> Messages = new List<string>();
         readonly uint answerer;
+        readonly List<Exception> thrown = new List<Exception>();
+        readonly GLib.UnhandledExceptionHandler keep;
         readonly int checkInterval = Program.OnlineInternetCheckInterval;
+        readonly RMDevices devices = Program.RMDevices;
 
         public ProgramWindow()
         {
@@ -33,9 +36,15 @@ namespace PriteVik.Tests
             Program.RMDevices[Program.CurrentDevice.DeviceID] = Program.CurrentDevice;
             // The window's periodic internet check would outlive it.
             Program.OnlineInternetCheckInterval = int.MaxValue;
+            ForgetWindows();
             Window = new PriteVik.MainWindow(Program.RMDevices, Program.LaunchAppType, false);
             mainClass.GetField("_win", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, Window);
+            // Its device is the job's; volumes coming and going under /Volumes are other tests'.
+            Field<FileSystemWatcher>(Window, "m_TNDFileWatcher").Dispose();
             Program.AppStarted = true;
+            // What the main loop's callbacks throw fails the test instead of ending the process.
+            keep = delegate(GLib.UnhandledExceptionArgs args) { thrown.Add((Exception)args.ExceptionObject); args.ExitApplication = false; };
+            GLib.ExceptionManager.UnhandledException += keep;
             var answered = new HashSet<Gtk.Window>();
             answerer = GLib.Timeout.Add(100, delegate
             {
@@ -55,12 +64,28 @@ namespace PriteVik.Tests
             foreach (string timer in new[] { "BannerTimerID", "AnnouncementTimerID", "BannerRefreshTimerID", "ClientUpdateTimerID" })
                 GLib.Source.Remove(Field<uint>(Window, timer));
             mainClass.GetField("_win", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            ForgetWindows();
             foreach (Gtk.Window shown in Gtk.Window.ListToplevels())
                 shown.Destroy();
             Program.AppStarted = false;
             Program.DiagnosticPopupWindow = false;
             Program.OnlineInternetCheckInterval = checkInterval;
+            Program.RMDevices = devices;
             Pump();
+            GLib.ExceptionManager.UnhandledException -= keep;
+            Assert.Empty(thrown);
+        }
+
+        /// <summary>
+        /// A window registers itself with the controller and its widgets with Program's events for
+        /// good: those of windows gone (here or in other tests) must not hear this one's work.
+        /// </summary>
+        static void ForgetWindows()
+        {
+            foreach (EventInfo raised in typeof(MainController).GetEvents())
+                typeof(MainController).GetField(raised.Name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(MainController.Instance, null);
+            foreach (EventInfo raised in typeof(Program).GetEvents())
+                typeof(Program).GetField(raised.Name, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         }
 
         public static T Field<T>(object owner, string name)

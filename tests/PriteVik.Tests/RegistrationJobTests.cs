@@ -1,0 +1,116 @@
+using System;
+using DockLib;
+using DockLib.EventProcessingService;
+using Xunit;
+
+namespace PriteVik.Tests
+{
+    /// <summary>
+    /// Registering the user: the header's Register button, the registration form (RegWidget) and
+    /// RegistrationController against the stand-in server.
+    /// </summary>
+    public class RegistrationJobTests : IDisposable
+    {
+        readonly JobEnvironment env = new JobEnvironment();
+        readonly ProgramWindow program;
+        readonly object form;
+
+        public RegistrationJobTests()
+        {
+            // A new user: nothing registered for the device yet.
+            foreach (string stored in new[] { "UserRegistration", "AgeRange" })
+                DocUtils.UpdateSQLLiteSetting(stored, "", env.Device, DocUtils.SettingTypeMasterID.User);
+            program = new ProgramWindow();
+            ProgramWindow.Click(ProgramWindow.Field<object>(program.Window, "headerMainWindow"), "btnRegister");
+            form = ProgramWindow.Field<object>(program.Window, "regwidget1");
+        }
+
+        public void Dispose()
+        {
+            program.Dispose();
+            env.Dispose();
+        }
+
+        void Type(string entry, string text)
+        {
+            ProgramWindow.Field<Gtk.Entry>(form, entry).Text = text;
+        }
+
+        void Check(string button)
+        {
+            ProgramWindow.Field<Gtk.ToggleButton>(form, button).Active = true;
+        }
+
+        void FillRequired()
+        {
+            Type("txtPhoneNumber", "614-555-0188");
+            Type("txtFirstName", "Dana");
+            Type("txtLastName", "Kowalski");
+            Type("txtAddress1", "12 Birch Lane");
+            ProgramWindow.Field<Gtk.ComboBox>(form, "cmbCountry").Active = 1;
+            Type("txtCity", "Kingston");
+            ProgramWindow.Field<Gtk.ComboBoxEntry>(form, "cmbState").Entry.Text = "Ontario";
+            Type("txtZipCode", "K7L 3N6");
+            Type("txtEmail", "dana.kowalski@example.com");
+        }
+
+        LoginModel Sent()
+        {
+            LoginModel user;
+            lock (env.Server.Records)
+                env.Server.Records.Users.TryGetValue(env.Device.USN, out user);
+            return user;
+        }
+
+        [Fact]
+        public void AFullFormRegistersTheUserWithEveryFieldAsEntered()
+        {
+            FillRequired();
+            Check("rbFemale");
+            Check("rbAgeRange3");
+            Check("chkRVClassA");
+            Check("chkRVSuperC");
+            Type("txtBrandName", "Roadhome");
+            Type("txtVacation", "4");
+
+            ProgramWindow.Click(form, "btnSubmit");
+
+            LoginModel user = Sent();
+            Assert.NotNull(user);
+            Assert.Equal(new[] { "614-555-0188", "Dana", "Kowalski", "12 Birch Lane", "Canada", "Kingston", "ON", "K7L 3N6", "dana.kowalski@example.com" },
+                new[] { user.PhoneNumber, user.FirstName, user.LastName, user.Address1, user.Country, user.City, user.State, user.ZipCode, user.Email });
+            Assert.Equal(new[] { "Female", "40 - 49", "Class A Motor Home|Super C|", "Roadhome" }, new[] { user.Sex, user.AgeRange, user.RVUsed, user.RVBrand });
+            Assert.Equal(4, user.RVVacationFrequency);
+            Assert.True(Program.IsUserRegistered);
+            Assert.Equal("2", DocUtils.GetSQLLiteSettingValue(env.Device, "UserRegistration"));
+            Assert.Equal(Languages.GetString("RedirectToHome"), program.Messages[program.Messages.Count - 1]);
+            Assert.Equal("Dana Kowalski", ProgramWindow.Field<Gtk.Button>(ProgramWindow.Field<object>(program.Window, "headerMainWindow"), "btnEditRegistration").Label);
+        }
+
+        [Fact]
+        public void AnEmptyRequiredFieldShowsItsMessageAndSendsNothing()
+        {
+            FillRequired();
+            Type("txtCity", "");
+
+            ProgramWindow.Click(form, "btnSubmit");
+
+            Assert.Null(Sent());
+            Assert.False(Program.IsUserRegistered);
+            ErrorMessageWidget shown = ProgramWindow.Field<ErrorMessageWidget>(form, "errormessagewidget1");
+            Assert.Equal(string.Format(Languages.GetString("LblRequiredFields"), Languages.GetString("City")), ProgramWindow.Field<Gtk.Label>(shown, "lblError").Text);
+        }
+
+        [Fact]
+        public void AStateOfTheOtherCountryIsRefusedAndNothingSent()
+        {
+            FillRequired();
+            ProgramWindow.Field<Gtk.ComboBoxEntry>(form, "cmbState").Entry.Text = "Ohio";
+
+            ProgramWindow.Click(form, "btnSubmit");
+
+            Assert.Null(Sent());
+            Assert.Equal(new[] { string.Format(Languages.GetString("LblInvalidState"), Languages.GetString("RedirectToHome")) }, program.Messages);
+        }
+    }
+}

@@ -115,7 +115,7 @@ namespace DockLib
             NONE = None,
             Undefined = None,
             UPDATE_SUCCESS = DeviceUpdatedSucessfully,
-            UpdateSucceeded = DeviceUpdatedSucessfully,
+            UpdateSucceeded = ClientUpdatedSucessfully,
             TransferComplete = DeviceUpdatedSucessfully,
             COMPLETE = DeviceBackedUpSucessfully,
             BACKUP_ERROR = DeviceBackupFailed,
@@ -599,9 +599,9 @@ namespace DockLib
             Home = MAIN,
             Main = MAIN,
             MenuHome = MAIN,
-            RightArrow = MAIN,
+            RightArrow = REGISTRATION,
             UpdateHomePage = UPDATE,
-            NewUpdateAvailableHD100 = UPDATE,
+            NewUpdateAvailableHD100 = HD100INTRODUCTION,
             HD100Export = EXPORT,
             PairingHomePage = SETTINGS,
             idToolsTools = SETTINGS,
@@ -628,22 +628,27 @@ namespace DockLib
             BtnStartBackup = BACKUPUSERDATACOMPLETED,
             BtnStartRestoreUserData = RESTOREUSERDATACOMPLETED,
             PairingHDPage = ADPAIRING,
-            PairingSuccessfulPage = ADPAIRINGCOMPLETED,
+            PairingSuccessfulPage = ADPAIRINGSTARTED,
             BtnUnpairHD100Message = ADPAIRINGFORUNPAIR,
             BtnUnpairHD100 = ADPAIRINGFORUNPAIRCOMPLETED,
             POIClicked = CustomLoc,
-            FirmwareUpgrade = GetManual,
+            FirmwareUpgrade = MESSAGE,
             BeginDRALARIADownload = DownloadUpdates,
             BeginDRALARIAInstallAfterDRALARIADownload = TransferDownloadedUpdates,
             Undefined = 0,
             NONE_CLICKED = Undefined,
-            // names whose screen is not settled yet
-            Updates = 53,
-            Navifyconfigfile = 54,
+            Updates = SETTINGS,
+            Navifyconfigfile = POI,
+            HD100Pinging = HD100ACTIVATION,
+            HD100ForgotPassword = HD100INTRODUCTION,
+            ProductHelp = MAIN,
+            SelectFilesToLoad = ADPAIRINGCOMPLETED,
+            UpdateDevice = ADPAIRING,
+            BtnStartHD100 = ADPAIRINGSTARTED,
+            BtnBackupCancel = ADPAIRINGCOMPLETED,
+            BtnUnpairHD100Pairing = ADPAIRINGCOMPLETED,
+            // names with no screen of their own here (compared, or leaving the screen as it is)
             BtnResetMapsBack = 55,
-            HD100Pinging = 56,
-            HD100ForgotPassword = 57,
-            ProductHelp = 58,
             ManageDevices = 59,
             ABP = 60,
             RemoteRetriever = 61,
@@ -652,13 +657,8 @@ namespace DockLib
             QuickReference = 64,
             SeeAlso = 65,
             HideAllTools = 66,
-            SelectFilesToLoad = 67,
-            UpdateDevice = 68,
             StorageHomePage = 69,
-            ChangeHD100BackupDrive = 70,
-            BtnStartHD100 = 71,
-            BtnBackupCancel = 72,
-            BtnUnpairHD100Pairing = 73
+            ChangeHD100BackupDrive = 70
 
         }
 
@@ -760,7 +760,7 @@ namespace DockLib
             CantConnect = 63,
             RepairCancled = 64,
             RepairFailed = 65,
-            RestartCompleted = 66,
+            RestartCompleted = DeviceUpdatesTransferred,
             Allowed = 67,
             NotAllowed = 68,
             InProgress = 69,
@@ -775,7 +775,7 @@ namespace DockLib
             Download = 78,
             RenewError = 79,
             NotRenewed = 80,
-            RequiredUpdatesAvailable = 81,
+            RequiredUpdatesAvailable = DeviceUpdatesAvailable,
             RequiredUpdatesComplete = 82,
             RequiredDownloadComplete = 83,
             RequiredTransferComplete = 84,
@@ -827,7 +827,7 @@ namespace DockLib
             DownloadComplete = Downloaded,
             DownLoadCompleted = Downloaded,
             Transferring = TransferStarted,
-            Done = Completed,
+            Done = TransferFailed,
             AllWorkflowCompleted = Completed,
             Canceled = UserCancelled,
             Cancelled = UserCancelled,
@@ -841,14 +841,14 @@ namespace DockLib
             NoUpdatesAvailable = 17,
             NoUpdatesRequired = NoUpdatesAvailable,
             NoUpdates = NoUpdatesAvailable,
-            Error = 18,
+            Error = TransferFailed,
             UpdateError = 19,
             TransferError = 20,
             TransferSuccessful = 21,
             Processing = 22,
             Processed = 23,
             ReInitializeDownload = 24,
-            Restarting = 25,
+            Restarting = Transferred,
             CantConnect = 26,
             PostponeUpdate = 27,
             UserNotified = 28,
@@ -867,6 +867,7 @@ namespace DockLib
             MapMediaInstallInProgress = 41,
             MapMediaInstallCompleteWithErrors = 42,
             MapUpgradeNotAvailable = 43,
+            MapMediaInstallComplete = 56,
             // HD100 package update steps
             checkForUpdates = 44,
             downloadUpdates = 45,
@@ -929,10 +930,10 @@ namespace DockLib
             public const int ErrorMissingLinkToTermServer = (int)DockFunctionErrors.InternetOrWebServiceError;
         }
 
-        // Home screen tiles; None when no tile is selected
+        // First home tile of the page shown; None: paging starts over at the first tile
         public enum Buttons
         {
-            None = -1
+            None = 0
         }
         
         #endregion

@@ -84,6 +84,7 @@ namespace PriteVik.Tests
             Assert.True(Program.IsUserRegistered);
             Assert.Equal("2", DocUtils.GetSQLLiteSettingValue(env.Device, "UserRegistration"));
             Assert.Equal(Languages.GetString("RedirectToHome"), program.Messages[program.Messages.Count - 1]);
+            Assert.True(ProgramWindow.Field<Gtk.Widget>(program.Window, "vboxHome").Visible);
             Assert.Equal("Dana Kowalski", ProgramWindow.Field<Gtk.Button>(ProgramWindow.Field<object>(program.Window, "headerMainWindow"), "btnEditRegistration").Label);
         }
 

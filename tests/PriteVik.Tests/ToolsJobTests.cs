@@ -183,8 +183,17 @@ namespace PriteVik.Tests
                 Gtk.Label label = ProgramWindow.Field<Gtk.Label>(tools, "lblLanguage");
                 Assert.Equal(Languages.GetString("LblLanguage"), label.Text);
                 Assert.NotEqual(english, label.Text);
-                Assert.Equal(2, ProgramWindow.Setting("Language"));
                 Assert.Equal("2", DocUtils.GetSQLLiteSettingValue((RMDevice)null, "Language"));
+
+                // The next start sets the saved language (MainClass.StartApplication), then the
+                // user opens the tools again.
+                Languages.SetLanguage((int)ProgramWindow.Setting("Language"));
+                using (var next = new ProgramWindow())
+                {
+                    ProgramWindow.Click(next.Window, "btnSettings");
+                    Assert.Equal(2, Languages.GetLanguage());
+                    Assert.True(ProgramWindow.Field<Gtk.RadioButton>(ProgramWindow.Field<object>(next.Window, "toolswidget1"), "radiobutton2").Active);
+                }
             }
             finally
             {

@@ -315,17 +315,21 @@ namespace PriteVik
 
 		protected void OnRadiobutton1Clicked(object sender, EventArgs e)
 		{
-			OnLanguageChanged((int)Languages.Language.English);
+			// GTK also raises Clicked on the radio button a choice turns off.
+			if (radiobutton1.Active)
+				OnLanguageChanged((int)Languages.Language.English);
 		}
 
 		protected void OnRadiobutton2Clicked(object sender, EventArgs e)
 		{
-			OnLanguageChanged((int)Languages.Language.French);
+			if (radiobutton2.Active)
+				OnLanguageChanged((int)Languages.Language.French);
 		}
 
 		protected void OnRadiobutton3Clicked(object sender, EventArgs e)
 		{
-			OnLanguageChanged((int)Languages.Language.Spanish);
+			if (radiobutton3.Active)
+				OnLanguageChanged((int)Languages.Language.Spanish);
 		}
 
 

@@ -268,7 +268,10 @@ namespace PriteVik.Tests
         public void TheDriverSurveyOptInAndOutReachTheServer()
         {
             string preference = env.Device.USN + "|DriverSurvey";
+            // Opening the tools shows the choice without sending one.
             Assert.True(Radio(11).Active);
+            lock (env.Server.Records)
+                Assert.False(env.Server.Records.Preferences.ContainsKey(preference));
 
             Radio(10).Click();
             lock (env.Server.Records)

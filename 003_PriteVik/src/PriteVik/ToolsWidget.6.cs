@@ -346,9 +346,10 @@ namespace PriteVik
 
 		protected void OnRadiobutton10Clicked(object sender, EventArgs e)
 		{
-			// In GTK, setting Active from code also raises Clicked. This guard lets only changes
-			// made on the settings screen change the opt-in.
-			if (DockLib.Program.CurrentWindow.Equals("SETTINGS") == false)
+			// In GTK, setting Active from code also raises Clicked, on the button turned on and on
+			// the one turned off. This guard lets only a choice made on the settings screen change
+			// the opt-in.
+			if (DockLib.Program.CurrentWindow.Equals("SETTINGS") == false || !radiobutton10.Active)
 				return;
 
 			// Acts only on a real change, so repeated clicks do not rewrite the setting or refetch
@@ -370,7 +371,7 @@ namespace PriteVik
 
 		protected void OnRadiobutton11Clicked(object sender, EventArgs e)
 		{
-			if (DockLib.Program.CurrentWindow.Equals("SETTINGS") == false)
+			if (DockLib.Program.CurrentWindow.Equals("SETTINGS") == false || !radiobutton11.Active)
 				return;
 
 			if (DockLib.Program.Survey == true)
@@ -694,12 +695,14 @@ namespace PriteVik
 
 		protected void OnRadiobutton6Clicked(object sender, EventArgs e)
 		{
-			OnSharePOIRatingsChanged("Y");
+			if (radiobutton6.Active)
+				OnSharePOIRatingsChanged("Y");
 		}
 
 		protected void OnRadiobutton7Clicked(object sender, EventArgs e)
 		{
-			OnSharePOIRatingsChanged("N");
+			if (radiobutton7.Active)
+				OnSharePOIRatingsChanged("N");
 		}
 
 		protected void OnRadiobutton8Clicked(object sender, EventArgs e)

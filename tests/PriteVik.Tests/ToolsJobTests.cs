@@ -34,8 +34,11 @@ namespace PriteVik.Tests
             Assert.Equal(DocUtils.ControllerStatus.IsRegisteredDevice, MainController.Instance.Authenticated());
             Program.RMDevices = new RMDevices();
             Program.RMDevices[Program.CurrentDevice.DeviceID] = Program.CurrentDevice;
-            // The window's periodic internet check would outlive it.
+            // The window's periodic internet check would outlive it; those of windows gone, which
+            // still run, see the internet up as it is, and no change to act on.
             Program.OnlineInternetCheckInterval = int.MaxValue;
+            Program.LastInternetStatus = true;
+            Program.InternetToggled = false;
             ForgetWindows();
             Window = new PriteVik.MainWindow(Program.RMDevices, Program.LaunchAppType, false);
             mainClass.GetField("_win", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, Window);

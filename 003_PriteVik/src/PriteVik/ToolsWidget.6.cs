@@ -315,17 +315,21 @@ namespace PriteVik
 
 		protected void OnRadiobutton1Clicked(object sender, EventArgs e)
 		{
-			OnLanguageChanged((int)Languages.Language.English);
+			// GTK also raises Clicked on the radio button a choice turns off.
+			if (radiobutton1.Active)
+				OnLanguageChanged((int)Languages.Language.English);
 		}
 
 		protected void OnRadiobutton2Clicked(object sender, EventArgs e)
 		{
-			OnLanguageChanged((int)Languages.Language.French);
+			if (radiobutton2.Active)
+				OnLanguageChanged((int)Languages.Language.French);
 		}
 
 		protected void OnRadiobutton3Clicked(object sender, EventArgs e)
 		{
-			OnLanguageChanged((int)Languages.Language.Spanish);
+			if (radiobutton3.Active)
+				OnLanguageChanged((int)Languages.Language.Spanish);
 		}
 
 
@@ -342,9 +346,10 @@ namespace PriteVik
 
 		protected void OnRadiobutton10Clicked(object sender, EventArgs e)
 		{
-			// In GTK, setting Active from code also raises Clicked. This guard lets only changes
-			// made on the settings screen change the opt-in.
-			if (DockLib.Program.CurrentWindow.Equals("SETTINGS") == false)
+			// In GTK, setting Active from code also raises Clicked, on the button turned on and on
+			// the one turned off. This guard lets only a choice made on the settings screen change
+			// the opt-in.
+			if (DockLib.Program.CurrentWindow.Equals("SETTINGS") == false || !radiobutton10.Active)
 				return;
 
 			// Acts only on a real change, so repeated clicks do not rewrite the setting or refetch
@@ -366,7 +371,7 @@ namespace PriteVik
 
 		protected void OnRadiobutton11Clicked(object sender, EventArgs e)
 		{
-			if (DockLib.Program.CurrentWindow.Equals("SETTINGS") == false)
+			if (DockLib.Program.CurrentWindow.Equals("SETTINGS") == false || !radiobutton11.Active)
 				return;
 
 			if (DockLib.Program.Survey == true)
@@ -470,10 +475,10 @@ namespace PriteVik
 				// In backup-then-restore mode, the current data is saved before it is overwritten.
 				if (BackupandRestore)
 				{
-					MainClass.ActivateSharePOIRatings();
+					Gtk.Application.Invoke(delegate { MainClass.ActivateSharePOIRatings(); });
 					// Backup all of it!
 					bool bBackupComplete = Synchronizer.BackUpUserData(Program.CurrentDevice, true, null);
-					ProcessHideShow(DocUtils.DRALARIAClickItem.BtnStartSendLogs);
+					Gtk.Application.Invoke(delegate { ProcessHideShow(DocUtils.DRALARIAClickItem.BtnStartSendLogs); });
                 }
 
 				string TrueUserBackupPath = UserBackupPath;
@@ -506,7 +511,7 @@ namespace PriteVik
 				threadNotifyRestore.WakeupMain();
 				// Setting index 0 fires OnBackupSelectionChanged, which disables the restore
 				// button until a backup is picked again.
-				BackupSelection.Active = 0; // Reset the Combo Box text
+				Gtk.Application.Invoke(delegate { BackupSelection.Active = 0; }); // Reset the Combo Box text
 			}
 		}
 
@@ -533,7 +538,7 @@ namespace PriteVik
 					{
 						// StartupLocation must end with a directory separator, because file names
 						// are appended to it directly.
-						sLinkFile = StartupLocation + "Example Dock.lnk";
+						sLinkFile = StartupLocation + "CalvoRa Dock.lnk";
 						if (!System.IO.File.Exists(sLinkFile))
 						{
 							IWshRuntimeLibrary.WshShell shell = new IWshRuntimeLibrary.WshShellClass();
@@ -582,7 +587,7 @@ namespace PriteVik
 				{
 					if (Program.IsWindows)
 					{
-						sLinkFile = StartupLocation + "Example Dock.lnk";
+						sLinkFile = StartupLocation + "CalvoRa Dock.lnk";
 						if (System.IO.File.Exists(sLinkFile))
 						{
 							System.IO.File.Delete(sLinkFile);
@@ -690,12 +695,14 @@ namespace PriteVik
 
 		protected void OnRadiobutton6Clicked(object sender, EventArgs e)
 		{
-			OnSharePOIRatingsChanged("Y");
+			if (radiobutton6.Active)
+				OnSharePOIRatingsChanged("Y");
 		}
 
 		protected void OnRadiobutton7Clicked(object sender, EventArgs e)
 		{
-			OnSharePOIRatingsChanged("N");
+			if (radiobutton7.Active)
+				OnSharePOIRatingsChanged("N");
 		}
 
 		protected void OnRadiobutton8Clicked(object sender, EventArgs e)

@@ -160,7 +160,7 @@ namespace DockLib
             NoUpdateAvailable = NoUpdatesAvailable,
             PartialTransferComplete = 88,
             DeviceNotRegistered = 89,
-            HD100RenewalSucceded = 90
+            HD100RenewalSucceded = Activated
 
 
         };

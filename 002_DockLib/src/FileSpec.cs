@@ -137,7 +137,7 @@ namespace DockLib
         /// <summary>
         /// Returns the feature of the file
         /// </summary>
-        private string m_feature;
+        private string m_feature = "";
 
         public string Feature 
         {

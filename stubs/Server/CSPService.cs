@@ -25,12 +25,18 @@ namespace StandIn
             return server.Rows("accounts.txt").FirstOrDefault(r => r[0] == "csp" && r.Length > 4 && string.Equals(r[1], email, StringComparison.OrdinalIgnoreCase));
         }
 
-        /// <summary>Success with the account's company code and data stores; 402 for an unknown user, Failure for a wrong password.</summary>
+        /// <summary>
+        /// Success with the account's company code and data stores; 402 for an unknown user. A wrong
+        /// password is a fault, as the program expects it (it shows LblAuthenticationFailure only
+        /// for an exception).
+        /// </summary>
         public AuthenticateCSPResponse AuthenticateCSPUser(AuthenticateCSPRequest request)
         {
             AuthenticateCSPModel sent = request.AuthenticateCSPModel ?? new AuthenticateCSPModel();
             string[] account = Account(sent.CSPUserName);
-            StatusEnumStatus status = account == null ? StatusEnumStatus.UserDoesNotExistsInSystem : account[2] == sent.CSPPassword ? StatusEnumStatus.Success : StatusEnumStatus.Failure;
+            if (account != null && account[2] != sent.CSPPassword)
+                throw new FaultException("The e-mail address or password is not correct.");
+            StatusEnumStatus status = account == null ? StatusEnumStatus.UserDoesNotExistsInSystem : StatusEnumStatus.Success;
             return new AuthenticateCSPResponse
             {
                 ResponseHeader = new ResponseHeader { Status = status },

@@ -550,8 +550,17 @@ namespace StandIn
             return Answer(new ActivateResponse(), StatusEnumStatus.Failure, null, Refused);
         }
 
+        /// <summary>
+        /// Refused; a code listed in service.txt RedeemedRenewalCodes answers CardAlreadyRedeemed.
+        /// Only a test's SetLicenceFlag("HD100RenewalActivated") lets a renewal succeed.
+        /// </summary>
         public ActivateResponse RenewHD100Expiration(ActivateRequest activateRequest)
         {
+            if (server.Flag("HD100RenewalActivated"))
+                return Answer(new ActivateResponse(), StatusEnumStatus.Success);
+            string code = activateRequest.ActivateModel != null ? activateRequest.ActivateModel.ActivationCode : null;
+            if ((server.Setting("RedeemedRenewalCodes") ?? "").Split(',').Any(c => c.Trim() != "" && c.Trim() == code))
+                return Answer(new ActivateResponse(), StatusEnumStatus.CardAlreadyRedeemed, null, "This code has already been redeemed.");
             return Answer(new ActivateResponse(), StatusEnumStatus.Failure, null, Refused);
         }
 

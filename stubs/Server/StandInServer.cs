@@ -135,7 +135,7 @@ namespace StandIn
         /// <summary>
         /// Sets a purchase or activation flag (IsMapDownloadActivated, IsTrafficActivated,
         /// IsPredictiveTrafficActivated, IsAutoTrafficEligible, IsAutoLTMUEligible,
-        /// MapDataDownloadActive). Only tests call this; the flags are false otherwise and no file
+        /// MapDataDownloadActive, HD100RenewalActivated). Only tests call this; the flags are false otherwise and no file
         /// or switch sets them.
         /// </summary>
         public void SetLicenceFlag(string name, bool value)

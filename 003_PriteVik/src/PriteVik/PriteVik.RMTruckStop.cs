@@ -1351,6 +1351,7 @@ namespace PriteVik
 			this.btnHD100Store.Entered += new System.EventHandler (this.OnBtnHD100StoreEntered);
 			this.btnHD100Store.Left += new System.EventHandler (this.OnBtnHD100StoreLeft);
 			this.btnHD100Store.Pressed += new System.EventHandler (this.OnBtnHD100StorePressed);
+			this.btnHD100Store.Released += new System.EventHandler (this.OnBtnHD100StoreReleased);
 			this.btn720Store.Clicked += new System.EventHandler (this.OnBtn720StoreClicked);
 			this.btn720Store.Entered += new System.EventHandler (this.OnBtn720StoreEntered);
 			this.btn720Store.Left += new System.EventHandler (this.OnBtn720StoreLeft);

@@ -218,6 +218,8 @@ namespace PriteVik
 							m_RestoreThread.Start();
                             DockLib.DocUtils.UpdateSQLLiteAnalytics(31, 0);
                         }
+						// This click used up the cancelled pairing, so the next restore starts again.
+						CancelPairingHD100 = false;
 					}
 				}
 			}

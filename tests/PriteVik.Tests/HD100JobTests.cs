@@ -1,0 +1,243 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using DockController;
+using DockLib;
+using Xunit;
+
+namespace PriteVik.Tests
+{
+    /// <summary>
+    /// The program's main window for a job test's device, set as MainClass's window, with the host
+    /// stand-ins of stubs/bin on PATH (the browser's log in OpenLog). Message boxes it raises are
+    /// answered OK and their text kept in Messages. Needs a display (xvfb-run).
+    /// </summary>
+    internal sealed class JobWindow : IDisposable
+    {
+        public static readonly Type MainClass = typeof(MainWindow).Assembly.GetType("PriteVik.MainClass");
+        static readonly FieldInfo mainWindow = MainClass.GetField("_win", BindingFlags.NonPublic | BindingFlags.Static);
+        public readonly MainWindow Window;
+        public readonly List<string> Messages = new List<string>();
+        public readonly string OpenLog = Path.Combine(Path.GetTempPath(), "open-" + Guid.NewGuid().ToString("N") + ".log");
+        readonly uint answerer;
+
+        static JobWindow()
+        {
+            Gtk.Application.Init();
+            Environment.SetEnvironmentVariable("PATH", Path.Combine(JobEnvironment.RepoDir, "stubs", "bin") + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
+        }
+
+        public JobWindow()
+        {
+            Environment.SetEnvironmentVariable("PRITEVIK_OPEN_LOG", OpenLog);
+            var answered = new HashSet<Gtk.Window>();
+            answerer = GLib.Timeout.Add(100, delegate
+            {
+                foreach (Gtk.Window dialog in Gtk.Window.ListToplevels())
+                {
+                    if (dialog is Gtk.MessageDialog && dialog.Visible && answered.Add(dialog))
+                    {
+                        Messages.Add(((Gtk.MessageDialog)dialog).Text);
+                        ((Gtk.Dialog)dialog).Respond(Gtk.ResponseType.Ok);
+                    }
+                }
+                return true;
+            });
+            Window = new MainWindow(new RMDevices(), Program.LaunchAppType, false);
+            mainWindow.SetValue(null, Window);
+        }
+
+        public T Widget<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        public T Widget<T>(string name)
+        {
+            return (T)typeof(MainWindow).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Window);
+        }
+
+        /// <summary>What the browser stand-in was asked to open.</summary>
+        public string[] Opened()
+        {
+            return File.Exists(OpenLog) ? File.ReadAllLines(OpenLog) : new string[0];
+        }
+
+        public void Dispose()
+        {
+            GLib.Source.Remove(answerer);
+            mainWindow.SetValue(null, null);
+            Window.Destroy();
+            File.Delete(OpenLog);
+        }
+    }
+
+    /// <summary>
+    /// HD100 introduction, activation and pairing through the widgets the main window shows and
+    /// the tools screen, against the stand-in server and its CSP accounts, for a stand-in HD100.
+    /// </summary>
+    public class HD100JobTests : IDisposable
+    {
+        readonly JobEnvironment env = new JobEnvironment("HD100");
+        readonly JobWindow job;
+        readonly HD100ActivationWidget activation;
+
+        public HD100JobTests()
+        {
+            // Off Windows the home screen turns an HD100 away (LblHD100Mac) and ends the program,
+            // so the window starts before the device is known as one.
+            Program.HDDevices = new StringCollection();
+            job = new JobWindow();
+            // Its updates are done: activation goes on to pairing, not to the update screen.
+            Program.DeviceUpdatesAvailable = false;
+            // The device's IDs, so its row in the program's database, are the same in every test.
+            DocUtils.UpdateSQLLiteSetting("UserRegistration", "", env.Device, DocUtils.SettingTypeMasterID.User);
+            Program.IsUserRegistered = false;
+            Program.HDDevices = new StringCollection { "HD100" };
+            Program.IsHD100Device = true;
+            activation = job.Widget<HD100ActivationWidget>("hd100activationwidget1");
+            JobWindow.MainClass.GetMethod("HD100Activation").Invoke(null, null);
+        }
+
+        public void Dispose()
+        {
+            job.Dispose();
+            Program.IsHD100Device = false;
+            Program.PairedHD100 = false;
+            env.Dispose();
+        }
+
+        void Click(object owner, string button)
+        {
+            job.Widget<Gtk.Button>(owner, button).Click();
+        }
+
+        void LogIn(string email, string password)
+        {
+            Click(activation, "btnShowExistingAccount");
+            job.Widget<Gtk.Entry>(activation, "EMailEntry").Text = email;
+            job.Widget<Gtk.Entry>(activation, "PasswordEntry").Text = password;
+            Click(activation, "btnExistingAccount");
+        }
+
+        void RegisterUser()
+        {
+            RegistrationController user = RegistrationController.Instance;
+            user.FirstName = "Pat";
+            user.LastName = "Driver";
+            user.Address1 = "1 Main St";
+            user.City = "Springfield";
+            user.State = "IL";
+            user.Country = "US";
+            user.ZipCode = "62701";
+            user.PhoneNumber = "5550100";
+            user.Email = "fleet@example.com";
+            Assert.Equal(DocUtils.ControllerStatus.RegistrationSuccessful, user.DoUserRegistration());
+        }
+
+        [Fact]
+        public void AnExistingAccountWithOneDataStorePairsTheDeviceAndUnpairs()
+        {
+            RegisterUser();
+            Assert.Equal("HD100ACTIVATION", Program.CurrentWindow);
+
+            LogIn("fleet@example.com", "Fleet2024");
+
+            Assert.Empty(job.Messages);
+            Assert.True(Program.IsUserRegistered);
+            Assert.False(job.Widget<Gtk.Widget>(activation, "hboxDataStore").Visible);
+            // The tools screen's pairing page: the phone the HD100 shares its plan with.
+            ToolsWidget tools = job.Widget<ToolsWidget>("toolswidget1");
+            Click(tools, "btnNextAndroid");
+
+            Assert.Equal(new[] { "non720", "" }, env.Server.Records.Pairings[env.Device.SerialNumber]);
+            Assert.True(DocUtils.IsHD100Paired());
+            Assert.Equal(Languages.GetString("LblPairingAndroidSucceeded"), job.Widget<Gtk.Label>(tools, "lblStartRestoreUserDataDesc").Text);
+
+            Assert.True(DocUtils.DeletePairedHD100());
+            Assert.False(env.Server.Records.Pairings.ContainsKey(env.Device.SerialNumber));
+            Assert.False(DocUtils.IsHD100Paired());
+        }
+
+        [Fact]
+        public void AnUnknownUserIsToldTheyDoNotExist()
+        {
+            LogIn("nobody@example.com", "Fleet2024");
+
+            Assert.Equal(new[] { "nobody@example.com " + Languages.GetString("LblUserDoesNotExist") }, job.Messages);
+        }
+
+        [Fact]
+        public void AWrongPasswordShowsTheFailureMessage()
+        {
+            LogIn("fleet@example.com", "wrong");
+
+            Assert.Equal(new[] { Languages.GetString("LblAuthenticationFailure") }, job.Messages);
+            Assert.False(Program.IsUserRegistered);
+        }
+
+        [Fact]
+        public void SeveralDataStoresAreOfferedAndAnUnpaidUserStopsAtTheCardPageWithTheChosenOne()
+        {
+            LogIn("owner@example.com", "Owner2024");
+
+            Gtk.ComboBox stores = job.Widget<Gtk.ComboBox>(activation, "DataStoreSelection");
+            Assert.True(job.Widget<Gtk.Widget>(activation, "hboxDataStore").Visible);
+            Assert.False(job.Widget<Gtk.Widget>(activation, "btnExistingNext").Visible);
+            stores.Active = 2;
+            Click(activation, "btnExistingNext");
+
+            Assert.Equal(new[] { "open " + Program.HD100CreditCardURL + "?SerialNumber=" + env.Device.SerialNumber + "&UserId=owner@example.com&CompanyCode=SOLO02&DataStore=South%20depot" }, job.Opened());
+            Assert.False(Program.IsUserRegistered);
+            Assert.Empty(env.Server.Records.Pairings);
+        }
+
+        [Fact]
+        public void ANewAccountOpensTheCardPageAndStopsUnpaid()
+        {
+            Click(activation, "btnNewNext");
+
+            Assert.Equal(new[] { "open " + Program.HD100CreditCardURL + "?SerialNumber=" + env.Device.SerialNumber }, job.Opened());
+            Assert.False(Program.IsUserRegistered);
+            Assert.Empty(env.Server.Records.Pairings);
+        }
+
+        [Fact]
+        public void ForgotPasswordAsksTheServerOnTheSecondClick()
+        {
+            Click(activation, "btnShowExistingAccount");
+            job.Widget<Gtk.Entry>(activation, "EMailEntry").Text = "fleet@example.com";
+            Click(activation, "btnForgotPassword");
+            Assert.Equal("", job.Widget<Gtk.Label>(activation, "lblLoginText").Text);
+
+            Click(activation, "btnForgotPassword");
+
+            Assert.Equal(Languages.GetString("LblForgotPasswordMessage"), job.Widget<Gtk.Label>(activation, "lblLoginText").Text);
+        }
+
+        [Fact]
+        public void TheIntroductionShowsTheSerialThenTheSecondPageThenActivationFor720()
+        {
+            DocUtils.IsHD100Paired();
+            HD100IntroductionWidget intro = job.Widget<HD100IntroductionWidget>("hd100introductionwidget1");
+            intro.Initialize();
+            Gtk.Label text = job.Widget<Gtk.Label>(intro, "HD100IntroductionLabel");
+            Assert.Contains("(serial " + env.Device.SerialNumber + ")", text.Text);
+
+            Click(intro, "btnNext");
+            Assert.Equal(Languages.GetString("LblHD100720Intro"), text.Text);
+            Click(intro, "btnCompatibleTNDDevices");
+            Click(intro, "btnCompatibleTNDDevices");
+            Assert.Single(Gtk.Window.ListToplevels().OfType<CompatibleTNDWindow>().Where(w => w.Visible));
+            Click(intro, "btnNext");
+
+            Assert.True(Program.Pairing720Device);
+            Assert.Equal("HD100ACTIVATION", Program.CurrentWindow);
+            foreach (CompatibleTNDWindow window in Gtk.Window.ListToplevels().OfType<CompatibleTNDWindow>())
+                window.Destroy();
+        }
+    }
+}

@@ -680,8 +680,9 @@ namespace DockLib
             // user settings
             Profile = User,
             DevicePreference = User,
+            // the pairing state one device leaves for the next is written as Device with no device
+            Device = Global,
             // device settings
-            Device = 3,
             Product = 4,
             Security = 5,
             Cache = 6,

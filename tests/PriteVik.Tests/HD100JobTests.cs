@@ -77,26 +77,31 @@ namespace PriteVik.Tests
 
     /// <summary>
     /// HD100 introduction, activation and pairing through the widgets the main window shows and
-    /// the tools screen, against the stand-in server and its CSP accounts, for a stand-in HD100.
+    /// the tools screen, against the stand-in server and its CSP accounts, for a stand-in HD100;
+    /// and the pairing a 720 finishes at start-up and undoes from the tools screen.
     /// </summary>
     public class HD100JobTests : IDisposable
     {
-        readonly JobEnvironment env = new JobEnvironment("HD100");
-        readonly JobWindow job;
-        readonly HD100ActivationWidget activation;
+        JobEnvironment env;
+        JobWindow job;
+        HD100ActivationWidget activation;
 
-        public HD100JobTests()
+        /// <summary>The device's main window, with the activation screen shown for an HD100.</summary>
+        void Start(string type)
         {
+            env = new JobEnvironment(type);
             // Off Windows the home screen turns an HD100 away (LblHD100Mac) and ends the program,
             // so the window starts before the device is known as one.
             Program.HDDevices = new StringCollection();
             job = new JobWindow();
-            // Its updates are done: activation goes on to pairing, not to the update screen.
-            Program.DeviceUpdatesAvailable = false;
             // The device's IDs, so its row in the program's database, are the same in every test.
             DocUtils.UpdateSQLLiteSetting("UserRegistration", "", env.Device, DocUtils.SettingTypeMasterID.User);
             Program.IsUserRegistered = false;
+            // Its updates are done: activation goes on to pairing, not to the update screen.
+            Program.DeviceUpdatesAvailable = false;
             Program.HDDevices = new StringCollection { "HD100" };
+            if (type != "HD100")
+                return;
             Program.IsHD100Device = true;
             activation = job.Widget<HD100ActivationWidget>("hd100activationwidget1");
             JobWindow.MainClass.GetMethod("HD100Activation").Invoke(null, null);
@@ -107,6 +112,7 @@ namespace PriteVik.Tests
             job.Dispose();
             Program.IsHD100Device = false;
             Program.PairedHD100 = false;
+            Program.PairedSerialNumber = "";
             env.Dispose();
         }
 
@@ -139,8 +145,9 @@ namespace PriteVik.Tests
         }
 
         [Fact]
-        public void AnExistingAccountWithOneDataStorePairsTheDeviceAndUnpairs()
+        public void AnExistingAccountWithOneDataStorePairsTheDevice()
         {
+            Start("HD100");
             RegisterUser();
             Assert.Equal("HD100ACTIVATION", Program.CurrentWindow);
 
@@ -156,15 +163,37 @@ namespace PriteVik.Tests
             Assert.Equal(new[] { "non720", "" }, env.Server.Records.Pairings[env.Device.SerialNumber]);
             Assert.True(DocUtils.IsHD100Paired());
             Assert.Equal(Languages.GetString("LblPairingAndroidSucceeded"), job.Widget<Gtk.Label>(tools, "lblStartRestoreUserDataDesc").Text);
+        }
 
-            Assert.True(DocUtils.DeletePairedHD100());
-            Assert.False(env.Server.Records.Pairings.ContainsKey(env.Device.SerialNumber));
-            Assert.False(DocUtils.IsHD100Paired());
+        [Fact]
+        public void A720AnHD100WaitsForIsPairedAtStartAndUnpairsFromTools()
+        {
+            // What the HD100's activation leaves for its 720: its serial and pairing code.
+            DocUtils.UpdateSQLLiteSetting("Pairing", "NeedsPairing", null, DocUtils.SettingTypeMasterID.Device);
+            DocUtils.UpdateSQLLiteSetting("PairingSerialNumber", "860963", null, DocUtils.SettingTypeMasterID.Device);
+            DocUtils.UpdateSQLLiteSetting("SerialID", "860963K7Q2", null, DocUtils.SettingTypeMasterID.Device);
+            Start("TND");
+            string tnd = env.Device.SerialNumber, ini = Path.Combine(env.Drive, "Navi", "Bin", "HD100.ini");
+
+            Assert.Equal(new[] { tnd, "860963K7Q2" }, env.Server.Records.Pairings["860963"]);
+            Assert.Equal("[INFO]\r\nSerial=860963\r\nID=K7Q2\r\n", File.ReadAllText(ini));
+            ToolsWidget tools = job.Widget<ToolsWidget>("toolswidget1");
+            Gtk.Label text = job.Widget<Gtk.Label>(tools, "lblStartRestoreUserDataDesc");
+            Assert.StartsWith(Languages.GetString("LblPairingSucceeded").Replace("!!!!!!", tnd).Replace("######", "860963"), text.Text);
+            Assert.Equal("", DocUtils.GetSQLLiteSettingValue(null, "Pairing"));
+
+            Click(tools, "btnUnpairHD100");
+            Click(tools, "btnStartRestoreUserData");
+
+            Assert.Empty(env.Server.Records.Pairings);
+            Assert.False(File.Exists(ini));
+            Assert.StartsWith(Languages.GetString("LblUnPairingSucceeded").Replace("!!!!!!", tnd).Replace("######", "860963"), text.Text);
         }
 
         [Fact]
         public void AnUnknownUserIsToldTheyDoNotExist()
         {
+            Start("HD100");
             LogIn("nobody@example.com", "Fleet2024");
 
             Assert.Equal(new[] { "nobody@example.com " + Languages.GetString("LblUserDoesNotExist") }, job.Messages);
@@ -173,6 +202,7 @@ namespace PriteVik.Tests
         [Fact]
         public void AWrongPasswordShowsTheFailureMessage()
         {
+            Start("HD100");
             LogIn("fleet@example.com", "wrong");
 
             Assert.Equal(new[] { Languages.GetString("LblAuthenticationFailure") }, job.Messages);
@@ -182,6 +212,7 @@ namespace PriteVik.Tests
         [Fact]
         public void SeveralDataStoresAreOfferedAndAnUnpaidUserStopsAtTheCardPageWithTheChosenOne()
         {
+            Start("HD100");
             LogIn("owner@example.com", "Owner2024");
 
             Gtk.ComboBox stores = job.Widget<Gtk.ComboBox>(activation, "DataStoreSelection");
@@ -198,6 +229,7 @@ namespace PriteVik.Tests
         [Fact]
         public void ANewAccountOpensTheCardPageAndStopsUnpaid()
         {
+            Start("HD100");
             Click(activation, "btnNewNext");
 
             Assert.Equal(new[] { "open " + Program.HD100CreditCardURL + "?SerialNumber=" + env.Device.SerialNumber }, job.Opened());
@@ -208,6 +240,7 @@ namespace PriteVik.Tests
         [Fact]
         public void ForgotPasswordAsksTheServerOnTheSecondClick()
         {
+            Start("HD100");
             Click(activation, "btnShowExistingAccount");
             job.Widget<Gtk.Entry>(activation, "EMailEntry").Text = "fleet@example.com";
             Click(activation, "btnForgotPassword");
@@ -221,6 +254,7 @@ namespace PriteVik.Tests
         [Fact]
         public void TheIntroductionShowsTheSerialThenTheSecondPageThenActivationFor720()
         {
+            Start("HD100");
             DocUtils.IsHD100Paired();
             HD100IntroductionWidget intro = job.Widget<HD100IntroductionWidget>("hd100introductionwidget1");
             intro.Initialize();

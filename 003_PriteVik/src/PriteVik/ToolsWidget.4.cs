@@ -638,6 +638,8 @@ namespace PriteVik
 				this.vboxTaskActive.Visible = false;
 				myGoHomeButton.Sensitive = true;
 				this.UnPairingHD100 = true;
+				// An update the pairing screen offered and the user left must not take this Start click.
+				this.UpdateForPairing = false;
 				this.BackupSelection.Visible = false;
 				this.lblStartRestoreUserDataDesc.Text = DockLib.Languages.GetString ("LblUnPair");
 				this.btnStartRestoreUserData.Sensitive = true;

@@ -11,8 +11,8 @@ using Xunit;
 namespace PriteVik.Tests
 {
     /// <summary>
-    /// The program's main window for a job test's device, set as MainClass's window, with the host
-    /// stand-ins of stubs/bin on PATH (the browser's log in OpenLog). Message boxes it raises are
+    /// The program's main window for a job test's device, set as MainClass's window (its /Volumes
+    /// watcher stopped), with the host stand-ins of stubs/bin on PATH (the browser's log in OpenLog). Message boxes it raises are
     /// answered OK and their text kept in Messages. Needs a display (xvfb-run).
     /// </summary>
     internal sealed class JobWindow : IDisposable
@@ -32,6 +32,9 @@ namespace PriteVik.Tests
 
         public JobWindow()
         {
+            Sweep();
+            // As at the program's start: no licence screen chosen yet.
+            Program.LicenseType = default(DocUtils.LicenseType);
             Environment.SetEnvironmentVariable("PRITEVIK_OPEN_LOG", OpenLog);
             var answered = new HashSet<Gtk.Window>();
             answerer = GLib.Timeout.Add(100, delegate
@@ -48,6 +51,9 @@ namespace PriteVik.Tests
             });
             Window = new MainWindow(new RMDevices(), Program.LaunchAppType, false);
             mainWindow.SetValue(null, Window);
+            // The device is the test's own: devices others plug under /Volumes meanwhile must not
+            // reach this window, nor any later test through it.
+            Widget<IDisposable>("m_TNDFileWatcher")?.Dispose();
         }
 
         public T Widget<T>(object owner, string name)
@@ -60,6 +66,39 @@ namespace PriteVik.Tests
             return (T)typeof(MainWindow).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Window);
         }
 
+        /// <summary>
+        /// Stops what main windows (this one's, and those earlier tests left) keep running: their
+        /// timers (internet check, announcements, banners, client update), which would act on
+        /// MainClass's window in later tests' main loops, and their widgets' handlers of the
+        /// program's and the controller's events.
+        /// </summary>
+        static void Sweep()
+        {
+            var timers = (System.Collections.Hashtable)typeof(GLib.Source).GetField("source_handlers", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            List<System.Collections.DictionaryEntry> entries;
+            // GLib adds and removes them under this lock, from any thread.
+            lock (timers)
+                entries = timers.Cast<System.Collections.DictionaryEntry>().ToList();
+            foreach (System.Collections.DictionaryEntry timer in entries)
+            {
+                if ((timer.Value.GetType().GetField("real_handler", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(timer.Value) as Delegate)?.Target is Gtk.Widget)
+                    GLib.Source.Remove((uint)timer.Key);
+            }
+            Unhook(typeof(Program), null);
+            Unhook(typeof(MainController), MainController.Instance);
+        }
+
+        static void Unhook(Type type, object owner)
+        {
+            foreach (FieldInfo field in type.GetFields(BindingFlags.NonPublic | BindingFlags.Public | (owner == null ? BindingFlags.Static : BindingFlags.Instance)))
+            {
+                Delegate handlers = typeof(Delegate).IsAssignableFrom(field.FieldType) ? (Delegate)field.GetValue(owner) : null;
+                foreach (Delegate handler in handlers != null ? handlers.GetInvocationList() : new Delegate[0])
+                    if (handler.Target is Gtk.Widget)
+                        field.SetValue(owner, Delegate.Remove((Delegate)field.GetValue(owner), handler));
+            }
+        }
+
         /// <summary>What the browser stand-in was asked to open.</summary>
         public string[] Opened()
         {
@@ -69,6 +108,7 @@ namespace PriteVik.Tests
         public void Dispose()
         {
             GLib.Source.Remove(answerer);
+            Sweep();
             mainWindow.SetValue(null, null);
             Window.Destroy();
             File.Delete(OpenLog);
@@ -109,7 +149,7 @@ namespace PriteVik.Tests
 
         public void Dispose()
         {
-            job.Dispose();
+            job?.Dispose();
             Program.IsHD100Device = false;
             Program.PairedHD100 = false;
             Program.PairedSerialNumber = "";

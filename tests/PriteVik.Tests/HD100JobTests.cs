@@ -1,0 +1,317 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using DockController;
+using DockLib;
+using Xunit;
+
+namespace PriteVik.Tests
+{
+    /// <summary>
+    /// The program's main window for a job test's device, set as MainClass's window (its /Volumes
+    /// watcher stopped), with the host stand-ins of stubs/bin on PATH (the browser's log in OpenLog). Message boxes it raises are
+    /// answered OK and their text kept in Messages. Needs a display (xvfb-run).
+    /// </summary>
+    internal sealed class JobWindow : IDisposable
+    {
+        public static readonly Type MainClass = typeof(MainWindow).Assembly.GetType("PriteVik.MainClass");
+        static readonly FieldInfo mainWindow = MainClass.GetField("_win", BindingFlags.NonPublic | BindingFlags.Static);
+        public readonly MainWindow Window;
+        public readonly List<string> Messages = new List<string>();
+        public readonly string OpenLog = Path.Combine(Path.GetTempPath(), "open-" + Guid.NewGuid().ToString("N") + ".log");
+        readonly uint answerer;
+
+        static JobWindow()
+        {
+            Gtk.Application.Init();
+            Environment.SetEnvironmentVariable("PATH", Path.Combine(JobEnvironment.RepoDir, "stubs", "bin") + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
+        }
+
+        public JobWindow()
+        {
+            Sweep();
+            // As at the program's start: no licence screen chosen yet.
+            Program.LicenseType = default(DocUtils.LicenseType);
+            Environment.SetEnvironmentVariable("PRITEVIK_OPEN_LOG", OpenLog);
+            var answered = new HashSet<Gtk.Window>();
+            answerer = GLib.Timeout.Add(100, delegate
+            {
+                foreach (Gtk.Window dialog in Gtk.Window.ListToplevels())
+                {
+                    if (dialog is Gtk.MessageDialog && dialog.Visible && answered.Add(dialog))
+                    {
+                        Messages.Add(((Gtk.MessageDialog)dialog).Text);
+                        ((Gtk.Dialog)dialog).Respond(Gtk.ResponseType.Ok);
+                    }
+                }
+                return true;
+            });
+            Window = new MainWindow(new RMDevices(), Program.LaunchAppType, false);
+            mainWindow.SetValue(null, Window);
+            // The device is the test's own: devices others plug under /Volumes meanwhile must not
+            // reach this window, nor any later test through it.
+            Widget<IDisposable>("m_TNDFileWatcher")?.Dispose();
+        }
+
+        public T Widget<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        public T Widget<T>(string name)
+        {
+            return (T)typeof(MainWindow).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Window);
+        }
+
+        /// <summary>
+        /// Stops what main windows (this one's, and those earlier tests left) keep running: their
+        /// timers (internet check, announcements, banners, client update), which would act on
+        /// MainClass's window in later tests' main loops, and their widgets' handlers of the
+        /// program's and the controller's events.
+        /// </summary>
+        static void Sweep()
+        {
+            var timers = (System.Collections.Hashtable)typeof(GLib.Source).GetField("source_handlers", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            List<System.Collections.DictionaryEntry> entries;
+            // GLib adds and removes them under this lock, from any thread.
+            lock (timers)
+                entries = timers.Cast<System.Collections.DictionaryEntry>().ToList();
+            foreach (System.Collections.DictionaryEntry timer in entries)
+            {
+                if ((timer.Value.GetType().GetField("real_handler", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(timer.Value) as Delegate)?.Target is Gtk.Widget)
+                    GLib.Source.Remove((uint)timer.Key);
+            }
+            Unhook(typeof(Program), null);
+            Unhook(typeof(MainController), MainController.Instance);
+        }
+
+        static void Unhook(Type type, object owner)
+        {
+            foreach (FieldInfo field in type.GetFields(BindingFlags.NonPublic | BindingFlags.Public | (owner == null ? BindingFlags.Static : BindingFlags.Instance)))
+            {
+                Delegate handlers = typeof(Delegate).IsAssignableFrom(field.FieldType) ? (Delegate)field.GetValue(owner) : null;
+                foreach (Delegate handler in handlers != null ? handlers.GetInvocationList() : new Delegate[0])
+                    if (handler.Target is Gtk.Widget)
+                        field.SetValue(owner, Delegate.Remove((Delegate)field.GetValue(owner), handler));
+            }
+        }
+
+        /// <summary>What the browser stand-in was asked to open.</summary>
+        public string[] Opened()
+        {
+            return File.Exists(OpenLog) ? File.ReadAllLines(OpenLog) : new string[0];
+        }
+
+        public void Dispose()
+        {
+            GLib.Source.Remove(answerer);
+            Sweep();
+            mainWindow.SetValue(null, null);
+            Window.Destroy();
+            File.Delete(OpenLog);
+        }
+    }
+
+    /// <summary>
+    /// HD100 introduction, activation and pairing through the widgets the main window shows and
+    /// the tools screen, against the stand-in server and its CSP accounts, for a stand-in HD100;
+    /// and the pairing a 720 finishes at start-up and undoes from the tools screen.
+    /// </summary>
+    public class HD100JobTests : IDisposable
+    {
+        JobEnvironment env;
+        JobWindow job;
+        HD100ActivationWidget activation;
+
+        /// <summary>The device's main window, with the activation screen shown for an HD100.</summary>
+        void Start(string type)
+        {
+            env = new JobEnvironment(type);
+            // Off Windows the home screen turns an HD100 away (LblHD100Mac) and ends the program,
+            // so the window starts before the device is known as one.
+            Program.HDDevices = new StringCollection();
+            job = new JobWindow();
+            // The device's IDs, so its row in the program's database, are the same in every test.
+            DocUtils.UpdateSQLLiteSetting("UserRegistration", "", env.Device, DocUtils.SettingTypeMasterID.User);
+            Program.IsUserRegistered = false;
+            // Its updates are done: activation goes on to pairing, not to the update screen.
+            Program.DeviceUpdatesAvailable = false;
+            Program.HDDevices = new StringCollection { "HD100" };
+            if (type != "HD100")
+                return;
+            Program.IsHD100Device = true;
+            activation = job.Widget<HD100ActivationWidget>("hd100activationwidget1");
+            JobWindow.MainClass.GetMethod("HD100Activation").Invoke(null, null);
+        }
+
+        public void Dispose()
+        {
+            job?.Dispose();
+            Program.IsHD100Device = false;
+            Program.PairedHD100 = false;
+            Program.PairedSerialNumber = "";
+            env.Dispose();
+        }
+
+        void Click(object owner, string button)
+        {
+            job.Widget<Gtk.Button>(owner, button).Click();
+        }
+
+        void LogIn(string email, string password)
+        {
+            Click(activation, "btnShowExistingAccount");
+            job.Widget<Gtk.Entry>(activation, "EMailEntry").Text = email;
+            job.Widget<Gtk.Entry>(activation, "PasswordEntry").Text = password;
+            Click(activation, "btnExistingAccount");
+        }
+
+        void RegisterUser()
+        {
+            RegistrationController user = RegistrationController.Instance;
+            user.FirstName = "Pat";
+            user.LastName = "Driver";
+            user.Address1 = "1 Main St";
+            user.City = "Springfield";
+            user.State = "IL";
+            user.Country = "US";
+            user.ZipCode = "62701";
+            user.PhoneNumber = "5550100";
+            user.Email = "fleet@example.com";
+            Assert.Equal(DocUtils.ControllerStatus.RegistrationSuccessful, user.DoUserRegistration());
+        }
+
+        [Fact]
+        public void AnExistingAccountWithOneDataStorePairsTheDevice()
+        {
+            Start("HD100");
+            RegisterUser();
+            Assert.Equal("HD100ACTIVATION", Program.CurrentWindow);
+
+            LogIn("fleet@example.com", "Fleet2024");
+
+            Assert.Empty(job.Messages);
+            Assert.True(Program.IsUserRegistered);
+            Assert.False(job.Widget<Gtk.Widget>(activation, "hboxDataStore").Visible);
+            // The tools screen's pairing page: the phone the HD100 shares its plan with.
+            ToolsWidget tools = job.Widget<ToolsWidget>("toolswidget1");
+            Click(tools, "btnNextAndroid");
+
+            Assert.Equal(new[] { "non720", "" }, env.Server.Records.Pairings[env.Device.SerialNumber]);
+            Assert.True(DocUtils.IsHD100Paired());
+            Assert.Equal(Languages.GetString("LblPairingAndroidSucceeded"), job.Widget<Gtk.Label>(tools, "lblStartRestoreUserDataDesc").Text);
+        }
+
+        [Fact]
+        public void A720AnHD100WaitsForIsPairedAtStartAndUnpairsFromTools()
+        {
+            // What the HD100's activation leaves for its 720: its serial and pairing code.
+            DocUtils.UpdateSQLLiteSetting("Pairing", "NeedsPairing", null, DocUtils.SettingTypeMasterID.Device);
+            DocUtils.UpdateSQLLiteSetting("PairingSerialNumber", "860963", null, DocUtils.SettingTypeMasterID.Device);
+            DocUtils.UpdateSQLLiteSetting("SerialID", "860963K7Q2", null, DocUtils.SettingTypeMasterID.Device);
+            Start("TND");
+            string tnd = env.Device.SerialNumber, ini = Path.Combine(env.Drive, "Navi", "Bin", "HD100.ini");
+
+            Assert.Equal(new[] { tnd, "860963K7Q2" }, env.Server.Records.Pairings["860963"]);
+            Assert.Equal("[INFO]\r\nSerial=860963\r\nID=K7Q2\r\n", File.ReadAllText(ini));
+            ToolsWidget tools = job.Widget<ToolsWidget>("toolswidget1");
+            Gtk.Label text = job.Widget<Gtk.Label>(tools, "lblStartRestoreUserDataDesc");
+            Assert.StartsWith(Languages.GetString("LblPairingSucceeded").Replace("!!!!!!", tnd).Replace("######", "860963"), text.Text);
+            Assert.Equal("", DocUtils.GetSQLLiteSettingValue(null, "Pairing"));
+
+            Click(tools, "btnUnpairHD100");
+            Click(tools, "btnStartRestoreUserData");
+
+            Assert.Empty(env.Server.Records.Pairings);
+            Assert.False(File.Exists(ini));
+            Assert.StartsWith(Languages.GetString("LblUnPairingSucceeded").Replace("!!!!!!", tnd).Replace("######", "860963"), text.Text);
+        }
+
+        [Fact]
+        public void AnUnknownUserIsToldTheyDoNotExist()
+        {
+            Start("HD100");
+            LogIn("nobody@example.com", "Fleet2024");
+
+            Assert.Equal(new[] { "nobody@example.com " + Languages.GetString("LblUserDoesNotExist") }, job.Messages);
+        }
+
+        [Fact]
+        public void AWrongPasswordShowsTheFailureMessage()
+        {
+            Start("HD100");
+            LogIn("fleet@example.com", "wrong");
+
+            Assert.Equal(new[] { Languages.GetString("LblAuthenticationFailure") }, job.Messages);
+            Assert.False(Program.IsUserRegistered);
+        }
+
+        [Fact]
+        public void SeveralDataStoresAreOfferedAndAnUnpaidUserStopsAtTheCardPageWithTheChosenOne()
+        {
+            Start("HD100");
+            LogIn("owner@example.com", "Owner2024");
+
+            Gtk.ComboBox stores = job.Widget<Gtk.ComboBox>(activation, "DataStoreSelection");
+            Assert.True(job.Widget<Gtk.Widget>(activation, "hboxDataStore").Visible);
+            Assert.False(job.Widget<Gtk.Widget>(activation, "btnExistingNext").Visible);
+            stores.Active = 2;
+            Click(activation, "btnExistingNext");
+
+            Assert.Equal(new[] { "open " + Program.HD100CreditCardURL + "?SerialNumber=" + env.Device.SerialNumber + "&UserId=owner@example.com&CompanyCode=SOLO02&DataStore=South%20depot" }, job.Opened());
+            Assert.False(Program.IsUserRegistered);
+            Assert.Empty(env.Server.Records.Pairings);
+        }
+
+        [Fact]
+        public void ANewAccountOpensTheCardPageAndStopsUnpaid()
+        {
+            Start("HD100");
+            Click(activation, "btnNewNext");
+
+            Assert.Equal(new[] { "open " + Program.HD100CreditCardURL + "?SerialNumber=" + env.Device.SerialNumber }, job.Opened());
+            Assert.False(Program.IsUserRegistered);
+            Assert.Empty(env.Server.Records.Pairings);
+        }
+
+        [Fact]
+        public void ForgotPasswordAsksTheServerOnTheSecondClick()
+        {
+            Start("HD100");
+            Click(activation, "btnShowExistingAccount");
+            job.Widget<Gtk.Entry>(activation, "EMailEntry").Text = "fleet@example.com";
+            Click(activation, "btnForgotPassword");
+            Assert.Equal("", job.Widget<Gtk.Label>(activation, "lblLoginText").Text);
+
+            Click(activation, "btnForgotPassword");
+
+            Assert.Equal(Languages.GetString("LblForgotPasswordMessage"), job.Widget<Gtk.Label>(activation, "lblLoginText").Text);
+        }
+
+        [Fact]
+        public void TheIntroductionShowsTheSerialThenTheSecondPageThenActivationFor720()
+        {
+            Start("HD100");
+            DocUtils.IsHD100Paired();
+            HD100IntroductionWidget intro = job.Widget<HD100IntroductionWidget>("hd100introductionwidget1");
+            intro.Initialize();
+            Gtk.Label text = job.Widget<Gtk.Label>(intro, "HD100IntroductionLabel");
+            Assert.Contains("(serial " + env.Device.SerialNumber + ")", text.Text);
+
+            Click(intro, "btnNext");
+            Assert.Equal(Languages.GetString("LblHD100720Intro"), text.Text);
+            Click(intro, "btnCompatibleTNDDevices");
+            Click(intro, "btnCompatibleTNDDevices");
+            Assert.Single(Gtk.Window.ListToplevels().OfType<CompatibleTNDWindow>().Where(w => w.Visible));
+            Click(intro, "btnNext");
+
+            Assert.True(Program.Pairing720Device);
+            Assert.Equal("HD100ACTIVATION", Program.CurrentWindow);
+            foreach (CompatibleTNDWindow window in Gtk.Window.ListToplevels().OfType<CompatibleTNDWindow>())
+                window.Destroy();
+        }
+    }
+}

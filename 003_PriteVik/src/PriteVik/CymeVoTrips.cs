@@ -163,6 +163,7 @@ namespace PriteVik
 				RouteTable.Remove (child);
 			}
 			RouteTable.Destroy ();
+			((Gtk.Container)eventTrips.Parent).Remove (eventTrips);
 			ScrolledTrips.Destroy ();
 			//	Create new scrolled window and route table...
 			ScrolledTrips = new Gtk.ScrolledWindow ();
@@ -192,7 +193,6 @@ namespace PriteVik
 				gsTrip.ShowNow ();
 				counter++;
 			}
-			eventTrips.Add (RouteTable);
 		}
 
 		protected void BtnSetOnHoverOverStyle (Gtk.Button btn)

@@ -1388,7 +1388,7 @@ namespace DockLib
 
                 // validating long/lat when accepting decimal points for numbers as well as commas. 
                 // we have to replace "." with "," in case language is set to French.
-                string CurrentCulture = System.Globalization.CultureInfo.CurrentCulture.ToString();
+                string CurrentCulture = System.Globalization.CultureInfo.CurrentCulture.TwoLetterISOLanguageName;
                 // French cultures use a decimal comma, so the dots are replaced before parsing.
                 // For example, "45.5" becomes "45,5".
                 if (CurrentCulture.Substring(0, 2).Equals("fr"))

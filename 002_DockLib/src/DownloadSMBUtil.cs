@@ -76,7 +76,7 @@ namespace DockLib
             TextWriter fl_obj = null;
             // Stays 1 when the table has no rows. In that case no output file is created.
             int error = 1;
-            string culture_info = System.Globalization.CultureInfo.CurrentCulture.ToString();
+            string culture_info = System.Globalization.CultureInfo.CurrentCulture.TwoLetterISOLanguageName;
 
             using (SQLiteConnection conn = new SQLiteConnection("Data Source=" + input_path))
             {
@@ -114,8 +114,6 @@ namespace DockLib
                             // leaves no file behind.
                             fl_obj = new StreamWriter(output_path);
 
-                            // Substring(0, 2) throws if the culture name is shorter than two
-                            // characters, for example the invariant culture's empty name.
                             if (culture_info.Substring(0, 2).Equals("fr"))
                             {
                                 if (cnt_cols == 3)

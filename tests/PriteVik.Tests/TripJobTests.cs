@@ -59,6 +59,31 @@ namespace PriteVik.Tests
             return owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
+        /// <summary>
+        /// Picks a file in the next Windows Forms file dialog the code under test opens, as a user
+        /// does: the name typed into its file name box, then its Open or Save button pressed.
+        /// </summary>
+        public static void ChooseFile(string path)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                foreach (System.Windows.Forms.Form form in System.Windows.Forms.Application.OpenForms)
+                {
+                    System.Windows.Forms.Control[] controls = form.Controls.Cast<System.Windows.Forms.Control>().ToArray();
+                    System.Windows.Forms.ComboBox name = controls.OfType<System.Windows.Forms.ComboBox>().FirstOrDefault(c => c.DropDownStyle == System.Windows.Forms.ComboBoxStyle.DropDown);
+                    System.Windows.Forms.Button ok = controls.OfType<System.Windows.Forms.Button>().FirstOrDefault(b => b.Text == "Open" || b.Text == "Save");
+                    if (name == null || ok == null)
+                        continue;
+                    timer.Stop();
+                    name.Text = path;
+                    ok.PerformClick();
+                    return;
+                }
+            };
+            timer.Start();
+        }
+
         /// <summary>The widgets of a type inside a container, as the screen holds them.</summary>
         public static IEnumerable<T> Inside<T>(Gtk.Widget widget) where T : Gtk.Widget
         {
@@ -89,6 +114,8 @@ namespace PriteVik.Tests
             DocUtils.UpdateSQLLiteSetting("CymeVoSkipFirstStop", "False", null, DocUtils.SettingTypeMasterID.Global);
             Program.CymeVoAccessCode = "";
             Program.CymeVoSkipFirstStop = false;
+            Program.MainWindow = null;
+            typeof(MainWindow).Assembly.GetType("PriteVik.MainClass").GetField("_win", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             window.Destroy();
             dialogs.Dispose();
             env.Dispose();

@@ -815,6 +815,13 @@ namespace PriteVik
                                         vbox7.Visible = false;
                                         vbox14.Visible = true;
                                         TransferringFile.Text = fileNameWithExt;
+                                        btnViewPOIErrorLog.Visible = false;
+                                        lblViewPOIError.Visible = false;
+                                        btnViewAlertErrorLog.Visible = false;
+                                        lblViewAlertError.Visible = false;
+                                        footer1.GoHomeButton.Sensitive = false;
+                                        MainClass.EnableRegistrationButton(false);
+                                        Thinking.Visible = true;
                                         // The type code is passed to the worker boxed, and DoCopy
                                         // unboxes it to choose the analytics entry.
                                         m_CopyThread = new System.Threading.Thread(new System.Threading.ParameterizedThreadStart(DoCopy));
@@ -851,6 +858,13 @@ namespace PriteVik
                                             vbox7.Visible = false;
                                             vbox14.Visible = true;
                                             TransferringFile.Text = fileNameWithExt;
+                                            btnViewPOIErrorLog.Visible = false;
+                                            lblViewPOIError.Visible = false;
+                                            btnViewAlertErrorLog.Visible = false;
+                                            lblViewAlertError.Visible = false;
+                                            footer1.GoHomeButton.Sensitive = false;
+                                            MainClass.EnableRegistrationButton(false);
+                                            Thinking.Visible = true;
                                             m_CopyThread = new System.Threading.Thread(new System.Threading.ParameterizedThreadStart(DoCopySounds));
                                             m_CopyThread.IsBackground = true;
                                             m_CopyThread.Start(new string[] { openFileDialog1.FileNames[i], CustomCopyPath });
@@ -894,7 +908,7 @@ namespace PriteVik
         /// </summary>
         private void DoError()
         {
-            DocUtils.SetErrorLabelStyle(StatusMessage1);
+            Gtk.Application.Invoke(delegate { DocUtils.SetErrorLabelStyle(StatusMessage1); });
             threadNotifyCopy.WakeupMain();
             Program.SecondaryCurrentClick = DocUtils.DRALARIAClickItem.POIClicked;
         }
@@ -909,13 +923,6 @@ namespace PriteVik
             int isPOI = (int)objectPOI;
             try
             {
-                btnViewPOIErrorLog.Visible = false;
-                lblViewPOIError.Visible = false;
-                btnViewAlertErrorLog.Visible = false;
-                lblViewAlertError.Visible = false;
-                footer1.GoHomeButton.Sensitive = false;
-                MainClass.EnableRegistrationButton(false);
-                Thinking.Visible = true;
                 Program.IsAppBusy = true;
 
                 File.Copy(CustomFilePath, CustomCopyPath, true);
@@ -950,8 +957,11 @@ namespace PriteVik
             {
                 Program.IsAppBusy = false;
                 Program.SecondaryCurrentClick = DocUtils.DRALARIAClickItem.POIClicked;
-                footer1.GoHomeButton.Sensitive = true;
-                MainClass.EnableRegistrationButton(true);
+                Gtk.Application.Invoke(delegate
+                {
+                    footer1.GoHomeButton.Sensitive = true;
+                    MainClass.EnableRegistrationButton(true);
+                });
             }
         }
         /// <summary>
@@ -1009,13 +1019,6 @@ namespace PriteVik
             string customCopyPath = copyPaths[1];
             try
             {
-                btnViewPOIErrorLog.Visible = false;
-                lblViewPOIError.Visible = false;
-                btnViewAlertErrorLog.Visible = false;
-                lblViewAlertError.Visible = false;
-                footer1.GoHomeButton.Sensitive = false;
-                MainClass.EnableRegistrationButton(false);
-                Thinking.Visible = true;
                 Program.IsAppBusy = true;
 
                 File.Copy(copyPaths[0], customCopyPath, true);
@@ -1037,8 +1040,11 @@ namespace PriteVik
             {
                 Program.IsAppBusy = false;
                 Program.SecondaryCurrentClick = DocUtils.DRALARIAClickItem.POIClicked;
-                footer1.GoHomeButton.Sensitive = true;
-                MainClass.EnableRegistrationButton(true);
+                Gtk.Application.Invoke(delegate
+                {
+                    footer1.GoHomeButton.Sensitive = true;
+                    MainClass.EnableRegistrationButton(true);
+                });
             }
         }
         /// <summary>

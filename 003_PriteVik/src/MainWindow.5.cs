@@ -641,8 +641,6 @@ public partial class MainWindow : BaseWindow
     {
         try
         {
-            statusmessage1.MsgFooter.Sensitive = false;
-            EnableRegistrationButton(false);
             m_exporter.ProcessDownload();
             // WakeupMain is called on both paths, so the main loop is notified whether or not the
             // download succeeded.
@@ -651,7 +649,7 @@ public partial class MainWindow : BaseWindow
         catch
         {
             threadNotifyExport.WakeupMain();
-            EnableRegistrationButton(true);
+            Gtk.Application.Invoke(delegate { EnableRegistrationButton(true); });
         }
     }
     #endregion
@@ -662,8 +660,6 @@ public partial class MainWindow : BaseWindow
     {
         try
         {
-            statusmessage1.MsgFooter.Sensitive = false;
-            EnableRegistrationButton(false);
             mf_exporter.ProcessDownload();
             // As in DoExport, the main loop is notified on success and on failure.
             threadNotifyExport.WakeupMain();
@@ -671,7 +667,7 @@ public partial class MainWindow : BaseWindow
         catch
         {
             threadNotifyExport.WakeupMain();
-            EnableRegistrationButton(true);
+            Gtk.Application.Invoke(delegate { EnableRegistrationButton(true); });
         }
     }
     #endregion

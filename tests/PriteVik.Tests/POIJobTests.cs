@@ -14,7 +14,7 @@ namespace PriteVik.Tests
     public class POIJobTests : IDisposable
     {
         readonly JobEnvironment env = new JobEnvironment();
-        readonly DialogAnswerer dialogs = new DialogAnswerer();
+        readonly JobScreen dialogs = new JobScreen();
         readonly string files = Path.Combine(Path.GetTempPath(), "poi-" + Guid.NewGuid().ToString("N"));
         readonly Gtk.Window window = new Gtk.Window("POI");
         readonly POIWidget poi;
@@ -47,16 +47,16 @@ namespace PriteVik.Tests
         /// <summary>Clicks the import button with the file chosen in its dialog; waits for the result on screen.</summary>
         void Import(string button, string path)
         {
-            DialogAnswerer.ChooseFile(path);
-            ((Gtk.Button)DialogAnswerer.Field(poi, button)).Click();
-            DialogAnswerer.RunUntil(() => ((Gtk.Widget)DialogAnswerer.Field(poi, "vbox7")).Visible);
-            DialogAnswerer.RunUntil(() => !Program.IsAppBusy);
-            DialogAnswerer.RunUntil(() => ((Footer)DialogAnswerer.Field(poi, "footer1")).GoHomeButton.Sensitive);
+            JobScreen.ChooseFile(path);
+            ((Gtk.Button)JobScreen.Field(poi, button)).Click();
+            JobScreen.RunUntil(() => ((Gtk.Widget)JobScreen.Field(poi, "vbox7")).Visible);
+            JobScreen.RunUntil(() => !Program.IsAppBusy);
+            JobScreen.RunUntil(() => ((Footer)JobScreen.Field(poi, "footer1")).GoHomeButton.Sensitive);
         }
 
         string Status(string label)
         {
-            Gtk.Label status = (Gtk.Label)DialogAnswerer.Field(poi, label);
+            Gtk.Label status = (Gtk.Label)JobScreen.Field(poi, label);
             return status.Visible ? status.Text : null;
         }
 
@@ -66,7 +66,7 @@ namespace PriteVik.Tests
             string places = Write("Truck stops.csv", "-87.6298,41.8781,\"Chicago truck stop\"\r\n-83.0458,42.3314,\"Detroit yard\"\r\n");
             // The screen changes only on the GTK thread, not on the copy worker's.
             int gtkThread = Thread.CurrentThread.ManagedThreadId, otherThread = 0;
-            ((Footer)DialogAnswerer.Field(poi, "footer1")).GoHomeButton.StateChanged += delegate
+            ((Footer)JobScreen.Field(poi, "footer1")).GoHomeButton.StateChanged += delegate
             {
                 if (Thread.CurrentThread.ManagedThreadId != gtkThread)
                     otherThread = Thread.CurrentThread.ManagedThreadId;
@@ -82,8 +82,8 @@ namespace PriteVik.Tests
 
             File.AppendAllText(places, "-79.3832,43.6532,\"Toronto depot\"\r\n");
             dialogs.Answers.Enqueue(Gtk.ResponseType.No);
-            DialogAnswerer.ChooseFile(places);
-            ((Gtk.Button)DialogAnswerer.Field(poi, "btnPOI")).Click();
+            JobScreen.ChooseFile(places);
+            ((Gtk.Button)JobScreen.Field(poi, "btnPOI")).Click();
             Assert.NotEqual(File.ReadAllText(places), File.ReadAllText(copy));
             dialogs.Answers.Enqueue(Gtk.ResponseType.Yes);
             Import("btnPOI", places);
@@ -96,7 +96,7 @@ namespace PriteVik.Tests
         public void AFileInAnotherFormatShowsItsErrorAndIsNotCopied()
         {
             int gtkThread = Thread.CurrentThread.ManagedThreadId, otherThread = 0;
-            ((Gtk.Widget)DialogAnswerer.Field(poi, "StatusMessage1")).StyleSet += delegate
+            ((Gtk.Widget)JobScreen.Field(poi, "StatusMessage1")).StyleSet += delegate
             {
                 if (Thread.CurrentThread.ManagedThreadId != gtkThread)
                     otherThread = Thread.CurrentThread.ManagedThreadId;
@@ -105,7 +105,7 @@ namespace PriteVik.Tests
             Import("btnAlertPOI", Write("Alerts.csv", "Chicago truck stop;41.8781;-87.6298\r\n"));
 
             Assert.Equal(Languages.GetString("NoProperPOIFileFormat1"), Status("StatusMessage1"));
-            Assert.Equal(Languages.GetString("ClickHere"), ((HyperLinkWidget)DialogAnswerer.Field(poi, "POILinkError")).HLText);
+            Assert.Equal(Languages.GetString("ClickHere"), ((HyperLinkWidget)JobScreen.Field(poi, "POILinkError")).HLText);
             Assert.False(File.Exists(Path.Combine(env.Drive, "RM", "ImportAlert", "Alerts.STD.CSV")));
             Assert.Equal(0, otherThread);
         }
@@ -135,7 +135,7 @@ namespace PriteVik.Tests
             Directory.CreateDirectory(Path.GetDirectoryName(log));
             File.WriteAllText(log, "line 1: latitude out of range\n");
             poi.ResetStatusControls();
-            Gtk.Button button = (Gtk.Button)DialogAnswerer.Field(poi, "btnViewPOIErrorLog");
+            Gtk.Button button = (Gtk.Button)JobScreen.Field(poi, "btnViewPOIErrorLog");
             Assert.True(button.Visible);
 
             dialogs.Answers.Enqueue(Gtk.ResponseType.Yes);

@@ -846,6 +846,8 @@ namespace PriteVik
                 // A background thread does not keep the process alive once the foreground threads
                 // have ended.
                 m_ExportThread.IsBackground = true;
+                statusmessage1.MsgFooter.Sensitive = false;
+                EnableRegistrationButton(false);
                 m_ExportThread.Start();
             }
             else
@@ -873,6 +875,8 @@ namespace PriteVik
                 threadNotifyExport = new Gtk.ThreadNotify(new Gtk.ReadyEvent(this.UpdateFuelExportStatus));
                 mf_ExportThread = new System.Threading.Thread(new System.Threading.ThreadStart(this.DoFuelExport));
                 mf_ExportThread.IsBackground = true;
+                statusmessage1.MsgFooter.Sensitive = false;
+                EnableRegistrationButton(false);
                 mf_ExportThread.Start();
             }
             else

@@ -1,0 +1,136 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using DockLib;
+
+namespace PriteVik.Tests
+{
+    /// <summary>
+    /// Drives the program's screens from a job test: answers its modal GTK message dialogs
+    /// (DockDialog) while a handler runs on the test thread, keeping each dialog's text and answering
+    /// it with the next queued response (OK when none is queued); picks files in its Windows Forms
+    /// dialogs; builds the main window.
+    /// </summary>
+    public sealed class JobScreen : IDisposable
+    {
+        public readonly List<string> Texts = new List<string>();
+        public readonly Queue<Gtk.ResponseType> Answers = new Queue<Gtk.ResponseType>();
+        readonly uint timer;
+        readonly object configSystem = ConfigSystem.GetValue(null);
+
+        public JobScreen()
+        {
+            Gtk.Application.Init();
+            timer = GLib.Timeout.Add(100, delegate
+            {
+                foreach (Gtk.Window window in Gtk.Window.ListToplevels())
+                {
+                    Gtk.MessageDialog dialog = window as Gtk.MessageDialog;
+                    if (dialog == null || !dialog.Visible)
+                        continue;
+                    Texts.Add(dialog.Text);
+                    dialog.Respond(Answers.Count > 0 ? Answers.Dequeue() : Gtk.ResponseType.Ok);
+                }
+                return true;
+            });
+        }
+
+        public void Dispose()
+        {
+            GLib.Source.Remove(timer);
+            ConfigSystem.SetValue(null, configSystem);
+        }
+
+        /// <summary>
+        /// Mono quirk: in the test host's application domain, the first use of System.Web's
+        /// HttpUtility (the trip login, the stand-in server) swaps in the web configuration system,
+        /// and from then on the program's service endpoints are not found in its configuration.
+        /// </summary>
+        static FieldInfo ConfigSystem
+        {
+            get { return typeof(System.Configuration.ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static); }
+        }
+
+        /// <summary>The main window of the current device, as MainClass holds it.</summary>
+        public static MainWindow OpenMainWindow()
+        {
+            MainWindow window = new MainWindow(new RMDevices(), Program.LaunchAppType, false);
+            MainClassWindow.SetValue(null, window);
+            return window;
+        }
+
+        /// <summary>
+        /// Closes the window, and its widgets stop listening to the program's progress and
+        /// connection events (the program builds one window for its whole run).
+        /// </summary>
+        public static void CloseMainWindow(MainWindow window)
+        {
+            foreach (string handlers in new[] { "IntegrityProgressChanged", "DockInternetToggled" })
+                typeof(Program).GetField(handlers, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            while (Gtk.Application.EventsPending())
+                Gtk.Application.RunIteration();
+            Program.MainWindow = null;
+            MainClassWindow.SetValue(null, null);
+            window.Destroy();
+        }
+
+        static FieldInfo MainClassWindow
+        {
+            get { return typeof(MainWindow).Assembly.GetType("PriteVik.MainClass").GetField("_win", BindingFlags.NonPublic | BindingFlags.Static); }
+        }
+
+        /// <summary>Runs the GTK loop until the condition holds (or a minute has gone by).</summary>
+        public static void RunUntil(Func<bool> condition)
+        {
+            DateTime deadline = DateTime.Now.AddMinutes(1);
+            while (!condition() && DateTime.Now < deadline)
+            {
+                while (Gtk.Application.EventsPending())
+                    Gtk.Application.RunIteration();
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+
+        public static object Field(object owner, string name)
+        {
+            return owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        /// <summary>
+        /// Picks a file in the next Windows Forms file dialog the code under test opens, as a user
+        /// does: the name typed into its file name box, then its Open or Save button pressed.
+        /// </summary>
+        public static void ChooseFile(string path)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                foreach (System.Windows.Forms.Form form in System.Windows.Forms.Application.OpenForms)
+                {
+                    System.Windows.Forms.Control[] controls = form.Controls.Cast<System.Windows.Forms.Control>().ToArray();
+                    System.Windows.Forms.ComboBox name = controls.OfType<System.Windows.Forms.ComboBox>().FirstOrDefault(c => c.DropDownStyle == System.Windows.Forms.ComboBoxStyle.DropDown);
+                    System.Windows.Forms.Button ok = controls.OfType<System.Windows.Forms.Button>().FirstOrDefault(b => b.Text == "Open" || b.Text == "Save");
+                    if (name == null || ok == null)
+                        continue;
+                    timer.Stop();
+                    name.Text = path;
+                    ok.PerformClick();
+                    return;
+                }
+            };
+            timer.Start();
+        }
+
+        /// <summary>The widgets of a type inside a container, as the screen holds them.</summary>
+        public static IEnumerable<T> Inside<T>(Gtk.Widget widget) where T : Gtk.Widget
+        {
+            if (widget is T)
+                yield return (T)widget;
+            if (widget is Gtk.Container)
+                foreach (Gtk.Widget child in ((Gtk.Container)widget).AllChildren)
+                    foreach (T found in Inside<T>(child))
+                        yield return found;
+        }
+    }
+}

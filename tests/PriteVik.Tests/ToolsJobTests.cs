@@ -271,20 +271,21 @@ namespace PriteVik.Tests
         public void TheDriverSurveyOptInAndOutReachTheServer()
         {
             string preference = env.Device.USN + "|DriverSurvey";
-            // Opening the tools shows the choice without sending one.
-            Assert.True(Radio(11).Active);
+            // Opening the tools shows the server's choice (a device is opted in until it answers)
+            // without sending one.
+            Assert.True(Radio(10).Active);
             lock (env.Server.Records)
                 Assert.False(env.Server.Records.Preferences.ContainsKey(preference));
-
-            Radio(10).Click();
-            lock (env.Server.Records)
-                Assert.Equal(1, env.Server.Records.Preferences[preference]);
-            ReopenTools();
-            Assert.True(Radio(10).Active);
 
             Radio(11).Click();
             lock (env.Server.Records)
                 Assert.Equal(0, env.Server.Records.Preferences[preference]);
+            ReopenTools();
+            Assert.True(Radio(11).Active);
+
+            Radio(10).Click();
+            lock (env.Server.Records)
+                Assert.Equal(1, env.Server.Records.Preferences[preference]);
         }
 
         [Fact]

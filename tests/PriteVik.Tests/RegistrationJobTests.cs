@@ -27,6 +27,7 @@ namespace PriteVik.Tests
 
         public void Dispose()
         {
+            Program.IsUserRegistered = false;
             program.Dispose();
             env.Dispose();
         }
@@ -100,6 +101,47 @@ namespace PriteVik.Tests
             Assert.False(Program.IsUserRegistered);
             ErrorMessageWidget shown = ProgramWindow.Field<ErrorMessageWidget>(form, "errormessagewidget1");
             Assert.Equal(string.Format(Languages.GetString("LblRequiredFields"), Languages.GetString("City")), ProgramWindow.Field<Gtk.Label>(shown, "lblError").Text);
+        }
+
+        [Fact]
+        public void ARefusedRegistrationShowsTheServersMessage()
+        {
+            // The dock holds a registration the server has not: the update is refused.
+            Program.IsUserRegistered = true;
+            FillRequired();
+
+            ProgramWindow.Click(form, "btnSubmit");
+
+            Assert.Null(Sent());
+            Assert.Equal("", DocUtils.GetSQLLiteSettingValue(env.Device, "UserRegistration"));
+            ErrorMessageWidget shown = ProgramWindow.Field<ErrorMessageWidget>(form, "errormessagewidget1");
+            Assert.Equal("No user is registered for this device", ProgramWindow.Field<Gtk.Label>(shown, "lblError").Text);
+        }
+
+        [Fact]
+        public void APendingPairingGoesOnToThePairingScreenOnceRegistered()
+        {
+            // A re-pairing begun in the tools before the user registered.
+            DocUtils.UpdateSQLLiteSetting("Pairing", "NeedsRepairing", null, DocUtils.SettingTypeMasterID.Device);
+            DocUtils.UpdateSQLLiteSetting("PairingSerialNumber", "H00042", null, DocUtils.SettingTypeMasterID.Device);
+            DocUtils.UpdateSQLLiteSetting("SerialID", "ABCDEF1234", null, DocUtils.SettingTypeMasterID.Device);
+            try
+            {
+                FillRequired();
+                ProgramWindow.Click(form, "btnSubmit");
+
+                Assert.NotNull(Sent());
+                Assert.Equal(Languages.GetString("RedirectToPairing"), program.Messages[0]);
+                lock (env.Server.Records)
+                    Assert.Equal(env.Device.SerialNumber, env.Server.Records.Pairings["H00042"][0]);
+                Assert.True(ProgramWindow.Field<Gtk.Widget>(program.Window, "hboxSettings").Visible);
+            }
+            finally
+            {
+                foreach (string stored in new[] { "Pairing", "PairingSerialNumber", "SerialID" })
+                    DocUtils.UpdateSQLLiteSetting(stored, "", null, DocUtils.SettingTypeMasterID.Device);
+                Program.PairedSerialNumber = "";
+            }
         }
 
         [Fact]

@@ -36,6 +36,8 @@ public partial class MainWindow : BaseWindow
 		else btnLeftArrow.Image = imgLeftArrowDisabled;
 		if (btnRightArrow.Sensitive) btnRightArrow.Image = imgRightArrowActive;
 		else btnRightArrow.Image = imgRightArrowDisabled;
+		// An image taken off while its arrow was insensitive keeps that state when put back.
+		btnLeftArrow.Image.State = btnRightArrow.Image.State = StateType.Normal;
     }
 
     protected void OnBtnRightArrowClicked(object sender, EventArgs e)
@@ -54,6 +56,8 @@ public partial class MainWindow : BaseWindow
 		else btnLeftArrow.Image = imgLeftArrowDisabled;
 		if (btnRightArrow.Sensitive) btnRightArrow.Image = imgRightArrowActive;
 		else btnRightArrow.Image = imgRightArrowDisabled;
+		// An image taken off while its arrow was insensitive keeps that state when put back.
+		btnLeftArrow.Image.State = btnRightArrow.Image.State = StateType.Normal;
     }
     
     private void SetActiveButtons()

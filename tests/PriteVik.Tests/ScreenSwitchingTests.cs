@@ -199,5 +199,22 @@ namespace PriteVik.Tests
             });
             Assert.Empty(wrong);
         }
+
+        [Fact]
+        public void TheHomeTilesPageToTheEndAndBackWithLiveArrows()
+        {
+            AtHome(window =>
+            {
+                var left = Field<Gtk.Button>(window, "btnLeftArrow");
+                var right = Field<Gtk.Button>(window, "btnRightArrow");
+                while (right.Sensitive)
+                    right.Click();
+                left.Click();
+                Assert.True(left.Sensitive && right.Sensitive, "an arrow off between pages");
+                // the arrow images taken off at the last page are drawn live again
+                Assert.Equal(Gtk.StateType.Normal, right.Image.State);
+                Assert.Equal(Gtk.StateType.Normal, left.Image.State);
+            });
+        }
     }
 }

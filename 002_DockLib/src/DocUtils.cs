@@ -767,7 +767,8 @@ namespace DockLib
             InProgress = 69,
             SpaceNeeded = 70,
             CheckNeeded = 71,
-            AVAILABLE = 72,
+            // GetUpdateStatus reports files that differ from the manifest (an update to fetch) as NotAllowed
+            AVAILABLE = NotAllowed,
             NoUpdate = 73,
             WorkflowStatusopenPackage = 74,
             Starting = 75,

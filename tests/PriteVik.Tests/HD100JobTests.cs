@@ -205,14 +205,19 @@ namespace PriteVik.Tests
             Assert.Equal(Languages.GetString("LblPairingAndroidSucceeded"), job.Widget<Gtk.Label>(tools, "lblStartRestoreUserDataDesc").Text);
         }
 
-        [Fact]
-        public void A720AnHD100WaitsForIsPairedAtStartAndUnpairsFromTools()
+        /// <summary>A 720 started where an HD100's activation left its serial and pairing code.</summary>
+        void Start720()
         {
-            // What the HD100's activation leaves for its 720: its serial and pairing code.
             DocUtils.UpdateSQLLiteSetting("Pairing", "NeedsPairing", null, DocUtils.SettingTypeMasterID.Device);
             DocUtils.UpdateSQLLiteSetting("PairingSerialNumber", "860963", null, DocUtils.SettingTypeMasterID.Device);
             DocUtils.UpdateSQLLiteSetting("SerialID", "860963K7Q2", null, DocUtils.SettingTypeMasterID.Device);
             Start("TND");
+        }
+
+        [Fact]
+        public void A720AnHD100WaitsForIsPairedAtStartAndUnpairsFromTools()
+        {
+            Start720();
             string tnd = env.Device.SerialNumber, ini = Path.Combine(env.Drive, "Navi", "Bin", "HD100.ini");
 
             Assert.Equal(new[] { tnd, "860963K7Q2" }, env.Server.Records.Pairings["860963"]);
@@ -228,6 +233,17 @@ namespace PriteVik.Tests
             Assert.Empty(env.Server.Records.Pairings);
             Assert.False(File.Exists(ini));
             Assert.StartsWith(Languages.GetString("LblUnPairingSucceeded").Replace("!!!!!!", tnd).Replace("######", "860963"), text.Text);
+        }
+
+        [Fact]
+        public void A720PairedAtStartGoesOnToTheUpdateTheServerHolds()
+        {
+            Start720();
+
+            // The pairing page's Start (UpdateForPairedDevice)
+            Click(job.Widget<ToolsWidget>("toolswidget1"), "btnStartRestoreUserData");
+
+            Assert.Equal("UPDATE", Program.CurrentWindow);
         }
 
         [Fact]

@@ -30,7 +30,15 @@ namespace PriteVik.Tests
         {
             job.Dispose();
             Program.PairedSerialNumber = "";
+            Program.IsHD100FleetUser = false;
             env.Dispose();
+        }
+
+        /// <summary>The service plan's end the stand-in reports from now on (yyyy-MM-dd).</summary>
+        void PlanEnds(string date)
+        {
+            string service = Path.Combine(env.DataDir, "service.txt");
+            File.WriteAllText(service, File.ReadAllText(service).Replace("HD100Expiration=2030-06-30", "HD100Expiration=" + date));
         }
 
         /// <summary>Renew service plan, Unlock, the code, Enter: the message the screen shows.</summary>
@@ -78,13 +86,24 @@ namespace PriteVik.Tests
             // Only this test's own call lets the stand-in grant a renewal; the plan it then reports
             // ends within the warning days.
             env.Server.SetLicenceFlag("HD100RenewalActivated", true);
-            string service = Path.Combine(env.DataDir, "service.txt");
-            File.WriteAllText(service, File.ReadAllText(service).Replace("HD100Expiration=2030-06-30", "HD100Expiration=" + DateTime.Today.AddDays(10).ToString("yyyy-MM-dd")));
+            PlanEnds(DateTime.Today.AddDays(10).ToString("yyyy-MM-dd"));
 
             Assert.Equal(Languages.GetString("LblRenewSuccessful"), Renew("RM-1234-5678"));
 
             Assert.Equal(DateTime.Today.AddDays(10).ToString("MMddyyyy"), DocUtils.GetSQLLiteSettingValue(Program.CurrentDevice, "HD100Expiration"));
             Assert.True(Program.DisplayHD100RenewIcon);
+        }
+
+        [Fact]
+        public void AFleetUsersPlanHasNoRenewColumn()
+        {
+            // A plan ending on the access control's HD100FleetExpirationDate is a fleet's.
+            PlanEnds("0001-01-01");
+
+            job.Widget<Gtk.Button>("btnRMTruckStop").Click();
+
+            Assert.True(Program.IsHD100FleetUser);
+            Assert.False(job.Widget<Gtk.Widget>(screen, "vboxServices").Visible);
         }
     }
 }

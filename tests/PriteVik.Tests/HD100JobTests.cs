@@ -321,7 +321,7 @@ namespace PriteVik.Tests
             Assert.Equal(Languages.GetString("LblHD100720Intro"), text.Text);
             Click(intro, "btnCompatibleTNDDevices");
             Click(intro, "btnCompatibleTNDDevices");
-            Assert.Single(Gtk.Window.ListToplevels().OfType<CompatibleTNDWindow>().Where(w => w.Visible));
+            Assert.Single(Gtk.Window.ListToplevels().OfType<CompatibleTNDWindow>(), w => w.Visible);
             Click(intro, "btnNext");
 
             Assert.True(Program.Pairing720Device);

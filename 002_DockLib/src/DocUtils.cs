@@ -4755,6 +4755,8 @@ namespace DockLib
                 // in the response.
                 doc.XmlResolver = null;
                 doc.Load(response.GetResponseStream());
+                // The connection goes back to the pool only once the response is closed.
+                response.Close();
 
                 // Save the XML document so we can bring up the trip dialog and send a trip request without requesting the data again
                 Program.CymeVoXml = doc;

@@ -112,8 +112,15 @@ namespace PriteVik.Tests
         public void AnUnknownCodeIsClearedAndTheLoginShowsTheError()
         {
             LogIn("TND", "WRONG");
+            // Each try gives its connection to the server back, so a third try still reaches it.
+            CymeVoLogin login = (CymeVoLogin)JobScreen.Field(window, "cymevologin1");
+            for (int i = 0; i < 2; i++)
+            {
+                ((Gtk.Entry)JobScreen.Field(login, "CymeVoAccessCodeEntry")).Text = "WRONG";
+                ((Gtk.Button)JobScreen.Field(login, "btnCymeVoLogIn")).Click();
+            }
 
-            Assert.Equal(new[] { Languages.GetString("LblCymeVoInvalid") }, dialogs.Texts);
+            Assert.Equal(Enumerable.Repeat(Languages.GetString("LblCymeVoInvalid"), 3), dialogs.Texts);
             Assert.Equal("", Program.CymeVoAccessCode);
             Assert.True(((Gtk.Widget)JobScreen.Field(window, "hboxCymeVoLogin")).Visible);
             Assert.False(((Gtk.Widget)JobScreen.Field(window, "hboxCymeVoTrips")).Visible);

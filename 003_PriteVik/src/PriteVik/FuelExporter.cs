@@ -209,7 +209,10 @@ namespace PriteVik
                 BuildFilter(chooser);
 
                 //Display the dialog
-                if (chooser.ShowDialog() == DialogResult.Cancel)
+                DialogResult chosen = chooser.ShowDialog();
+                // Under Mono on X11 the dialog's window leaves the screen only once its messages are handled.
+                System.Windows.Forms.Application.DoEvents();
+                if (chosen == DialogResult.Cancel)
                 {
                     return false;
                 }

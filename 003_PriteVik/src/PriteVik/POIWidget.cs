@@ -606,7 +606,10 @@ namespace PriteVik
                 }
                 // Cancelling the dialog leaves the screen unchanged, apart from the status
                 // messages hidden above.
-                if (openFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                System.Windows.Forms.DialogResult chosen = openFileDialog1.ShowDialog();
+                // Under Mono on X11 the dialog's window leaves the screen only once its messages are handled.
+                System.Windows.Forms.Application.DoEvents();
+                if (chosen == System.Windows.Forms.DialogResult.OK)
                 {
                     DockDialog dlg = new DockDialog(MyParent);
                     // The device is checked only after a file has been picked. The error still

@@ -235,7 +235,10 @@ namespace PriteVik
             try
             {
                 BuildFilter(chooser);
-                if (chooser.ShowDialog() == DialogResult.Cancel)
+                DialogResult chosen = chooser.ShowDialog();
+                // Under Mono on X11 the dialog's window leaves the screen only once its messages are handled.
+                System.Windows.Forms.Application.DoEvents();
+                if (chosen == DialogResult.Cancel)
                 {
                     return false;
                 }

@@ -35,7 +35,8 @@ namespace PriteVik.Tests
 
         public void Dispose()
         {
-            Directory.Delete(volume, true);
+            if (Directory.Exists(volume))
+                Directory.Delete(volume, true);
             env.Dispose();
             Directory.Delete(data, true);
         }
@@ -73,6 +74,36 @@ namespace PriteVik.Tests
             Assert.Equal(volume + "/", DockLib.Program.RMDevices[did].DriveLetter);
             Assert.Contains(env.Server.Records.Devices, d => d.USN == "U1");
             Assert.Contains(env.Server.Analytics, a => a.FunctionId == (int)DockLib.DocUtils.AppAnalyticMasterID.Idle);
+        }
+
+        [Fact]
+        public void UnpluggedTheWindowStaysWithTheCachedDevice()
+        {
+            // Without the cached device a modal "connect once" message waits for its OK; the
+            // program then ends with exit code 1 (and this test run with it).
+        uint answering = GLib.Timeout.Add(500, delegate
+            {
+                foreach (Gtk.Window dialog in Gtk.Window.ListToplevels())
+                    if (dialog is Gtk.MessageDialog && dialog.Visible)
+                        ((Gtk.Dialog)dialog).Respond(Gtk.ResponseType.Ok);
+                return true;
+            });
+            ScreenSwitchingTests.AtHome(window =>
+            {
+                // The test raises the removal itself, on the GTK thread.
+                ((FileSystemWatcher)Field(window, "m_TNDFileWatcher")).EnableRaisingEvents = false;
+                Directory.Delete(volume, true);
+                typeof(PriteVik.MainWindow).GetMethod("OnMacDriveRemoved", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(window, new object[] { null, new FileSystemEventArgs(WatcherChangeTypes.Deleted, "/Volumes", Path.GetFileName(volume)) });
+                while (Gtk.Application.EventsPending())
+                    Gtk.Application.RunIteration();
+                Assert.True(DockLib.Program.IsCacheDeviceFound, "cached device not found");
+                Assert.False(DockLib.Program.IsDeviceConnected);
+                Assert.Equal(did, DockLib.Program.CurrentDevice.DID);
+                Assert.True(window.Visible, "window hidden");
+            });
+            GLib.Source.Remove(answering);
+            DockLib.Program.IsCacheDeviceFound = false;
         }
     }
 }

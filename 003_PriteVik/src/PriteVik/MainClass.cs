@@ -314,12 +314,14 @@ namespace PriteVik
                 DocUtils.DialogResult dlgResult = DocUtils.DialogResult.Cancel;
 
                 // These events run device detection again and reload settings. Other events only
-                // refresh the window.
+                // refresh the window. Cancel (a drive removed) finds the cached device, so the
+                // window goes offline instead of asking for a first connection.
                 if (DRALARIAFormEvent == DocUtils.ShowFormEvent.start ||
                     DRALARIAFormEvent == DocUtils.ShowFormEvent.DRIVE_INSERTED ||
                     DRALARIAFormEvent == DocUtils.ShowFormEvent.EMPTY_DEVICE_PLUGIN ||
                     DRALARIAFormEvent == DocUtils.ShowFormEvent.NO_DEVICE_PAIRED ||
-                    DRALARIAFormEvent == DocUtils.ShowFormEvent.switchVsibility)
+                    DRALARIAFormEvent == DocUtils.ShowFormEvent.switchVsibility ||
+                    DRALARIAFormEvent == DocUtils.ShowFormEvent.Cancel)
                 {
                     DetectDevice(true);
 

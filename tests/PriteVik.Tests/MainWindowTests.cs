@@ -66,6 +66,13 @@ namespace PriteVik.Tests
                 }
                 Assert.NotEqual("", ((Gtk.Label)Field(window, "lblSettings")).Text);
                 Assert.True(DockLib.Program.DeviceAuthenticated, "device not authenticated");
+                // A click on the tray icon hides the window, the next shows it again.
+                var tray = (Gtk.StatusIcon)typeof(PriteVik.MainWindow).Assembly.GetType("PriteVik.MainClass")
+                    .GetField("_trayIcon", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                GLib.Signal.Emit(tray, "activate");
+                Assert.False(window.Visible, "tray click left the window shown");
+                GLib.Signal.Emit(tray, "activate");
+                Assert.True(window.Visible, "tray click left the window hidden");
                 // The start's own upload ran before this new device had its token: the idle row
                 // it kept goes with the next upload.
                 DockLib.DocUtils.UploadSQLLiteAnalytics();

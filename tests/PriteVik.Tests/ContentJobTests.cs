@@ -34,14 +34,14 @@ namespace PriteVik.Tests
             devices[Env.Device.DID] = Env.Device;
             Window = new MainWindow(devices, Program.LaunchAppType, false);
             MainClass.SetValue(null, Window);
-            Pump();
+            JobScreen.Pump();
         }
 
         public void Dispose()
         {
             MainClass.SetValue(null, null);
             // The window's watch on /Volumes outlives it: a later test's device would find it "already connected".
-            Field<FileSystemWatcher>(Window, "m_TNDFileWatcher")?.Dispose();
+            JobScreen.Field<FileSystemWatcher>(Window, "m_TNDFileWatcher")?.Dispose();
             MainController controller = MainController.Instance;
             controller.UpdateDeviceEvent -= Window.ModelEventUpdateDevice;
             controller.UpdateApplicationEvent -= Window.ModelEventUpdateApplication;
@@ -53,23 +53,12 @@ namespace PriteVik.Tests
             Env.Dispose();
         }
 
-        public static void Pump()
-        {
-            while (Gtk.Application.EventsPending())
-                Gtk.Application.RunIteration();
-        }
-
-        public static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-        }
-
         /// <summary>Calls a handler of owner as its widget's signal would, then runs the GTK loop.</summary>
         public static void Call(object owner, string handler)
         {
             MethodInfo method = owner.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
             method.Invoke(owner, method.GetParameters().Length == 0 ? null : new object[] { null, EventArgs.Empty });
-            Pump();
+            JobScreen.Pump();
         }
 
         /// <summary>The lines the open stand-in logged since the last call, once there are count of them.</summary>
@@ -111,20 +100,20 @@ namespace PriteVik.Tests
             File.Delete(manual);
 
             ContentWindow.Call(window, "OnBtnManualClicked");
-            ContentWindow.Field<Thread>(window, "m_manualThread").Join();
-            ContentWindow.Pump();
+            JobScreen.Field<Thread>(window, "m_manualThread").Join();
+            JobScreen.Pump();
 
             Assert.Equal(File.ReadAllText(Path.Combine(content.Env.DataDir, "manuals", "00", "UserManual_en.htm")), File.ReadAllText(manual));
             Assert.Equal(new[] { "open " + manual }, content.Opened(1));
-            Assert.True(ContentWindow.Field<Gtk.Widget>(window, "vboxGeneralMessage").Visible);
-            Assert.Equal(Languages.GetString("ManualDownloadSucessful"), ContentWindow.Field<Gtk.Label>(window, "lblGenericMessage1").Text);
+            Assert.True(JobScreen.Field<Gtk.Widget>(window, "vboxGeneralMessage").Visible);
+            Assert.Equal(Languages.GetString("ManualDownloadSucessful"), JobScreen.Field<Gtk.Label>(window, "lblGenericMessage1").Text);
         }
 
         [Fact]
         public void TheButtonCountsUnreadAnnouncementsAndOpensTheirPage()
         {
             // Counted while the window was built, before it was first shown.
-            Assert.Equal(Languages.GetString("LblAnnouncements") + " (1)", ContentWindow.Field<Gtk.Label>(window, "lblAnnouncements").Text);
+            Assert.Equal(Languages.GetString("LblAnnouncements") + " (1)", JobScreen.Field<Gtk.Label>(window, "lblAnnouncements").Text);
 
             ContentWindow.Call(window, "OnBtnAnnouncementsClicked");
 
@@ -137,10 +126,10 @@ namespace PriteVik.Tests
             foreach (string banner in new[] { "banner1.png", "banner2.png" })
                 Assert.Equal(File.ReadAllBytes(Path.Combine(content.Env.DataDir, "banners", banner)),
                     File.ReadAllBytes(Path.Combine(JobEnvironment.InstallDir, "Banners", banner)));
-            string shown = ContentWindow.Field<string>(window, "CurrentURL");
+            string shown = JobScreen.Field<string>(window, "CurrentURL");
 
             ContentWindow.Call(window, "ReloadBanner");
-            string next = ContentWindow.Field<string>(window, "CurrentURL");
+            string next = JobScreen.Field<string>(window, "CurrentURL");
             ContentWindow.Call(window, "OnBannersClicked");
 
             Assert.Equal(new[] { web + "index.htm", web + "purchase.htm" }, new[] { shown, next }.OrderBy(u => u));
@@ -168,7 +157,7 @@ namespace PriteVik.Tests
             string help = JobEnvironment.InstallDir + "help" + Program.Language + ".htm";
             Assert.True(File.Exists(Path.Combine(JobEnvironment.InstallDir, "help" + Program.Language + ".htm")));
 
-            ContentWindow.Call(ContentWindow.Field<Header>(window, "headerMainWindow"), "OnDockHelpButtonClicked");
+            ContentWindow.Call(JobScreen.Field<Header>(window, "headerMainWindow"), "OnDockHelpButtonClicked");
 
             Assert.Equal(new[] { "open " + help }, content.Opened(1));
         }
@@ -178,13 +167,13 @@ namespace PriteVik.Tests
         {
             string preference = content.Env.Device.USN + "|DriverSurvey";
             Assert.Equal(web + "survey.htm", Program.SurveyURL);
-            object survey = ContentWindow.Field<object>(window, "driversurveywidget1");
+            object survey = JobScreen.Field<object>(window, "driversurveywidget1");
 
             ContentWindow.Call(window, "OnBtnDriverSurveyClicked");
-            Assert.True(ContentWindow.Field<Gtk.Widget>(window, "hboxSurvey").Visible);
+            Assert.True(JobScreen.Field<Gtk.Widget>(window, "hboxSurvey").Visible);
             ContentWindow.Call(survey, "OnBtnOptOutClicked");
             Assert.Equal(0, content.Env.Server.Records.Preferences[preference]);
-            Assert.True(ContentWindow.Field<Gtk.Widget>(window, "vboxHome").Visible);
+            Assert.True(JobScreen.Field<Gtk.Widget>(window, "vboxHome").Visible);
 
             ContentWindow.Call(window, "OnBtnDriverSurveyClicked");
             ContentWindow.Call(survey, "OnBtnBeginSurveyClicked");
@@ -192,8 +181,8 @@ namespace PriteVik.Tests
             Assert.Equal(1, content.Env.Server.Records.Preferences[preference]);
             Assert.Equal(new[] { "open " + web + "survey.htm" }, content.Opened(1));
             Assert.Contains(content.Env.Device.USN + "|1", content.Env.Server.Records.SurveysDone);
-            Assert.True(ContentWindow.Field<Gtk.Widget>(window, "vboxHome").Visible);
-            Assert.False(ContentWindow.Field<Gtk.Widget>(window, "hboxSurvey").Visible);
+            Assert.True(JobScreen.Field<Gtk.Widget>(window, "vboxHome").Visible);
+            Assert.False(JobScreen.Field<Gtk.Widget>(window, "hboxSurvey").Visible);
         }
     }
 }

@@ -25,32 +25,27 @@ namespace PriteVik.Tests
             window = content.Window;
         }
 
-        static T Field<T>(object owner, string name)
-        {
-            return ContentWindow.Field<T>(owner, name);
-        }
-
         static void Click(FormDrariNoNew1 form, Gtk.Button button)
         {
             typeof(FormDrariNoNew1).GetMethod("OnBtnClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { button, EventArgs.Empty });
-            ContentWindow.Pump();
+            JobScreen.Pump();
         }
 
         static TRWidget[] Entries(FormDrariNoNew1 form)
         {
-            return Field<Gtk.VBox>(form, "vboxRuntime").Children.OfType<TRWidget>().ToArray();
+            return JobScreen.Field<Gtk.VBox>(form, "vboxRuntime").Children.OfType<TRWidget>().ToArray();
         }
 
         static void Fill(TRWidget entry, int category, string comment)
         {
             if (category >= 0)
-                Field<Gtk.ComboBox>(entry, "cmbTitle").Active = category;
-            Field<Gtk.TextView>(entry, "TxtComments").Buffer.Text = comment;
+                JobScreen.Field<Gtk.ComboBox>(entry, "cmbTitle").Active = category;
+            JobScreen.Field<Gtk.TextView>(entry, "TxtComments").Buffer.Text = comment;
         }
 
         string Label()
         {
-            return Field<Gtk.Label>(window, "lblDrariNo").Text;
+            return JobScreen.Field<Gtk.Label>(window, "lblDrariNo").Text;
         }
 
         /// <summary>Runs the test with the questions the windows ask answered: Yes, or OK where that is the only answer.</summary>
@@ -93,18 +88,18 @@ namespace PriteVik.Tests
             Answering(delegate
             {
                 FormDrariNoNew1 form = Open();
-                Assert.Equal(new[] { "Road closed", "Wrong speed limit", "Other" }, Entries(form).Select(e => Field<Gtk.ComboBox>(e, "cmbTitle").ActiveText));
-                Field<Gtk.Entry>(form, "entryEmail").Text = "driver@example.com";
+                Assert.Equal(new[] { "Road closed", "Wrong speed limit", "Other" }, Entries(form).Select(e => JobScreen.Field<Gtk.ComboBox>(e, "cmbTitle").ActiveText));
+                JobScreen.Field<Gtk.Entry>(form, "entryEmail").Text = "driver@example.com";
                 Fill(Entries(form)[2], -1, "The truck stop closed for good.");
-                Click(form, Field<Gtk.Button>(form, "btnAddComment"));
-                Click(form, Field<Gtk.Button>(form, "btnAddComment"));
+                Click(form, JobScreen.Field<Gtk.Button>(form, "btnAddComment"));
+                Click(form, JobScreen.Field<Gtk.Button>(form, "btnAddComment"));
                 Fill(Entries(form)[3], 0, "New road is missing.");
                 // An entry not saved yet goes alone; the stored entry deleted next leaves the file.
-                Click(form, Field<Gtk.Button>(Entries(form)[4], "BtnDeleteComment"));
-                Click(form, Field<Gtk.Button>(Entries(form)[1], "BtnDeleteComment"));
+                Click(form, JobScreen.Field<Gtk.Button>(Entries(form)[4], "BtnDeleteComment"));
+                Click(form, JobScreen.Field<Gtk.Button>(Entries(form)[1], "BtnDeleteComment"));
                 Assert.Equal(3, Entries(form).Length);
 
-                Click(form, Field<Gtk.Button>(form, "btnSend"));
+                Click(form, JobScreen.Field<Gtk.Button>(form, "btnSend"));
             });
 
             DrariNoModel sent = LastUpload();
@@ -124,12 +119,12 @@ namespace PriteVik.Tests
             Answering(delegate
             {
                 FormDrariNoNew1 form = Open();
-                Click(form, Field<Gtk.Button>(form, "btnAddComment"));
+                Click(form, JobScreen.Field<Gtk.Button>(form, "btnAddComment"));
                 Fill(Entries(form).Last(), 1, "Left without sending.");
 
                 // Home counts (and so merges) the waiting entries before the window closes.
-                Field<Footer>(form, "footer2").GoHomeButton.Click();
-                ContentWindow.Pump();
+                JobScreen.Field<Footer>(form, "footer2").GoHomeButton.Click();
+                JobScreen.Pump();
             });
 
             Assert.Equal("Road closed|Left without sending.", LastUpload().Records.Select(r => r.Title + "|" + r.Comments).Last());

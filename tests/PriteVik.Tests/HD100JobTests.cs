@@ -53,17 +53,7 @@ namespace PriteVik.Tests
             mainWindow.SetValue(null, Window);
             // The device is the test's own: devices others plug under /Volumes meanwhile must not
             // reach this window, nor any later test through it.
-            Widget<IDisposable>("m_TNDFileWatcher")?.Dispose();
-        }
-
-        public T Widget<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-        }
-
-        public T Widget<T>(string name)
-        {
-            return (T)typeof(MainWindow).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Window);
+            JobScreen.Field<IDisposable>(Window, "m_TNDFileWatcher")?.Dispose();
         }
 
         /// <summary>
@@ -143,7 +133,7 @@ namespace PriteVik.Tests
             if (type != "HD100")
                 return;
             Program.IsHD100Device = true;
-            activation = job.Widget<HD100ActivationWidget>("hd100activationwidget1");
+            activation = JobScreen.Field<HD100ActivationWidget>(job.Window, "hd100activationwidget1");
             JobWindow.MainClass.GetMethod("HD100Activation").Invoke(null, null);
         }
 
@@ -156,17 +146,12 @@ namespace PriteVik.Tests
             env.Dispose();
         }
 
-        void Click(object owner, string button)
-        {
-            job.Widget<Gtk.Button>(owner, button).Click();
-        }
-
         void LogIn(string email, string password)
         {
-            Click(activation, "btnShowExistingAccount");
-            job.Widget<Gtk.Entry>(activation, "EMailEntry").Text = email;
-            job.Widget<Gtk.Entry>(activation, "PasswordEntry").Text = password;
-            Click(activation, "btnExistingAccount");
+            JobScreen.Click(activation, "btnShowExistingAccount");
+            JobScreen.Field<Gtk.Entry>(activation, "EMailEntry").Text = email;
+            JobScreen.Field<Gtk.Entry>(activation, "PasswordEntry").Text = password;
+            JobScreen.Click(activation, "btnExistingAccount");
         }
 
         void RegisterUser()
@@ -195,14 +180,14 @@ namespace PriteVik.Tests
 
             Assert.Empty(job.Messages);
             Assert.True(Program.IsUserRegistered);
-            Assert.False(job.Widget<Gtk.Widget>(activation, "hboxDataStore").Visible);
+            Assert.False(JobScreen.Field<Gtk.Widget>(activation, "hboxDataStore").Visible);
             // The tools screen's pairing page: the phone the HD100 shares its plan with.
-            ToolsWidget tools = job.Widget<ToolsWidget>("toolswidget1");
-            Click(tools, "btnNextAndroid");
+            ToolsWidget tools = JobScreen.Field<ToolsWidget>(job.Window, "toolswidget1");
+            JobScreen.Click(tools, "btnNextAndroid");
 
             Assert.Equal(new[] { "non720", "" }, env.Server.Records.Pairings[env.Device.SerialNumber]);
             Assert.True(DocUtils.IsHD100Paired());
-            Assert.Equal(Languages.GetString("LblPairingAndroidSucceeded"), job.Widget<Gtk.Label>(tools, "lblStartRestoreUserDataDesc").Text);
+            Assert.Equal(Languages.GetString("LblPairingAndroidSucceeded"), JobScreen.Field<Gtk.Label>(tools, "lblStartRestoreUserDataDesc").Text);
         }
 
         /// <summary>A 720 started where an HD100's activation left its serial and pairing code.</summary>
@@ -222,13 +207,13 @@ namespace PriteVik.Tests
 
             Assert.Equal(new[] { tnd, "860963K7Q2" }, env.Server.Records.Pairings["860963"]);
             Assert.Equal("[INFO]\r\nSerial=860963\r\nID=K7Q2\r\n", File.ReadAllText(ini));
-            ToolsWidget tools = job.Widget<ToolsWidget>("toolswidget1");
-            Gtk.Label text = job.Widget<Gtk.Label>(tools, "lblStartRestoreUserDataDesc");
+            ToolsWidget tools = JobScreen.Field<ToolsWidget>(job.Window, "toolswidget1");
+            Gtk.Label text = JobScreen.Field<Gtk.Label>(tools, "lblStartRestoreUserDataDesc");
             Assert.StartsWith(Languages.GetString("LblPairingSucceeded").Replace("!!!!!!", tnd).Replace("######", "860963"), text.Text);
             Assert.Equal("", DocUtils.GetSQLLiteSettingValue(null, "Pairing"));
 
-            Click(tools, "btnUnpairHD100");
-            Click(tools, "btnStartRestoreUserData");
+            JobScreen.Click(tools, "btnUnpairHD100");
+            JobScreen.Click(tools, "btnStartRestoreUserData");
 
             Assert.Empty(env.Server.Records.Pairings);
             Assert.False(File.Exists(ini));
@@ -241,7 +226,7 @@ namespace PriteVik.Tests
             Start720();
 
             // The pairing page's Start (UpdateForPairedDevice)
-            Click(job.Widget<ToolsWidget>("toolswidget1"), "btnStartRestoreUserData");
+            JobScreen.Click(JobScreen.Field<ToolsWidget>(job.Window, "toolswidget1"), "btnStartRestoreUserData");
 
             Assert.Equal("UPDATE", Program.CurrentWindow);
         }
@@ -271,11 +256,11 @@ namespace PriteVik.Tests
             Start("HD100");
             LogIn("owner@example.com", "Owner2024");
 
-            Gtk.ComboBox stores = job.Widget<Gtk.ComboBox>(activation, "DataStoreSelection");
-            Assert.True(job.Widget<Gtk.Widget>(activation, "hboxDataStore").Visible);
-            Assert.False(job.Widget<Gtk.Widget>(activation, "btnExistingNext").Visible);
+            Gtk.ComboBox stores = JobScreen.Field<Gtk.ComboBox>(activation, "DataStoreSelection");
+            Assert.True(JobScreen.Field<Gtk.Widget>(activation, "hboxDataStore").Visible);
+            Assert.False(JobScreen.Field<Gtk.Widget>(activation, "btnExistingNext").Visible);
             stores.Active = 2;
-            Click(activation, "btnExistingNext");
+            JobScreen.Click(activation, "btnExistingNext");
 
             Assert.Equal(new[] { "open " + Program.HD100CreditCardURL + "?SerialNumber=" + env.Device.SerialNumber + "&UserId=owner@example.com&CompanyCode=SOLO02&DataStore=South%20depot" }, job.Opened());
             Assert.False(Program.IsUserRegistered);
@@ -286,7 +271,7 @@ namespace PriteVik.Tests
         public void ANewAccountOpensTheCardPageAndStopsUnpaid()
         {
             Start("HD100");
-            Click(activation, "btnNewNext");
+            JobScreen.Click(activation, "btnNewNext");
 
             Assert.Equal(new[] { "open " + Program.HD100CreditCardURL + "?SerialNumber=" + env.Device.SerialNumber }, job.Opened());
             Assert.False(Program.IsUserRegistered);
@@ -297,14 +282,14 @@ namespace PriteVik.Tests
         public void ForgotPasswordAsksTheServerOnTheSecondClick()
         {
             Start("HD100");
-            Click(activation, "btnShowExistingAccount");
-            job.Widget<Gtk.Entry>(activation, "EMailEntry").Text = "fleet@example.com";
-            Click(activation, "btnForgotPassword");
-            Assert.Equal("", job.Widget<Gtk.Label>(activation, "lblLoginText").Text);
+            JobScreen.Click(activation, "btnShowExistingAccount");
+            JobScreen.Field<Gtk.Entry>(activation, "EMailEntry").Text = "fleet@example.com";
+            JobScreen.Click(activation, "btnForgotPassword");
+            Assert.Equal("", JobScreen.Field<Gtk.Label>(activation, "lblLoginText").Text);
 
-            Click(activation, "btnForgotPassword");
+            JobScreen.Click(activation, "btnForgotPassword");
 
-            Assert.Equal(Languages.GetString("LblForgotPasswordMessage"), job.Widget<Gtk.Label>(activation, "lblLoginText").Text);
+            Assert.Equal(Languages.GetString("LblForgotPasswordMessage"), JobScreen.Field<Gtk.Label>(activation, "lblLoginText").Text);
         }
 
         [Fact]
@@ -312,17 +297,17 @@ namespace PriteVik.Tests
         {
             Start("HD100");
             DocUtils.IsHD100Paired();
-            HD100IntroductionWidget intro = job.Widget<HD100IntroductionWidget>("hd100introductionwidget1");
+            HD100IntroductionWidget intro = JobScreen.Field<HD100IntroductionWidget>(job.Window, "hd100introductionwidget1");
             intro.Initialize();
-            Gtk.Label text = job.Widget<Gtk.Label>(intro, "HD100IntroductionLabel");
+            Gtk.Label text = JobScreen.Field<Gtk.Label>(intro, "HD100IntroductionLabel");
             Assert.Contains("(serial " + env.Device.SerialNumber + ")", text.Text);
 
-            Click(intro, "btnNext");
+            JobScreen.Click(intro, "btnNext");
             Assert.Equal(Languages.GetString("LblHD100720Intro"), text.Text);
-            Click(intro, "btnCompatibleTNDDevices");
-            Click(intro, "btnCompatibleTNDDevices");
+            JobScreen.Click(intro, "btnCompatibleTNDDevices");
+            JobScreen.Click(intro, "btnCompatibleTNDDevices");
             Assert.Single(Gtk.Window.ListToplevels().OfType<CompatibleTNDWindow>(), w => w.Visible);
-            Click(intro, "btnNext");
+            JobScreen.Click(intro, "btnNext");
 
             Assert.True(Program.Pairing720Device);
             Assert.Equal("HD100ACTIVATION", Program.CurrentWindow);

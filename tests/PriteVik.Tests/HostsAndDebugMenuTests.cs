@@ -43,11 +43,6 @@ namespace PriteVik.Tests
             try { Directory.Delete(data, true); } catch (IOException) { }
         }
 
-        static object Member(object owner, string member)
-        {
-            return owner.GetType().GetField(member, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-        }
-
         /// <summary>Answers the program's dialogs as a user would: picks the first server, says Yes.</summary>
         static bool Answer()
         {
@@ -55,8 +50,8 @@ namespace PriteVik.Tests
             {
                 if (window is FormHostSelect)
                 {
-                    ((Gtk.TreeView)Member(window, "Servers_LB")).SetCursor(new Gtk.TreePath("0"), null, false);
-                    ((Gtk.Button)Member(window, "buttonOk")).Click();
+                    JobScreen.Field<Gtk.TreeView>(window, "Servers_LB").SetCursor(new Gtk.TreePath("0"), null, false);
+                    JobScreen.Field<Gtk.Button>(window, "buttonOk").Click();
                 }
                 else if (window is Gtk.MessageDialog)
                     ((Gtk.Dialog)window).Respond(Gtk.ResponseType.Yes);

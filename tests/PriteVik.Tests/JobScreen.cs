@@ -68,8 +68,7 @@ namespace PriteVik.Tests
         {
             foreach (string handlers in new[] { "IntegrityProgressChanged", "DockInternetToggled" })
                 typeof(Program).GetField(handlers, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-            while (Gtk.Application.EventsPending())
-                Gtk.Application.RunIteration();
+            Pump();
             Program.MainWindow = null;
             MainClassWindow.SetValue(null, null);
             window.Destroy();
@@ -80,21 +79,47 @@ namespace PriteVik.Tests
             get { return typeof(MainWindow).Assembly.GetType("PriteVik.MainClass").GetField("_win", BindingFlags.NonPublic | BindingFlags.Static); }
         }
 
-        /// <summary>Runs the GTK loop until the condition holds (or a minute has gone by).</summary>
-        public static void RunUntil(Func<bool> condition)
+        /// <summary>Runs the GTK loop until the condition holds (or a minute has gone by); tells whether it holds.</summary>
+        public static bool RunUntil(Func<bool> condition)
         {
             DateTime deadline = DateTime.Now.AddMinutes(1);
-            while (!condition() && DateTime.Now < deadline)
+            while (!condition())
             {
-                while (Gtk.Application.EventsPending())
-                    Gtk.Application.RunIteration();
+                if (DateTime.Now >= deadline)
+                    return false;
+                Pump();
                 System.Threading.Thread.Sleep(20);
             }
+            return true;
+        }
+
+        public static void Pump()
+        {
+            while (Gtk.Application.EventsPending())
+                Gtk.Application.RunIteration();
+        }
+
+        /// <summary>A field of owner (private or not, of its type or one it derives from).</summary>
+        public static T Field<T>(object owner, string name)
+        {
+            for (Type type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+                if (field != null)
+                    return (T)field.GetValue(owner);
+            }
+            throw new MissingFieldException(owner.GetType().Name, name);
         }
 
         public static object Field(object owner, string name)
         {
-            return owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+            return Field<object>(owner, name);
+        }
+
+        /// <summary>Clicks a button of the window or of one of its widgets, as the user does.</summary>
+        public static void Click(object owner, string button)
+        {
+            Field<Gtk.Button>(owner, button).Click();
         }
 
         /// <summary>

@@ -54,27 +54,15 @@ namespace PriteVik.Tests
         {
             LifetimeMapsWidget screen = new LifetimeMapsWidget();
             screen.StartBegin(size);
-            RunUntil(() => !Field<bool>(screen, "bMapUpdateRunning"));
+            RunUntil(() => !JobScreen.Field<bool>(screen, "bMapUpdateRunning"));
             return screen;
-        }
-
-        static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
         /// <summary>Runs the GTK loop (where the screen's worker reports) until the condition holds.</summary>
         static void RunUntil(Func<bool> done)
         {
-            DateTime deadline = DateTime.Now.AddMinutes(1);
-            while (!done() && DateTime.Now < deadline)
-            {
-                while (Gtk.Application.EventsPending())
-                    Gtk.Application.RunIteration();
-                Thread.Sleep(20);
-            }
-            while (Gtk.Application.EventsPending())
-                Gtk.Application.RunIteration();
+            JobScreen.RunUntil(done);
+            JobScreen.Pump();
             Assert.True(done(), "timed out");
         }
 
@@ -86,7 +74,7 @@ namespace PriteVik.Tests
             File.WriteAllText(Path.Combine(maps, "REGION2.SDL"), "SDL lifetime map data, region 2\n");
             LifetimeMapsWidget screen = RunScreen(Purchase());
 
-            Assert.Equal(Languages.GetString("InstallComplete"), Field<Gtk.Label>(screen, "lblMessage1").Text);
+            Assert.Equal(Languages.GetString("InstallComplete"), JobScreen.Field<Gtk.Label>(screen, "lblMessage1").Text);
             Assert.Equal(DocUtils.WorkflowStatus.MapMediaInstallComplete, Program.CurrentWorkFlowStatus);
             foreach (string name in new[] { "LIFETIME.SDL", "REGION2.SDL" })
                 Assert.Equal(File.ReadAllBytes(Path.Combine(maps, name)), File.ReadAllBytes(env.Drive + "NaviMaps/" + name));
@@ -112,7 +100,7 @@ namespace PriteVik.Tests
             Assert.True(Program.CurrentDevice.SDCardforMapsReady);
             LifetimeMapsWidget screen = RunScreen(size);
 
-            Assert.Equal(Languages.GetString("InstallComplete"), Field<Gtk.Label>(screen, "lblMessage1").Text);
+            Assert.Equal(Languages.GetString("InstallComplete"), JobScreen.Field<Gtk.Label>(screen, "lblMessage1").Text);
             Assert.Equal(File.ReadAllBytes(Path.Combine(env.DataDir, "purchased", "1", "NaviMaps", "LIFETIME.SDL")), File.ReadAllBytes(card + "NaviMaps/LIFETIME.SDL"));
             // The maps now live on the card: the device's own maps folder goes.
             Assert.False(Directory.Exists(env.Drive + "NaviMaps"));
@@ -126,12 +114,12 @@ namespace PriteVik.Tests
             Assert.True(Program.LifeTimeMapsLocked);
             Program.LicenseType = DocUtils.LicenseType.LTM;
             UnlockMapsWidget screen = new UnlockMapsWidget();
-            Assert.Equal(Languages.GetString("LblLifetimePurchase"), Field<Gtk.Label>(screen, "lblMessage1").Text);
+            Assert.Equal(Languages.GetString("LblLifetimePurchase"), JobScreen.Field<Gtk.Label>(screen, "lblMessage1").Text);
 
-            Field<Gtk.Entry>(screen, "CodeEntry").Text = "1234-5678";
+            JobScreen.Field<Gtk.Entry>(screen, "CodeEntry").Text = "1234-5678";
             typeof(UnlockMapsWidget).GetMethod("OnBtnEnterClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, new object[] { null, EventArgs.Empty });
 
-            Assert.Equal(Languages.GetString("LblCodeError"), Field<Gtk.Label>(screen, "lblCodeMessage").Text);
+            Assert.Equal(Languages.GetString("LblCodeError"), JobScreen.Field<Gtk.Label>(screen, "lblCodeMessage").Text);
             Assert.True(Program.LifeTimeMapsLocked);
         }
     }

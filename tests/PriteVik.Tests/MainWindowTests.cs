@@ -41,11 +41,6 @@ namespace PriteVik.Tests
             Directory.Delete(data, true);
         }
 
-        static object Field(object owner, string name)
-        {
-            return typeof(PriteVik.MainWindow).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-        }
-
         [Fact]
         public void StartUpShowsTheHomeScreenOfTheConnectedDevice()
         {
@@ -53,18 +48,17 @@ namespace PriteVik.Tests
             Assert.True(File.Exists(Path.Combine(stubs, "diskutil")), "no diskutil stand-in in " + stubs);
             ScreenSwitchingTests.AtHome(window =>
             {
-                while (Gtk.Application.EventsPending())
-                    Gtk.Application.RunIteration();
+                JobScreen.Pump();
                 Assert.True(window.Visible, "window hidden");
                 foreach (string name in new[] { "headerMainWindow", "vboxHome", "btnSettings", "btnManual", "btnSupport", "btnAnnouncements" })
                 {
-                    Gtk.Widget widget = (Gtk.Widget)Field(window, name);
+                    Gtk.Widget widget = (Gtk.Widget)JobScreen.Field(window, name);
                     // What a Bin holds is laid out only if the Bin hands on its size; a widget never
                     // shown keeps 1x1.
                     Gtk.Widget content = widget is Gtk.Bin && ((Gtk.Bin)widget).Child != null ? ((Gtk.Bin)widget).Child : widget;
                     Assert.True(widget.Visible && content.Allocation.Width > 1 && content.Allocation.Height > 1, name + " not shown");
                 }
-                Assert.NotEqual("", ((Gtk.Label)Field(window, "lblSettings")).Text);
+                Assert.NotEqual("", ((Gtk.Label)JobScreen.Field(window, "lblSettings")).Text);
                 Assert.True(DockLib.Program.DeviceAuthenticated, "device not authenticated");
                 // A click on the tray icon hides the window, the next shows it again.
                 var tray = (Gtk.StatusIcon)typeof(PriteVik.MainWindow).Assembly.GetType("PriteVik.MainClass")
@@ -98,12 +92,11 @@ namespace PriteVik.Tests
             ScreenSwitchingTests.AtHome(window =>
             {
                 // The test raises the removal itself, on the GTK thread.
-                ((FileSystemWatcher)Field(window, "m_TNDFileWatcher")).EnableRaisingEvents = false;
+                ((FileSystemWatcher)JobScreen.Field(window, "m_TNDFileWatcher")).EnableRaisingEvents = false;
                 Directory.Delete(volume, true);
                 typeof(PriteVik.MainWindow).GetMethod("OnMacDriveRemoved", BindingFlags.NonPublic | BindingFlags.Instance)
                     .Invoke(window, new object[] { null, new FileSystemEventArgs(WatcherChangeTypes.Deleted, "/Volumes", Path.GetFileName(volume)) });
-                while (Gtk.Application.EventsPending())
-                    Gtk.Application.RunIteration();
+                JobScreen.Pump();
                 Assert.True(DockLib.Program.IsCacheDeviceFound, "cached device not found");
                 Assert.False(DockLib.Program.IsDeviceConnected);
                 Assert.Equal(did, DockLib.Program.CurrentDevice.DID);

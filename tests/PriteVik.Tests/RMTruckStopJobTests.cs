@@ -22,8 +22,8 @@ namespace PriteVik.Tests
             job = new JobWindow();
             Program.PairedSerialNumber = "317366";
             Program.DisplayHD100RenewIcon = false;
-            job.Widget<Gtk.Button>("btnRMTruckStop").Click();
-            screen = job.Widget<RMTruckStop>("rmtruckstop1");
+            JobScreen.Field<Gtk.Button>(job.Window, "btnRMTruckStop").Click();
+            screen = JobScreen.Field<RMTruckStop>(job.Window, "rmtruckstop1");
         }
 
         public void Dispose()
@@ -44,24 +44,24 @@ namespace PriteVik.Tests
         /// <summary>Renew service plan, Unlock, the code, Enter: the message the screen shows.</summary>
         string Renew(string code)
         {
-            job.Widget<Gtk.Button>(screen, "btnRenewServicePlan").Click();
-            job.Widget<Gtk.Button>(screen, "btnUnlock").Click();
-            job.Widget<Gtk.Entry>(screen, "CodeEntry").Text = code;
-            job.Widget<Gtk.Button>(screen, "btnEnter").Click();
-            return job.Widget<Gtk.Label>(screen, "lblCodeMessage").Text;
+            JobScreen.Field<Gtk.Button>(screen, "btnRenewServicePlan").Click();
+            JobScreen.Field<Gtk.Button>(screen, "btnUnlock").Click();
+            JobScreen.Field<Gtk.Entry>(screen, "CodeEntry").Text = code;
+            JobScreen.Field<Gtk.Button>(screen, "btnEnter").Click();
+            return JobScreen.Field<Gtk.Label>(screen, "lblCodeMessage").Text;
         }
 
         [Fact]
         public void ARenewalCodeIsRefusedByTheServerWithItsMessage()
         {
             Assert.Equal("RMTRUCKSTOP", Program.CurrentWindow);
-            Assert.True(job.Widget<Gtk.Button>(screen, "btnRenewServicePlan").Visible);
+            Assert.True(JobScreen.Field<Gtk.Button>(screen, "btnRenewServicePlan").Visible);
 
             string message = Renew("RM-1234-5678");
 
             Assert.StartsWith(Languages.GetString("LblHD100CodeError1"), message);
             Assert.EndsWith(Languages.GetString("LblHD100CodeError2"), message);
-            Assert.Equal("", job.Widget<Gtk.Entry>(screen, "CodeEntry").Text);
+            Assert.Equal("", JobScreen.Field<Gtk.Entry>(screen, "CodeEntry").Text);
             Assert.False(Program.DisplayHD100RenewIcon);
         }
 
@@ -77,7 +77,7 @@ namespace PriteVik.Tests
             Program.Online = false;
 
             Assert.Equal(Languages.GetString("InternetIsRequired"), Renew("RM-1234-5678"));
-            Assert.False(job.Widget<Gtk.Widget>(screen, "hbox32").Visible);
+            Assert.False(JobScreen.Field<Gtk.Widget>(screen, "hbox32").Visible);
         }
 
         [Fact]
@@ -100,10 +100,10 @@ namespace PriteVik.Tests
             // A plan ending on the access control's HD100FleetExpirationDate is a fleet's.
             PlanEnds("0001-01-01");
 
-            job.Widget<Gtk.Button>("btnRMTruckStop").Click();
+            JobScreen.Field<Gtk.Button>(job.Window, "btnRMTruckStop").Click();
 
             Assert.True(Program.IsHD100FleetUser);
-            Assert.False(job.Widget<Gtk.Widget>(screen, "vboxServices").Visible);
+            Assert.False(JobScreen.Field<Gtk.Widget>(screen, "vboxServices").Visible);
         }
     }
 }

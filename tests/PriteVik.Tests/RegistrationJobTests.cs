@@ -21,8 +21,8 @@ namespace PriteVik.Tests
             foreach (string stored in new[] { "UserRegistration", "AgeRange" })
                 DocUtils.UpdateSQLLiteSetting(stored, "", env.Device, DocUtils.SettingTypeMasterID.User);
             program = new ProgramWindow();
-            ProgramWindow.Click(ProgramWindow.Field<object>(program.Window, "headerMainWindow"), "btnRegister");
-            form = ProgramWindow.Field<object>(program.Window, "regwidget1");
+            JobScreen.Click(JobScreen.Field<object>(program.Window, "headerMainWindow"), "btnRegister");
+            form = JobScreen.Field<object>(program.Window, "regwidget1");
         }
 
         public void Dispose()
@@ -34,12 +34,12 @@ namespace PriteVik.Tests
 
         void Type(string entry, string text)
         {
-            ProgramWindow.Field<Gtk.Entry>(form, entry).Text = text;
+            JobScreen.Field<Gtk.Entry>(form, entry).Text = text;
         }
 
         void Check(string button)
         {
-            ProgramWindow.Field<Gtk.ToggleButton>(form, button).Active = true;
+            JobScreen.Field<Gtk.ToggleButton>(form, button).Active = true;
         }
 
         void FillRequired()
@@ -48,9 +48,9 @@ namespace PriteVik.Tests
             Type("txtFirstName", "Dana");
             Type("txtLastName", "Kowalski");
             Type("txtAddress1", "12 Birch Lane");
-            ProgramWindow.Field<Gtk.ComboBox>(form, "cmbCountry").Active = 1;
+            JobScreen.Field<Gtk.ComboBox>(form, "cmbCountry").Active = 1;
             Type("txtCity", "Kingston");
-            ProgramWindow.Field<Gtk.ComboBoxEntry>(form, "cmbState").Entry.Text = "Ontario";
+            JobScreen.Field<Gtk.ComboBoxEntry>(form, "cmbState").Entry.Text = "Ontario";
             Type("txtZipCode", "K7L 3N6");
             Type("txtEmail", "dana.kowalski@example.com");
         }
@@ -74,7 +74,7 @@ namespace PriteVik.Tests
             Type("txtBrandName", "Roadhome");
             Type("txtVacation", "4");
 
-            ProgramWindow.Click(form, "btnSubmit");
+            JobScreen.Click(form, "btnSubmit");
 
             LoginModel user = Sent();
             Assert.NotNull(user);
@@ -85,8 +85,8 @@ namespace PriteVik.Tests
             Assert.True(Program.IsUserRegistered);
             Assert.Equal("2", DocUtils.GetSQLLiteSettingValue(env.Device, "UserRegistration"));
             Assert.Equal(Languages.GetString("RedirectToHome"), program.Messages[program.Messages.Count - 1]);
-            Assert.True(ProgramWindow.Field<Gtk.Widget>(program.Window, "vboxHome").Visible);
-            Assert.Equal("Dana Kowalski", ProgramWindow.Field<Gtk.Button>(ProgramWindow.Field<object>(program.Window, "headerMainWindow"), "btnEditRegistration").Label);
+            Assert.True(JobScreen.Field<Gtk.Widget>(program.Window, "vboxHome").Visible);
+            Assert.Equal("Dana Kowalski", JobScreen.Field<Gtk.Button>(JobScreen.Field<object>(program.Window, "headerMainWindow"), "btnEditRegistration").Label);
         }
 
         [Fact]
@@ -95,12 +95,12 @@ namespace PriteVik.Tests
             FillRequired();
             Type("txtCity", "");
 
-            ProgramWindow.Click(form, "btnSubmit");
+            JobScreen.Click(form, "btnSubmit");
 
             Assert.Null(Sent());
             Assert.False(Program.IsUserRegistered);
-            ErrorMessageWidget shown = ProgramWindow.Field<ErrorMessageWidget>(form, "errormessagewidget1");
-            Assert.Equal(string.Format(Languages.GetString("LblRequiredFields"), Languages.GetString("City")), ProgramWindow.Field<Gtk.Label>(shown, "lblError").Text);
+            ErrorMessageWidget shown = JobScreen.Field<ErrorMessageWidget>(form, "errormessagewidget1");
+            Assert.Equal(string.Format(Languages.GetString("LblRequiredFields"), Languages.GetString("City")), JobScreen.Field<Gtk.Label>(shown, "lblError").Text);
         }
 
         [Fact]
@@ -110,12 +110,12 @@ namespace PriteVik.Tests
             Program.IsUserRegistered = true;
             FillRequired();
 
-            ProgramWindow.Click(form, "btnSubmit");
+            JobScreen.Click(form, "btnSubmit");
 
             Assert.Null(Sent());
             Assert.Equal("", DocUtils.GetSQLLiteSettingValue(env.Device, "UserRegistration"));
-            ErrorMessageWidget shown = ProgramWindow.Field<ErrorMessageWidget>(form, "errormessagewidget1");
-            Assert.Equal("No user is registered for this device", ProgramWindow.Field<Gtk.Label>(shown, "lblError").Text);
+            ErrorMessageWidget shown = JobScreen.Field<ErrorMessageWidget>(form, "errormessagewidget1");
+            Assert.Equal("No user is registered for this device", JobScreen.Field<Gtk.Label>(shown, "lblError").Text);
         }
 
         [Fact]
@@ -128,13 +128,13 @@ namespace PriteVik.Tests
             try
             {
                 FillRequired();
-                ProgramWindow.Click(form, "btnSubmit");
+                JobScreen.Click(form, "btnSubmit");
 
                 Assert.NotNull(Sent());
                 Assert.Equal(Languages.GetString("RedirectToPairing"), program.Messages[0]);
                 lock (env.Server.Records)
                     Assert.Equal(env.Device.SerialNumber, env.Server.Records.Pairings["H00042"][0]);
-                Assert.True(ProgramWindow.Field<Gtk.Widget>(program.Window, "hboxSettings").Visible);
+                Assert.True(JobScreen.Field<Gtk.Widget>(program.Window, "hboxSettings").Visible);
             }
             finally
             {
@@ -148,9 +148,9 @@ namespace PriteVik.Tests
         public void AStateOfTheOtherCountryIsRefusedAndNothingSent()
         {
             FillRequired();
-            ProgramWindow.Field<Gtk.ComboBoxEntry>(form, "cmbState").Entry.Text = "Ohio";
+            JobScreen.Field<Gtk.ComboBoxEntry>(form, "cmbState").Entry.Text = "Ohio";
 
-            ProgramWindow.Click(form, "btnSubmit");
+            JobScreen.Click(form, "btnSubmit");
 
             Assert.Null(Sent());
             Assert.Equal(new[] { string.Format(Languages.GetString("LblInvalidState"), Languages.GetString("RedirectToHome")) }, program.Messages);

@@ -41,11 +41,6 @@ namespace PriteVik.Tests
             try { Directory.Delete(data, true); } catch (IOException) { }
         }
 
-        static T Field<T>(object owner, string field)
-        {
-            return (T)owner.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.FlattenHierarchy).GetValue(owner);
-        }
-
         /// <summary>Runs MainClass.Main; once the home screen is up, runs atHome on the GTK thread and ends the program.</summary>
         internal static void AtHome(Action<MainWindow> atHome)
         {
@@ -103,8 +98,8 @@ namespace PriteVik.Tests
         /// </summary>
         internal static void Release(MainWindow window)
         {
-            Field<System.IO.FileSystemWatcher>(window, "m_TNDFileWatcher").EnableRaisingEvents = false;
-            Program.IntegrityProgressChanged -= Field<DiagnosticWidget>(Field<ToolsWidget>(window, "toolswidget1"), "diagnosticwidget3").OnProgressChanged;
+            JobScreen.Field<System.IO.FileSystemWatcher>(window, "m_TNDFileWatcher").EnableRaisingEvents = false;
+            Program.IntegrityProgressChanged -= JobScreen.Field<DiagnosticWidget>(JobScreen.Field<ToolsWidget>(window, "toolswidget1"), "diagnosticwidget3").OnProgressChanged;
             // and its GLib timers (the internet check keeps no id): found by the handler's target
             var sources = (System.Collections.Hashtable)typeof(GLib.Source).GetField("source_handlers", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
             foreach (object proxy in new System.Collections.ArrayList(sources.Values))
@@ -163,8 +158,8 @@ namespace PriteVik.Tests
             var wrong = new List<string>();
             AtHome(window =>
             {
-                var body = Field<Gtk.VBox>(window, "vboxOutsideBody");
-                var poiOrExport = Field<Gtk.HBox>(window, "hboxPOIorExport");
+                var body = JobScreen.Field<Gtk.VBox>(window, "vboxOutsideBody");
+                var poiOrExport = JobScreen.Field<Gtk.HBox>(window, "hboxPOIorExport");
                 Program.LifeTimeMapsLocked = false;
                 // MainClass.CymeVoTrips is called only with an access code (the stand-in's ROADTRIP).
                 Program.CymeVoAccessCode = "ROADTRIP";
@@ -173,11 +168,11 @@ namespace PriteVik.Tests
                     window.ProcessHideShow(screen.Key);
                     string shown = Shown(body);
                     if (poiOrExport.Visible)
-                        shown += " " + string.Join(" ", new[] { "poiwidget", "exportwidget1" }.Where(w => Field<Gtk.Widget>(window, w).Visible));
+                        shown += " " + string.Join(" ", new[] { "poiwidget", "exportwidget1" }.Where(w => JobScreen.Field<Gtk.Widget>(window, w).Visible));
                     if (shown != screen.Value)
                         wrong.Add(screen.Key + ": " + shown);
                 }
-                var toolsWidget = Field<ToolsWidget>(window, "toolswidget1");
+                var toolsWidget = JobScreen.Field<ToolsWidget>(window, "toolswidget1");
                 var toolPanels = (Gtk.Container)toolsWidget.Child;
                 window.ProcessHideShow(Item.Settings);
                 foreach (var step in tools)
@@ -187,10 +182,9 @@ namespace PriteVik.Tests
                     {
                         // Diagnostics fetch the full manifest on a thread and redraw when it is in:
                         // that happens here, not in a later test.
-                        var diagnostics = Field<DiagnosticWidget>(toolsWidget, "diagnosticwidget3");
-                        Field<Thread>(diagnostics, "m_FullManifestThread").Join(30000);
-                        while (Gtk.Application.EventsPending())
-                            Gtk.Application.RunIteration();
+                        var diagnostics = JobScreen.Field<DiagnosticWidget>(toolsWidget, "diagnosticwidget3");
+                        JobScreen.Field<Thread>(diagnostics, "m_FullManifestThread").Join(30000);
+                        JobScreen.Pump();
                     }
                     string shown = Shown(toolPanels).Replace("hboxToolsHeader", "").Trim();
                     if (shown != step.Value)
@@ -205,8 +199,8 @@ namespace PriteVik.Tests
         {
             AtHome(window =>
             {
-                var left = Field<Gtk.Button>(window, "btnLeftArrow");
-                var right = Field<Gtk.Button>(window, "btnRightArrow");
+                var left = JobScreen.Field<Gtk.Button>(window, "btnLeftArrow");
+                var right = JobScreen.Field<Gtk.Button>(window, "btnRightArrow");
                 while (right.Sensitive)
                     right.Click();
                 left.Click();

@@ -43,7 +43,7 @@ namespace PriteVik.Tests
             Window = new PriteVik.MainWindow(Program.RMDevices, Program.LaunchAppType, false);
             mainClass.GetField("_win", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, Window);
             // Its device is the job's; volumes coming and going under /Volumes are other tests'.
-            Field<FileSystemWatcher>(Window, "m_TNDFileWatcher").Dispose();
+            JobScreen.Field<FileSystemWatcher>(Window, "m_TNDFileWatcher").Dispose();
             Program.AppStarted = true;
             // What the main loop's callbacks throw fails the test instead of ending the process.
             keep = delegate(GLib.UnhandledExceptionArgs args) { thrown.Add((Exception)args.ExceptionObject); args.ExitApplication = false; };
@@ -65,7 +65,7 @@ namespace PriteVik.Tests
         {
             GLib.Source.Remove(answerer);
             foreach (string timer in new[] { "BannerTimerID", "AnnouncementTimerID", "BannerRefreshTimerID", "ClientUpdateTimerID" })
-                GLib.Source.Remove(Field<uint>(Window, timer));
+                GLib.Source.Remove(JobScreen.Field<uint>(Window, timer));
             mainClass.GetField("_win", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             ForgetWindows();
             foreach (Gtk.Window shown in Gtk.Window.ListToplevels())
@@ -74,7 +74,7 @@ namespace PriteVik.Tests
             Program.DiagnosticPopupWindow = false;
             Program.OnlineInternetCheckInterval = checkInterval;
             Program.RMDevices = devices;
-            Pump();
+            JobScreen.Pump();
             GLib.ExceptionManager.UnhandledException -= keep;
             Assert.Empty(thrown);
         }
@@ -89,41 +89,6 @@ namespace PriteVik.Tests
                 typeof(MainController).GetField(raised.Name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(MainController.Instance, null);
             foreach (EventInfo raised in typeof(Program).GetEvents())
                 typeof(Program).GetField(raised.Name, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-        }
-
-        public static T Field<T>(object owner, string name)
-        {
-            for (Type type = owner.GetType(); type != null; type = type.BaseType)
-            {
-                FieldInfo field = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
-                if (field != null)
-                    return (T)field.GetValue(owner);
-            }
-            throw new MissingFieldException(owner.GetType().Name, name);
-        }
-
-        /// <summary>Clicks a button of the window or of one of its widgets, as the user does.</summary>
-        public static void Click(object owner, string button)
-        {
-            Field<Gtk.Button>(owner, button).Click();
-        }
-
-        public static void Pump()
-        {
-            while (Gtk.Application.EventsPending())
-                Gtk.Application.RunIteration();
-        }
-
-        /// <summary>Runs the main loop until done holds (work on threads reports back through it).</summary>
-        public static void Until(Func<bool> done)
-        {
-            DateTime deadline = DateTime.Now.AddMinutes(1);
-            while (!done())
-            {
-                Assert.True(DateTime.Now < deadline, "gave up waiting");
-                Pump();
-                Thread.Sleep(20);
-            }
         }
 
         /// <summary>The program's settings (Properties.Settings.Default), kept for the next start.</summary>
@@ -154,8 +119,8 @@ namespace PriteVik.Tests
         public ToolsJobTests()
         {
             program = new ProgramWindow();
-            ProgramWindow.Click(program.Window, "btnSettings");
-            tools = ProgramWindow.Field<object>(program.Window, "toolswidget1");
+            JobScreen.Click(program.Window, "btnSettings");
+            tools = JobScreen.Field<object>(program.Window, "toolswidget1");
         }
 
         public void Dispose()
@@ -166,12 +131,12 @@ namespace PriteVik.Tests
 
         Gtk.RadioButton Radio(int number)
         {
-            return ProgramWindow.Field<Gtk.RadioButton>(tools, "radiobutton" + number);
+            return JobScreen.Field<Gtk.RadioButton>(tools, "radiobutton" + number);
         }
 
         void ReopenTools()
         {
-            ProgramWindow.Click(program.Window, "btnSettings");
+            JobScreen.Click(program.Window, "btnSettings");
         }
 
         [Fact]
@@ -183,7 +148,7 @@ namespace PriteVik.Tests
                 Radio(2).Click();
 
                 Assert.Equal(2, Languages.GetLanguage());
-                Gtk.Label label = ProgramWindow.Field<Gtk.Label>(tools, "lblLanguage");
+                Gtk.Label label = JobScreen.Field<Gtk.Label>(tools, "lblLanguage");
                 Assert.Equal(Languages.GetString("LblLanguage"), label.Text);
                 Assert.NotEqual(english, label.Text);
                 Assert.Equal("2", DocUtils.GetSQLLiteSettingValue((RMDevice)null, "Language"));
@@ -193,9 +158,9 @@ namespace PriteVik.Tests
                 Languages.SetLanguage((int)ProgramWindow.Setting("Language"));
                 using (var next = new ProgramWindow())
                 {
-                    ProgramWindow.Click(next.Window, "btnSettings");
+                    JobScreen.Click(next.Window, "btnSettings");
                     Assert.Equal(2, Languages.GetLanguage());
-                    Assert.True(ProgramWindow.Field<Gtk.RadioButton>(ProgramWindow.Field<object>(next.Window, "toolswidget1"), "radiobutton2").Active);
+                    Assert.True(JobScreen.Field<Gtk.RadioButton>(JobScreen.Field<object>(next.Window, "toolswidget1"), "radiobutton2").Active);
                 }
             }
             finally
@@ -291,11 +256,11 @@ namespace PriteVik.Tests
         [Fact]
         public void BackUpCopiesTheDevicesUserDataIntoATimeStampedFolderOfTheCache()
         {
-            ProgramWindow.Click(tools, "btnBackupUserData");
-            ProgramWindow.Click(tools, "btnStartBackupUserData");
+            JobScreen.Click(tools, "btnBackupUserData");
+            JobScreen.Click(tools, "btnStartBackupUserData");
 
-            Gtk.Label status = ProgramWindow.Field<Gtk.Label>(tools, "lblProcessingSubtitle");
-            ProgramWindow.Until(() => status.Text == Languages.GetString("UserBackupComplete"));
+            Gtk.Label status = JobScreen.Field<Gtk.Label>(tools, "lblProcessingSubtitle");
+            Assert.True(JobScreen.RunUntil(() => status.Text == Languages.GetString("UserBackupComplete")), "gave up waiting");
             string backup = Directory.GetDirectories(Path.Combine(env.Device.CacheUserBackupPath, "RM"), "Backup_*").Single();
             Assert.Equal(File.ReadAllBytes(Path.Combine(env.Drive, "RM", "Truck.db")), File.ReadAllBytes(Path.Combine(backup, "Truck.db")));
             Assert.True(File.Exists(Path.Combine(Directory.GetDirectories(Path.Combine(env.Device.CacheUserBackupPath, "Navi"), "Backup_*").Single(), "Favorites.txt")));
@@ -314,15 +279,15 @@ namespace PriteVik.Tests
             DocUtils.UpdateSQLLiteSecurity("SerialNumber", other.SerialNumber, other);
             DocUtils.UpdateSQLLiteSecurity("DID", other.DID, other);
 
-            ProgramWindow.Click(tools, "btnRestoreUserData");
-            Gtk.ComboBox list = ProgramWindow.Field<Gtk.ComboBox>(tools, "BackupSelection");
+            JobScreen.Click(tools, "btnRestoreUserData");
+            Gtk.ComboBox list = JobScreen.Field<Gtk.ComboBox>(tools, "BackupSelection");
             Gtk.TreeIter entry;
             for (list.Model.GetIterFirst(out entry); !((string)list.Model.GetValue(entry, 0)).StartsWith(other.SerialNumber + " "); list.Model.IterNext(ref entry)) { }
             list.SetActiveIter(entry);
-            ProgramWindow.Click(tools, "btnStartRestoreUserData");
+            JobScreen.Click(tools, "btnStartRestoreUserData");
 
-            Gtk.Label status = ProgramWindow.Field<Gtk.Label>(tools, "lblProcessingSubtitle");
-            ProgramWindow.Until(() => status.Text == Languages.GetString("UserRestoreComplete"));
+            Gtk.Label status = JobScreen.Field<Gtk.Label>(tools, "lblProcessingSubtitle");
+            Assert.True(JobScreen.RunUntil(() => status.Text == Languages.GetString("UserRestoreComplete")), "gave up waiting");
             Assert.Equal(new[] { Languages.GetString("LblBackupUserDataFirst") }, program.Messages);
             Assert.True(env.Device.HasRMUserBackup);
             Assert.False(File.Exists(Path.Combine(Directory.GetDirectories(Path.Combine(env.Device.CacheUserBackupPath, "RM")).Single(), "Trip.txt")));
@@ -338,19 +303,19 @@ namespace PriteVik.Tests
         [Fact]
         public void SendLogsRefusesAnEmptyCodeThenSendsTheLogsWithTheCodeAndEndsTheBusyCursor()
         {
-            ProgramWindow.Click(tools, "btnSendLogs");
-            object sendLogs = ProgramWindow.Field<object>(tools, "sendlogwidget1");
+            JobScreen.Click(tools, "btnSendLogs");
+            object sendLogs = JobScreen.Field<object>(tools, "sendlogwidget1");
             ((Gtk.Widget)sendLogs).Realize();
 
-            ProgramWindow.Click(sendLogs, "btnSendDeviceLogs");
-            ProgramWindow.Until(() => program.Messages.Count == 1);
+            JobScreen.Click(sendLogs, "btnSendDeviceLogs");
+            Assert.True(JobScreen.RunUntil(() => program.Messages.Count == 1), "gave up waiting");
             Assert.Equal(Languages.GetString("LblSendLogsCodeRequired"), program.Messages[0]);
             Assert.Empty(env.Server.Uploads);
 
-            ProgramWindow.Field<Gtk.Entry>(sendLogs, "SendLogsCodeEntry").Text = "4711";
-            ProgramWindow.Click(sendLogs, "btnSendDeviceLogs");
+            JobScreen.Field<Gtk.Entry>(sendLogs, "SendLogsCodeEntry").Text = "4711";
+            JobScreen.Click(sendLogs, "btnSendDeviceLogs");
 
-            Assert.Equal(Languages.GetString("LogsSentSucessfully"), ProgramWindow.Field<Gtk.Label>(sendLogs, "LblStatusMessage").Text);
+            Assert.Equal(Languages.GetString("LogsSentSucessfully"), JobScreen.Field<Gtk.Label>(sendLogs, "LblStatusMessage").Text);
             string upload = env.Server.Uploads.Single();
             using (ZipArchive zip = new ZipArchive(File.OpenRead(upload)))
                 Assert.Contains(zip.Entries, e => e.FullName == "Device/navi.log");
@@ -372,9 +337,9 @@ namespace PriteVik.Tests
             Directory.CreateDirectory(Path.GetDirectoryName(installed));
             File.Copy(Path.Combine(env.DataDir, "components", "0", "ReleaseNotes.txt"), installed);
 
-            ProgramWindow.Click(tools, "btnReleaseNotes");
+            JobScreen.Click(tools, "btnReleaseNotes");
 
-            ProgramWindow.Until(() => File.Exists(shown));
+            Assert.True(JobScreen.RunUntil(() => File.Exists(shown)), "gave up waiting");
             Assert.StartsWith("osascript ReleaseNotes.scpt Release notes 4.2.2\\n", File.ReadAllText(shown));
         }
     }

@@ -42,7 +42,7 @@ namespace PriteVik.Tests
 
         string Expiry(UnlockMapsWidget screen)
         {
-            return ((Gtk.Label)typeof(UnlockMapsWidget).GetField("lblTrafficExpiration", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(screen)).Text;
+            return JobScreen.Field<Gtk.Label>(screen, "lblTrafficExpiration").Text;
         }
 
         string TrafficExp()

@@ -18,28 +18,25 @@ namespace PriteVik.Tests
         public readonly JobEnvironment Env = new JobEnvironment();
         public readonly MainWindow Window;
         public readonly string OpenLog;
-        static readonly FieldInfo MainClass = typeof(MainWindow).Assembly.GetType("PriteVik.MainClass").GetField("_win", BindingFlags.NonPublic | BindingFlags.Static);
         int seen;
 
         public ContentWindow()
         {
             OpenLog = Path.Combine(Env.Root, "open.log");
-            string stubs = Path.Combine(JobEnvironment.RepoDir, "stubs", "bin");
-            if (!Environment.GetEnvironmentVariable("PATH").StartsWith(stubs))
-                Environment.SetEnvironmentVariable("PATH", stubs + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
+            JobEnvironment.UseHostStandIns();
             Environment.SetEnvironmentVariable("PRITEVIK_OPEN_LOG", OpenLog);
             Gtk.Application.Init();
             Assert.Equal(DocUtils.ControllerStatus.IsRegisteredDevice, MainController.Instance.Authenticated());
             RMDevices devices = new RMDevices();
             devices[Env.Device.DID] = Env.Device;
             Window = new MainWindow(devices, Program.LaunchAppType, false);
-            MainClass.SetValue(null, Window);
+            JobScreen.MainClassWindow.SetValue(null, Window);
             JobScreen.Pump();
         }
 
         public void Dispose()
         {
-            MainClass.SetValue(null, null);
+            JobScreen.MainClassWindow.SetValue(null, null);
             // The window's watch on /Volumes outlives it: a later test's device would find it "already connected".
             JobScreen.Field<FileSystemWatcher>(Window, "m_TNDFileWatcher")?.Dispose();
             MainController controller = MainController.Instance;

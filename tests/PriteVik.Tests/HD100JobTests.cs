@@ -18,7 +18,6 @@ namespace PriteVik.Tests
     internal sealed class JobWindow : IDisposable
     {
         public static readonly Type MainClass = typeof(MainWindow).Assembly.GetType("PriteVik.MainClass");
-        static readonly FieldInfo mainWindow = MainClass.GetField("_win", BindingFlags.NonPublic | BindingFlags.Static);
         public readonly MainWindow Window;
         public readonly List<string> Messages = new List<string>();
         public readonly string OpenLog = Path.Combine(Path.GetTempPath(), "open-" + Guid.NewGuid().ToString("N") + ".log");
@@ -27,7 +26,7 @@ namespace PriteVik.Tests
         static JobWindow()
         {
             Gtk.Application.Init();
-            Environment.SetEnvironmentVariable("PATH", Path.Combine(JobEnvironment.RepoDir, "stubs", "bin") + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
+            JobEnvironment.UseHostStandIns();
         }
 
         public JobWindow()
@@ -36,21 +35,9 @@ namespace PriteVik.Tests
             // As at the program's start: no licence screen chosen yet.
             Program.LicenseType = default(DocUtils.LicenseType);
             Environment.SetEnvironmentVariable("PRITEVIK_OPEN_LOG", OpenLog);
-            var answered = new HashSet<Gtk.Window>();
-            answerer = GLib.Timeout.Add(100, delegate
-            {
-                foreach (Gtk.Window dialog in Gtk.Window.ListToplevels())
-                {
-                    if (dialog is Gtk.MessageDialog && dialog.Visible && answered.Add(dialog))
-                    {
-                        Messages.Add(((Gtk.MessageDialog)dialog).Text);
-                        ((Gtk.Dialog)dialog).Respond(Gtk.ResponseType.Ok);
-                    }
-                }
-                return true;
-            });
+            answerer = JobScreen.AnswerDialogs(Messages, Gtk.ResponseType.Ok);
             Window = new MainWindow(new RMDevices(), Program.LaunchAppType, false);
-            mainWindow.SetValue(null, Window);
+            JobScreen.MainClassWindow.SetValue(null, Window);
             // The device is the test's own: devices others plug under /Volumes meanwhile must not
             // reach this window, nor any later test through it.
             JobScreen.Field<IDisposable>(Window, "m_TNDFileWatcher")?.Dispose();
@@ -64,16 +51,7 @@ namespace PriteVik.Tests
         /// </summary>
         static void Sweep()
         {
-            var timers = (System.Collections.Hashtable)typeof(GLib.Source).GetField("source_handlers", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            List<System.Collections.DictionaryEntry> entries;
-            // GLib adds and removes them under this lock, from any thread.
-            lock (timers)
-                entries = timers.Cast<System.Collections.DictionaryEntry>().ToList();
-            foreach (System.Collections.DictionaryEntry timer in entries)
-            {
-                if ((timer.Value.GetType().GetField("real_handler", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(timer.Value) as Delegate)?.Target is Gtk.Widget)
-                    GLib.Source.Remove((uint)timer.Key);
-            }
+            JobScreen.RemoveTimers(target => target is Gtk.Widget);
             Unhook(typeof(Program), null);
             Unhook(typeof(MainController), MainController.Instance);
         }
@@ -99,7 +77,7 @@ namespace PriteVik.Tests
         {
             GLib.Source.Remove(answerer);
             Sweep();
-            mainWindow.SetValue(null, null);
+            JobScreen.MainClassWindow.SetValue(null, null);
             Window.Destroy();
             File.Delete(OpenLog);
         }

@@ -22,16 +22,9 @@ namespace PriteVik.Tests
 
         public HostsAndDebugMenuTests()
         {
-            // A first start that finds a program update restarts through the launcher and exits: the
-            // cache already holds the program manifest the stand-in offers.
-            Directory.CreateDirectory(Path.Combine(data, "PriteVik", "Cache", "ClientCache"));
-            new CheckClientUpdate().NeedClientUpdate().ToDisk(Path.Combine(data, "PriteVik", "Cache", "ClientCache", "manifest.xml"));
             chosen.Start(JobEnvironment.FreePort(), env.DataDir, Path.Combine(env.Root, "chosen"));
             JobEnvironment.Run(Path.Combine(JobEnvironment.RepoDir, "stubs", "device.sh"), "plug " + name);
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", data);
-            string stubs = Path.Combine(JobEnvironment.RepoDir, "stubs", "bin");
-            if (!Environment.GetEnvironmentVariable("PATH").StartsWith(stubs))
-                Environment.SetEnvironmentVariable("PATH", stubs + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
+            JobEnvironment.UseDataFolder(data);
         }
 
         public void Dispose()

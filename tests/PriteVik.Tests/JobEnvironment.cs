@@ -87,6 +87,27 @@ namespace PriteVik.Tests
         }
 
         /// <summary>Runs a program to its end; it must succeed.</summary>
+        /// <summary>Puts the host stand-ins (stubs/bin) first on PATH.</summary>
+        public static void UseHostStandIns()
+        {
+            string stubs = Path.Combine(RepoDir, "stubs", "bin");
+            if (!Environment.GetEnvironmentVariable("PATH").StartsWith(stubs))
+                Environment.SetEnvironmentVariable("PATH", stubs + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
+        }
+
+        /// <summary>
+        /// The user's data folder for a test that starts the program (MainClass.Main), with the host
+        /// stand-ins on PATH. A first start that finds a program update restarts through the launcher
+        /// and exits: the cache already holds the program manifest the stand-in offers.
+        /// </summary>
+        public static void UseDataFolder(string data)
+        {
+            Directory.CreateDirectory(Path.Combine(data, "PriteVik", "Cache", "ClientCache"));
+            new CheckClientUpdate().NeedClientUpdate().ToDisk(Path.Combine(data, "PriteVik", "Cache", "ClientCache", "manifest.xml"));
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", data);
+            UseHostStandIns();
+        }
+
         public static void Run(string file, string arguments, params string[] environment)
         {
             var psi = new ProcessStartInfo(file, arguments) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };

@@ -74,7 +74,8 @@ namespace PriteVik.Tests
             window.Destroy();
         }
 
-        static FieldInfo MainClassWindow
+        /// <summary>MainClass._win: the program's one main window.</summary>
+        internal static FieldInfo MainClassWindow
         {
             get { return typeof(MainWindow).Assembly.GetType("PriteVik.MainClass").GetField("_win", BindingFlags.NonPublic | BindingFlags.Static); }
         }
@@ -120,6 +121,38 @@ namespace PriteVik.Tests
         public static void Click(object owner, string button)
         {
             Field<Gtk.Button>(owner, button).Click();
+        }
+
+        /// <summary>Answers every message dialog the program shows, once, with answer; keeps its text.</summary>
+        public static uint AnswerDialogs(List<string> texts, Gtk.ResponseType answer)
+        {
+            var answered = new HashSet<Gtk.Window>();
+            return GLib.Timeout.Add(100, delegate
+            {
+                foreach (Gtk.Window shown in Gtk.Window.ListToplevels())
+                    if (shown is Gtk.MessageDialog && shown.Visible && answered.Add(shown))
+                    {
+                        texts.Add(((Gtk.MessageDialog)shown).Text);
+                        ((Gtk.Dialog)shown).Respond(answer);
+                    }
+                return true;
+            });
+        }
+
+        /// <summary>Removes the GLib timers whose handler belongs to an object that passes the test.</summary>
+        public static void RemoveTimers(Func<object, bool> target)
+        {
+            var timers = (System.Collections.Hashtable)typeof(GLib.Source).GetField("source_handlers", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            List<System.Collections.DictionaryEntry> entries;
+            // GLib adds and removes them under this lock, from any thread.
+            lock (timers)
+                entries = timers.Cast<System.Collections.DictionaryEntry>().ToList();
+            foreach (System.Collections.DictionaryEntry timer in entries)
+            {
+                Delegate handler = timer.Value.GetType().GetField("real_handler", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(timer.Value) as Delegate;
+                if (handler != null && target(handler.Target))
+                    GLib.Source.Remove((uint)timer.Key);
+            }
         }
 
         /// <summary>

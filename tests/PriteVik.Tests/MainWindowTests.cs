@@ -25,12 +25,7 @@ namespace PriteVik.Tests
             File.WriteAllLines(Path.Combine(volume, "NaviInfo"), new[] {
                 "DID=" + did, "USN=U1", "UUID=V1", "SerialNumber=SN1", "SWVER=1.0.0", "ProductID=01" });
             File.WriteAllText(Path.Combine(volume, "Navi", "Bin", "OSVer.ini"), "<Version>1.0</Version>\n");
-            // Online, a program update found at the first start restarts through the launcher: the
-            // cache already holds the program manifest the stand-in offers.
-            Directory.CreateDirectory(Path.Combine(data, "PriteVik", "Cache", "ClientCache"));
-            new DockLib.CheckClientUpdate().NeedClientUpdate().ToDisk(Path.Combine(data, "PriteVik", "Cache", "ClientCache", "manifest.xml"));
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", data);
-            Environment.SetEnvironmentVariable("PATH", stubs + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
+            JobEnvironment.UseDataFolder(data);
         }
 
         public void Dispose()

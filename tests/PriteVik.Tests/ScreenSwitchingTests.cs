@@ -23,15 +23,8 @@ namespace PriteVik.Tests
 
         public ScreenSwitchingTests()
         {
-            // A first start that finds a program update restarts through the launcher and exits: the
-            // cache already holds the program manifest the stand-in offers.
-            Directory.CreateDirectory(Path.Combine(data, "PriteVik", "Cache", "ClientCache"));
-            new CheckClientUpdate().NeedClientUpdate().ToDisk(Path.Combine(data, "PriteVik", "Cache", "ClientCache", "manifest.xml"));
             JobEnvironment.Run(Path.Combine(JobEnvironment.RepoDir, "stubs", "device.sh"), "plug " + name);
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", data);
-            string stubs = Path.Combine(JobEnvironment.RepoDir, "stubs", "bin");
-            if (!Environment.GetEnvironmentVariable("PATH").StartsWith(stubs))
-                Environment.SetEnvironmentVariable("PATH", stubs + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
+            JobEnvironment.UseDataFolder(data);
         }
 
         public void Dispose()
@@ -45,7 +38,7 @@ namespace PriteVik.Tests
         internal static void AtHome(Action<MainWindow> atHome)
         {
             Type mainClass = typeof(MainWindow).Assembly.GetType("PriteVik.MainClass");
-            FieldInfo win = mainClass.GetField("_win", BindingFlags.NonPublic | BindingFlags.Static);
+            FieldInfo win = JobScreen.MainClassWindow;
             // Main runs once in a program's life: what an earlier start in this process left is cleared.
             win.SetValue(null, null);
             Program.AppStarted = false;
@@ -101,13 +94,7 @@ namespace PriteVik.Tests
             JobScreen.Field<System.IO.FileSystemWatcher>(window, "m_TNDFileWatcher").EnableRaisingEvents = false;
             Program.IntegrityProgressChanged -= JobScreen.Field<DiagnosticWidget>(JobScreen.Field<ToolsWidget>(window, "toolswidget1"), "diagnosticwidget3").OnProgressChanged;
             // and its GLib timers (the internet check keeps no id): found by the handler's target
-            var sources = (System.Collections.Hashtable)typeof(GLib.Source).GetField("source_handlers", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            foreach (object proxy in new System.Collections.ArrayList(sources.Values))
-            {
-                var handler = (Delegate)proxy.GetType().GetField("real_handler", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(proxy);
-                if (handler != null && handler.Target == window)
-                    GLib.Source.Remove((uint)proxy.GetType().GetField("ID", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(proxy));
-            }
+            JobScreen.RemoveTimers(target => target == window);
         }
 
         static KeyValuePair<Item, string> Pair(Item item, string panel)

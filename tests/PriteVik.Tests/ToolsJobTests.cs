@@ -5,7 +5,6 @@ using System.IO.Compression;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
-using System.Threading;
 using DockController;
 using DockLib;
 using Xunit;
@@ -19,7 +18,6 @@ namespace PriteVik.Tests
     /// </summary>
     sealed class ProgramWindow : IDisposable
     {
-        static readonly Type mainClass = typeof(PriteVik.MainWindow).Assembly.GetType("PriteVik.MainClass");
         public readonly PriteVik.MainWindow Window;
         public readonly List<string> Messages = new List<string>();
         readonly uint answerer;
@@ -41,24 +39,14 @@ namespace PriteVik.Tests
             Program.InternetToggled = false;
             ForgetWindows();
             Window = new PriteVik.MainWindow(Program.RMDevices, Program.LaunchAppType, false);
-            mainClass.GetField("_win", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, Window);
+            JobScreen.MainClassWindow.SetValue(null, Window);
             // Its device is the job's; volumes coming and going under /Volumes are other tests'.
             JobScreen.Field<FileSystemWatcher>(Window, "m_TNDFileWatcher").Dispose();
             Program.AppStarted = true;
             // What the main loop's callbacks throw fails the test instead of ending the process.
             keep = delegate(GLib.UnhandledExceptionArgs args) { thrown.Add((Exception)args.ExceptionObject); args.ExitApplication = false; };
             GLib.ExceptionManager.UnhandledException += keep;
-            var answered = new HashSet<Gtk.Window>();
-            answerer = GLib.Timeout.Add(100, delegate
-            {
-                foreach (Gtk.Window shown in Gtk.Window.ListToplevels())
-                    if (shown is Gtk.MessageDialog && shown.Visible && answered.Add(shown))
-                    {
-                        Messages.Add(((Gtk.MessageDialog)shown).Text);
-                        ((Gtk.Dialog)shown).Respond(Gtk.ResponseType.Yes);
-                    }
-                return true;
-            });
+            answerer = JobScreen.AnswerDialogs(Messages, Gtk.ResponseType.Yes);
         }
 
         public void Dispose()
@@ -66,7 +54,7 @@ namespace PriteVik.Tests
             GLib.Source.Remove(answerer);
             foreach (string timer in new[] { "BannerTimerID", "AnnouncementTimerID", "BannerRefreshTimerID", "ClientUpdateTimerID" })
                 GLib.Source.Remove(JobScreen.Field<uint>(Window, timer));
-            mainClass.GetField("_win", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            JobScreen.MainClassWindow.SetValue(null, null);
             ForgetWindows();
             foreach (Gtk.Window shown in Gtk.Window.ListToplevels())
                 shown.Destroy();
@@ -328,7 +316,7 @@ namespace PriteVik.Tests
         {
             string shown = Path.Combine(env.Root, "open.log");
             Environment.SetEnvironmentVariable("PRITEVIK_OPEN_LOG", shown);
-            Environment.SetEnvironmentVariable("PATH", Path.Combine(JobEnvironment.RepoDir, "stubs", "bin") + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
+            JobEnvironment.UseHostStandIns();
             // The device after an update: its manifest, and the notes it lists installed.
             Assert.Equal(DocUtils.ControllerStatus.Success, MainController.Instance.GetManifest(env.Device));
             env.Device.Manifest = Program.Manifest;

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using DockController;
 using DockLib;
@@ -53,8 +52,7 @@ namespace PriteVik.Tests
         /// <summary>Calls a handler of owner as its widget's signal would, then runs the GTK loop.</summary>
         public static void Call(object owner, string handler)
         {
-            MethodInfo method = owner.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
-            method.Invoke(owner, method.GetParameters().Length == 0 ? null : new object[] { null, EventArgs.Empty });
+            JobScreen.Handle(owner, handler);
             JobScreen.Pump();
         }
 

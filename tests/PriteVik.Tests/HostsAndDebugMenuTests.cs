@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using DockLib;
 using StandIn;
 using Xunit;
@@ -68,8 +67,7 @@ namespace PriteVik.Tests
                     Assert.Equal(service, Program.DevelopmentService);
                     Assert.Equal("Chosen", Program.ServerName);
                     Directory.CreateDirectory(component);
-                    typeof(MainWindow).GetMethod("OnClearComponentCache", BindingFlags.NonPublic | BindingFlags.Instance)
-                        .Invoke(window, new object[] { null, EventArgs.Empty });
+                    JobScreen.Handle(window, "OnClearComponentCache");
                 });
             }
             finally
@@ -93,8 +91,7 @@ namespace PriteVik.Tests
             var form = new FormHostSelect(hosts);
             try
             {
-                typeof(FormHostSelect).GetMethod("OnButtonOkClicked", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(form, new object[] { null, EventArgs.Empty });
+                JobScreen.Handle(form, "OnButtonOkClicked");
                 Assert.Equal("http://docktest.example/CalvoRaMapService/MapDataService.svc", form.DevelopmentMapService);
             }
             finally

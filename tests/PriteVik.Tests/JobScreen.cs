@@ -117,6 +117,13 @@ namespace PriteVik.Tests
             return Field<object>(owner, name);
         }
 
+        /// <summary>Calls a handler of owner as its widget's signal would.</summary>
+        public static void Handle(object owner, string handler)
+        {
+            MethodInfo method = owner.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+            method.Invoke(owner, method.GetParameters().Length == 0 ? null : new object[] { null, EventArgs.Empty });
+        }
+
         /// <summary>Clicks a button of the window or of one of its widgets, as the user does.</summary>
         public static void Click(object owner, string button)
         {

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using DockController;
 using DockLib;
 using Xunit;
@@ -94,7 +93,7 @@ namespace PriteVik.Tests
             // MainWindow's ResetLifetimeMaps sends the device to the card screen first.
             SDCardWidget cardScreen = new SDCardWidget();
             cardScreen.Initialize();
-            typeof(SDCardWidget).GetMethod("OnBtnNextClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(cardScreen, new object[] { null, EventArgs.Empty });
+            JobScreen.Handle(cardScreen, "OnBtnNextClicked");
             Assert.True(File.Exists(card + "NaviMaps/default"));
             Assert.True(Program.CurrentDevice.SDCardforMapsReady);
             LifetimeMapsWidget screen = RunScreen(size);
@@ -116,7 +115,7 @@ namespace PriteVik.Tests
             Assert.Equal(Languages.GetString("LblLifetimePurchase"), JobScreen.Field<Gtk.Label>(screen, "lblMessage1").Text);
 
             JobScreen.Field<Gtk.Entry>(screen, "CodeEntry").Text = "1234-5678";
-            typeof(UnlockMapsWidget).GetMethod("OnBtnEnterClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, new object[] { null, EventArgs.Empty });
+            JobScreen.Handle(screen, "OnBtnEnterClicked");
 
             Assert.Equal(Languages.GetString("LblCodeError"), JobScreen.Field<Gtk.Label>(screen, "lblCodeMessage").Text);
             Assert.True(Program.LifeTimeMapsLocked);

@@ -180,12 +180,12 @@ namespace DockLib
         #region State
         public bool HasNaviUserBackup
         {
-            get { return Directory.Exists(CacheNaviUserBackupPath) && Directory.GetDirectories(CacheNaviUserBackupPath).Length > 0; }
+            get { return Synchronizer.GetLatestUserBackup(CacheNaviUserBackupPath) != ""; }
         }
 
         public bool HasRMUserBackup
         {
-            get { return Directory.Exists(CacheRMUserBackupPath) && Directory.GetDirectories(CacheRMUserBackupPath).Length > 0; }
+            get { return Synchronizer.GetLatestUserBackup(CacheRMUserBackupPath) != ""; }
         }
 
         public bool HasFullSDBackup()

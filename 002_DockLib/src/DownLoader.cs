@@ -342,11 +342,9 @@ namespace DockLib
             if (!Directory.Exists(device.CacheUploadPath))
                 return;
             CalvoRaServiceOperationContractsClient proxy = DocUtils.GetServiceProxy();
-            foreach (string file in Directory.GetFiles(device.CacheUploadPath))
+            // Only databases the DrariNo window marked Ready_ are sent; the others are still being edited.
+            foreach (string file in Directory.GetFiles(device.CacheUploadPath, "Ready_*"))
             {
-                // Only databases the DrariNo window marked Ready_ are sent; the others are still being edited.
-                if (!Path.GetFileName(file).StartsWith("Ready_"))
-                    continue;
                 DrariNoRequest request = new DrariNoRequest();
                 request.Header = Header();
                 request.DrariNoModel = new DrariNoModel();

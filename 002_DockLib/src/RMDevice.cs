@@ -194,11 +194,11 @@ namespace DockLib
         }
 
         /// <summary>
-        /// User data (DrariNo databases) waits in the upload folder.
+        /// User data (DrariNo databases marked Ready_) waits in the upload folder.
         /// </summary>
         public bool NeedsUpload
         {
-            get { return Directory.Exists(CacheUploadPath) && Directory.GetFiles(CacheUploadPath).Length > 0; }
+            get { return Directory.Exists(CacheUploadPath) && Directory.GetFiles(CacheUploadPath, "Ready_*").Length > 0; }
         }
 
         public bool NeedsDownload

@@ -180,12 +180,12 @@ namespace DockLib
         #region State
         public bool HasNaviUserBackup
         {
-            get { return Directory.Exists(CacheNaviUserBackupPath) && Directory.GetDirectories(CacheNaviUserBackupPath).Length > 0; }
+            get { return Synchronizer.GetLatestUserBackup(CacheNaviUserBackupPath) != ""; }
         }
 
         public bool HasRMUserBackup
         {
-            get { return Directory.Exists(CacheRMUserBackupPath) && Directory.GetDirectories(CacheRMUserBackupPath).Length > 0; }
+            get { return Synchronizer.GetLatestUserBackup(CacheRMUserBackupPath) != ""; }
         }
 
         public bool HasFullSDBackup()
@@ -194,11 +194,11 @@ namespace DockLib
         }
 
         /// <summary>
-        /// User data (DrariNo databases) waits in the upload folder.
+        /// User data (DrariNo databases marked Ready_) waits in the upload folder.
         /// </summary>
         public bool NeedsUpload
         {
-            get { return Directory.Exists(CacheUploadPath) && Directory.GetFiles(CacheUploadPath).Length > 0; }
+            get { return Directory.Exists(CacheUploadPath) && Directory.GetFiles(CacheUploadPath, "Ready_*").Length > 0; }
         }
 
         public bool NeedsDownload

@@ -818,13 +818,7 @@ namespace PriteVik
                                         vbox7.Visible = false;
                                         vbox14.Visible = true;
                                         TransferringFile.Text = fileNameWithExt;
-                                        btnViewPOIErrorLog.Visible = false;
-                                        lblViewPOIError.Visible = false;
-                                        btnViewAlertErrorLog.Visible = false;
-                                        lblViewAlertError.Visible = false;
-                                        footer1.GoHomeButton.Sensitive = false;
-                                        MainClass.EnableRegistrationButton(false);
-                                        Thinking.Visible = true;
+                                        ShowCopyBusy();
                                         // The type code is passed to the worker boxed, and DoCopy
                                         // unboxes it to choose the analytics entry.
                                         m_CopyThread = new System.Threading.Thread(new System.Threading.ParameterizedThreadStart(DoCopy));
@@ -861,13 +855,7 @@ namespace PriteVik
                                             vbox7.Visible = false;
                                             vbox14.Visible = true;
                                             TransferringFile.Text = fileNameWithExt;
-                                            btnViewPOIErrorLog.Visible = false;
-                                            lblViewPOIError.Visible = false;
-                                            btnViewAlertErrorLog.Visible = false;
-                                            lblViewAlertError.Visible = false;
-                                            footer1.GoHomeButton.Sensitive = false;
-                                            MainClass.EnableRegistrationButton(false);
-                                            Thinking.Visible = true;
+                                            ShowCopyBusy();
                                             m_CopyThread = new System.Threading.Thread(new System.Threading.ParameterizedThreadStart(DoCopySounds));
                                             m_CopyThread.IsBackground = true;
                                             m_CopyThread.Start(new string[] { openFileDialog1.FileNames[i], CustomCopyPath });
@@ -903,6 +891,21 @@ namespace PriteVik
                 else if (isPOI == 2)
                     DocUtils.UpdateSQLLiteAnalytics(43, 18);
             }
+        }
+
+        /// <summary>
+        /// On the GTK thread, before a copy worker starts: hides the error links and disables home
+        /// and registration while the copy runs.
+        /// </summary>
+        private void ShowCopyBusy()
+        {
+            btnViewPOIErrorLog.Visible = false;
+            lblViewPOIError.Visible = false;
+            btnViewAlertErrorLog.Visible = false;
+            lblViewAlertError.Visible = false;
+            footer1.GoHomeButton.Sensitive = false;
+            MainClass.EnableRegistrationButton(false);
+            Thinking.Visible = true;
         }
 
         /// <summary>

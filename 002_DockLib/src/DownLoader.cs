@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Data.SQLite;
 using System.IO;
 using System.IO.Compression;
@@ -184,6 +183,8 @@ namespace DockLib
             Dictionary<string, string> paths = new Dictionary<string, string>();
             List<List<FileSpec>> queues = new List<List<FileSpec>>();
             long totalBytes = 0;
+            // the update page shows the files checked against the cache until the first one downloads
+            Synchronizer.TotalValidatingFileCount = manifest.Components.FileCount;
             foreach (Component comp in manifest.Components)
             {
                 string compFolder = folder ?? comp.SourceFolderPath;
@@ -191,7 +192,10 @@ namespace DockLib
                 List<FileSpec> queue = new List<FileSpec>();
                 foreach (FileSpec file in comp.Files)
                 {
-                    if ((file.IsPOIRatingFile && !Program.SharePOIRatings.Equals("Y")) || file.IsForceDeleteRequired || paths.ContainsKey(file.VersionKey) || file.IsSame(compFolder, false))
+                    if (file.IsPOIRatingFile && !Program.SharePOIRatings.Equals("Y"))
+                        continue;
+                    Synchronizer.ValidatingFileCount++;
+                    if (file.IsForceDeleteRequired || paths.ContainsKey(file.VersionKey) || file.IsSame(compFolder, false))
                         continue;
                     paths.Add(file.VersionKey, compFolder + Path.DirectorySeparatorChar + file.VersionKey);
                     queue.Add(file);
@@ -202,6 +206,9 @@ namespace DockLib
                 TotalFiles += queue.Count;
             }
             isAnyFileAvailable = TotalFiles > 0;
+            // the update page's time left counts down from the device download's total
+            if (folder == null)
+                Program.TotalUpdateFileSize = totalBytes;
             if (!isAnyFileAvailable)
                 return DocUtils.ControllerStatus.DOWNLOAD_COMPLETE;
             if (!Program.Online)
@@ -211,37 +218,32 @@ namespace DockLib
             }
 
             long doneBytes = 0;
-            bool ended = false;
             try
             {
                 if (DisplayProgressBar != null) DisplayProgressBar(true);
                 if (DisplayProgressTitle != null) DisplayProgressTitle(Languages.GetString("DownloadingUpdate"));
+                // HTTPUtil's downloads move the byte counters and measure Program.DownloadBPS, which the update page reads
+                HTTPUtil.SetTotalBytes(totalBytes);
+                HTTPUtil.DownloaderThreadNotify = threadNotify;
                 for (int i = 0; i < queues.Count; i++)
-                {
-                    if (queues[i].Count == 0)
-                        continue;
-                    QueuedDownloader downloader = new QueuedDownloader(queues[i], paths, manifest.Components[i].BaseURL);
-                    int doneFiles = CurrentDownloadFileCount;
-                    long startBytes = doneBytes;
-                    downloader.progressChanged += delegate(object sender, ProgressChangedEventArgs e)
-                    {
-                        // a download whose caller was aborted (the user's Cancel) stops
-                        ((CancelableProgressChangedEvent)e).Cancel = ended;
-                        ProgressStatus progress = (ProgressStatus)e.UserState;
-                        CurrentDownloadFileCount = doneFiles + progress.CurrentFileNumber;
-                        currentDownloadUpdateFileName = progress.CurrentFile;
-                        if (DisplayProgressMessage != null) DisplayProgressMessage(Languages.GetString("FileDownload"), progress.CurrentFile);
-                        if (DisplayProgress != null && totalBytes > 0) DisplayProgress((double)(startBytes + progress.CurrentBytes) / totalBytes);
-                        if (threadNotify != null) threadNotify.WakeupMain();
-                    };
-                    downloader.Start();
-                    if (downloader.Failed)
-                    {
-                        LastError = "Download failed: " + String.Join(", ", downloader.FailedFiles);
-                        return DocUtils.ControllerStatus.FAILED;
-                    }
                     foreach (FileSpec file in queues[i])
                     {
+                        CurrentDownloadFileCount++;
+                        currentDownloadUpdateFileName = file.Name;
+                        if (DisplayProgressMessage != null) DisplayProgressMessage(Languages.GetString("FileDownload"), file.Name);
+                        HTTPUtil.DownloadFileAsync(manifest.Components[i].BaseURL + file.VersionKey, paths[file.VersionKey]);
+                        while (HTTPUtil.Active)
+                        {
+                            if (!Program.Online)
+                                HTTPUtil.CancelAsync();
+                            if (DisplayProgress != null && totalBytes > 0) DisplayProgress((double)HTTPUtil.GetTotalCompletedBytes() / totalBytes);
+                            System.Threading.Thread.Sleep(100);
+                        }
+                        if (HTTPUtil.Canceled || HTTPUtil.AsyncError != null)
+                        {
+                            LastError = "Download failed: " + file.Name + (HTTPUtil.AsyncError != null ? " " + HTTPUtil.AsyncError.Message : "");
+                            return DocUtils.ControllerStatus.FAILED;
+                        }
                         if (!file.IsSame(Path.GetDirectoryName(paths[file.VersionKey]), false))
                         {
                             LastError = "Downloaded " + file.Name + " differs: " + file.DifferenceCause;
@@ -249,7 +251,6 @@ namespace DockLib
                         }
                         doneBytes += file.Size;
                     }
-                }
                 return DocUtils.ControllerStatus.DOWNLOAD_COMPLETE;
             }
             catch (Exception ex)
@@ -260,7 +261,10 @@ namespace DockLib
             }
             finally
             {
-                ended = true;
+                // a download whose caller was aborted (the user's Cancel) stops
+                if (HTTPUtil.Active)
+                    HTTPUtil.CancelAsync();
+                HTTPUtil.DownloaderThreadNotify = null;
                 bytesDownloaded = doneBytes;
                 if (DisplayProgressBar != null) DisplayProgressBar(false);
             }

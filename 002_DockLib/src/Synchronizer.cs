@@ -39,10 +39,13 @@ namespace DockLib
         #endregion
 
         #region Counters
+        /// <summary>
+        /// Clears the counters; TotalValidatingFileCount keeps the files the last check counted,
+        /// as the install screen divides by it once a finished run has reset the counters.
+        /// </summary>
         public static void Reset()
         {
             ValidatingFileCount = 0;
-            TotalValidatingFileCount = 0;
             TotalFiles = 0;
             CurrentTransferFileCount = 0;
             TotalBytes = 0;

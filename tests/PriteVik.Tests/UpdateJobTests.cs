@@ -58,9 +58,17 @@ namespace PriteVik.Tests
                 + new FileInfo(ServerFile("1/NaviMaps/MapDataVersion.txt")).Length, Program.TotalUpdateFileSize);
             Assert.False(File.Exists(Path.Combine(env.Device.CacheRoot, "manifest.xml")));
 
-            // Download (UpdateWidget.DoUpdate)
+            // Download (UpdateWidget.DoUpdate): the page's bar and time left read HTTPUtil's bytes, its text the files checked
+            long total = Program.TotalUpdateFileSize;
+            Program.TotalUpdateFileSize = 1;
             Assert.Equal(ControllerStatus.SUCCESS, controller.DoUpdateDevice(null, null));
             Assert.Equal(WorkflowStatus.DownloadComplete, Program.CurrentWorkFlowStatus);
+            Assert.Equal(total, Program.TotalUpdateFileSize);
+            Assert.Equal(total, HTTPUtil.GetTotalBytes());
+            Assert.Equal(total, HTTPUtil.GetTotalCompletedBytes());
+            int files = Program.Manifest.Components.FileCount;
+            Assert.Equal(files, Synchronizer.ValidatingFileCount);
+            Assert.Equal(files, Synchronizer.TotalValidatingFileCount);
             Assert.Equal(WorkflowStatus.DownloadComplete, ServerWorkFlow());
             FileSpec navi = Program.Manifest.Components.SelectMany(c => c.Files).Single(f => f.Name == "navi.exe");
             Assert.Equal(File.ReadAllBytes(ServerFile("0/Navi/Bin/navi.exe")), File.ReadAllBytes(Program.Manifest.Components[0].FilePath(navi.VersionKey)));
@@ -72,6 +80,9 @@ namespace PriteVik.Tests
             Assert.Equal(WorkflowStatus.Transferred, ServerWorkFlow());
             Assert.Equal(File.ReadAllBytes(ServerFile("0/Navi/Bin/navi.exe")), File.ReadAllBytes(env.Drive + "Navi/Bin/navi.exe"));
             Assert.Equal(File.ReadAllBytes(ServerFile("1/NaviMaps/MapDataVersion.txt")), File.ReadAllBytes(env.Drive + "NaviMaps/MapDataVersion.txt"));
+            // the finished screen resets the counters, then divides by the files checked
+            Synchronizer.Reset();
+            Assert.Equal(files, Synchronizer.TotalValidatingFileCount);
 
             // nothing left to fetch: the tile compares the cache's manifest.xml and shows up to date
             Assert.Equal(UpdateStatus.Unknown, controller.GetUpdateStatus());

@@ -1587,7 +1587,7 @@ namespace PriteVik
                         Double bytesToTransfer = totalBytesToCopy;
                         Double bytesToCopyPerSecond = Program.TransferBPS;
 
-                        time = bytesToTransfer / bytesToCopyPerSecond;
+                        time = bytesToTransfer / bytesToCopyPerSecond / 60;
                     }
                     catch (Exception) { }
                     string message = Languages.GetString("UpdateMessage3") + " " + string.Format("{0:0.00}", time) + " " + Languages.GetString("Minute");

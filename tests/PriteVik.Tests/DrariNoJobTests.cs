@@ -108,6 +108,8 @@ namespace PriteVik.Tests
                 sent.Records.Select(r => r.Title + "|" + r.Comments));
             Assert.Equal(new[] { "2024-03-04 09:15:00|I-70 exit 100, Columbus OH", "2024-03-06 11:05:00|Toronto ON" },
                 sent.Records.Take(2).Select(r => r.EntryDate + "|" + r.Location));
+            // the new entry is stamped with the time of day on the 24-hour clock
+            Assert.InRange(DateTime.ParseExact(sent.Records.Last().EntryDate, "yyyy-MM-dd HH:mm:ss", null), DateTime.Now.AddMinutes(-5), DateTime.Now);
             Assert.Empty(Directory.GetFiles(content.Env.Device.CacheUploadPath));
             Assert.Equal(Languages.GetString("LblDrariNo"), Label());
             Assert.True(window.Sensitive);

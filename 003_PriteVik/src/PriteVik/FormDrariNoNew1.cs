@@ -871,8 +871,7 @@ namespace PriteVik
                     {
                         DataRow row = m_Table.NewRow();
 
-                        // The hh pattern is a 12-hour clock and the format has no AM/PM part.
-                        row["EntryDate"] = string.Format("{0:yyyy-MM-dd hh:mm:ss}", DateTime.Now);
+                        row["EntryDate"] = string.Format("{0:yyyy-MM-dd HH:mm:ss}", DateTime.Now);
                         row["EntityID"] = 0;
                         row["Latitude"] = 0;
                         row["Longitude"] = 0;

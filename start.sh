@@ -3,10 +3,17 @@
 # programs"): builds first if install/ is missing, starts the stand-in web-services server unless
 # one already answers on 127.0.0.1:8731, plugs a stand-in device unless one is plugged, puts
 # stubs/bin first on PATH and runs the program (under xvfb-run when there is no display).
-# Arguments are passed to PriteVik.exe. The server started here is stopped when the program ends.
+# Arguments are passed to PriteVik.exe; with --launcher first, PriteVikLauncher.exe runs in its place
+# and gets the rest. The server started here is stopped when the program ends.
 set -eu
 cd "$(dirname "$0")"
 ROOT=$(pwd)
+[ -n "${DISPLAY:-}" ] || exec xvfb-run -a "$ROOT/start.sh" "$@"
+program=PriteVik.exe
+if [ "${1:-}" = "--launcher" ]; then
+    program=PriteVikLauncher.exe
+    shift
+fi
 
 if [ ! -d install ]; then
     dotnet build PriteVik.sln -nologo -v q
@@ -52,11 +59,9 @@ plugged || stubs/device.sh plug
 
 export PATH="$ROOT/stubs/bin:$PATH"
 export MONO_IOMAP=all
-run=()
-[ -n "${DISPLAY:-}" ] || run=(xvfb-run -a)
 cd install
 status=0
-"${run[@]}" mono PriteVik.exe "$@" || status=$?
+mono "$program" "$@" || status=$?
 # A client update restarts the program through PriteVikLauncher: the server stays up while the
 # launcher or a program it started from this install folder runs.
 restarted()

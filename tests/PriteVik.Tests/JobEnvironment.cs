@@ -28,7 +28,8 @@ namespace PriteVik.Tests
         public static string RepoDir { get { return Path.GetFullPath(Path.Combine(InstallDir, "..")); } }
 
         /// <param name="type">TND, RVND, RMC or HD100, as stubs/device.sh takes it.</param>
-        public JobEnvironment(string type = "TND", bool sdCard = false)
+        /// <param name="newUser">No user registered for the device yet (the stand-in requires registration).</param>
+        public JobEnvironment(string type = "TND", bool sdCard = false, bool newUser = false)
         {
             DataDir = Path.Combine(Root, "data");
             CopyFolder(Path.Combine(InstallDir, "stubs", "data"), DataDir);
@@ -43,6 +44,8 @@ namespace PriteVik.Tests
             Program.CachePath = Path.Combine(Root, "Cache");
             Directory.CreateDirectory(Program.CachePath);
             Device = RMDevice.GetDeviceInfo(Drive, appType);
+            if (!newUser)
+                RegisterUser(Device.USN);
             Assert.True(Device.AssignDrive(Drive));
             if (Directory.Exists(Path.Combine(volumes, "DEV_SD")))
                 Device.AssignSDDrive(Path.Combine(volumes, "DEV_SD") + Path.DirectorySeparatorChar);
@@ -65,6 +68,13 @@ namespace PriteVik.Tests
             Program.CurrentDevice = null;
             Program.DevelopmentService = Program.DevelopmentMapService = Program.DevelopmentCSPService = "";
             try { Directory.Delete(Root, true); } catch (IOException) { }
+        }
+
+        /// <summary>The user of the device of this USN registered at the stand-in, as at an earlier start.</summary>
+        public void RegisterUser(string usn)
+        {
+            lock (Server.Records)
+                Server.Records.Users[usn] = new DockLib.EventProcessingService.LoginModel { FirstName = "Sam", LastName = "Driver", Email = "sam.driver@example.com" };
         }
 
         public static int FreePort()

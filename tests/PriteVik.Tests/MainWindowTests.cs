@@ -26,6 +26,7 @@ namespace PriteVik.Tests
                 "DID=" + did, "USN=U1", "UUID=V1", "SerialNumber=SN1", "SWVER=1.0.0", "ProductID=01" });
             File.WriteAllText(Path.Combine(volume, "Navi", "Bin", "OSVer.ini"), "<Version>1.0</Version>\n");
             JobEnvironment.UseDataFolder(data);
+            env.RegisterUser("U1");
         }
 
         public void Dispose()

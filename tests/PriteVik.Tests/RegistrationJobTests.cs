@@ -11,8 +11,8 @@ namespace PriteVik.Tests
     /// </summary>
     public class RegistrationJobTests : IDisposable
     {
-        readonly JobEnvironment env = new JobEnvironment();
-        readonly ProgramWindow program;
+        readonly JobEnvironment env = new JobEnvironment(newUser: true);
+        ProgramWindow program;
         readonly object form;
 
         public RegistrationJobTests()
@@ -87,6 +87,17 @@ namespace PriteVik.Tests
             Assert.Equal(Languages.GetString("RedirectToHome"), program.Messages[program.Messages.Count - 1]);
             Assert.True(JobScreen.Field<Gtk.Widget>(program.Window, "vboxHome").Visible);
             Assert.Equal("Dana Kowalski", JobScreen.Field<Gtk.Button>(JobScreen.Field<object>(program.Window, "headerMainWindow"), "btnEditRegistration").Label);
+
+            // The next start goes home and its header shows the registered user's name.
+            program.Dispose();
+            Program.IsUserRegistered = false;
+            Program.RegisteredTo = "";
+            program = new ProgramWindow();
+            object header = JobScreen.Field<object>(program.Window, "headerMainWindow");
+            Assert.True(JobScreen.Field<Gtk.Widget>(program.Window, "vboxHome").Visible);
+            Assert.False(JobScreen.Field<Gtk.Button>(header, "btnRegister").Visible);
+            Assert.True(JobScreen.Field<Gtk.Button>(header, "btnEditRegistration").Visible);
+            Assert.Equal("Dana Kowalski", JobScreen.Field<Gtk.Button>(header, "btnEditRegistration").Label);
         }
 
         [Fact]

@@ -101,7 +101,7 @@ namespace PriteVik.Tests
     public class ToolsJobTests : IDisposable
     {
         readonly JobEnvironment env = new JobEnvironment();
-        readonly ProgramWindow program;
+        ProgramWindow program;
         readonly object tools;
 
         public ToolsJobTests()
@@ -213,10 +213,16 @@ namespace PriteVik.Tests
                 Assert.Equal("True", DocUtils.GetSQLLiteSettingValue((RMDevice)null, "RMTruckStop"));
                 ReopenTools();
                 Assert.True(Radio(9).Active);
+
+                // The next start opens RM Truck Stop.
+                program.Dispose();
+                program = new ProgramWindow();
+                Assert.True(JobScreen.Field<Gtk.Widget>(program.Window, "hboxRMTruckStop").Visible);
+                Assert.False(JobScreen.Field<Gtk.Widget>(program.Window, "vboxHome").Visible);
             }
             finally
             {
-                Radio(8).Click();
+                DocUtils.UpdateSQLLiteSetting("RMTruckStop", "False", null, DocUtils.SettingTypeMasterID.MachineSetting);
             }
         }
 

@@ -96,7 +96,6 @@ namespace PriteVik.Tests
             }
         }
 
-        /// <summary>Runs a program to its end; it must succeed.</summary>
         /// <summary>Puts the host stand-ins (stubs/bin) first on PATH.</summary>
         public static void UseHostStandIns()
         {
@@ -118,6 +117,7 @@ namespace PriteVik.Tests
             UseHostStandIns();
         }
 
+        /// <summary>Runs a program to its end; it must succeed.</summary>
         public static void Run(string file, string arguments, params string[] environment)
         {
             var psi = new ProcessStartInfo(file, arguments) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };

@@ -60,6 +60,7 @@ namespace PriteVik.Tests
 
             // Download (UpdateWidget.DoUpdate): the page's bar and time left read HTTPUtil's bytes, its text the files checked
             long total = Program.TotalUpdateFileSize;
+            // the home tile leaves 1 for an update it has not sized
             Program.TotalUpdateFileSize = 1;
             Assert.Equal(ControllerStatus.SUCCESS, controller.DoUpdateDevice(null, null));
             Assert.Equal(WorkflowStatus.DownloadComplete, Program.CurrentWorkFlowStatus);

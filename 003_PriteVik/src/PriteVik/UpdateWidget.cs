@@ -1544,7 +1544,7 @@ namespace PriteVik
         /// <summary>
         /// Starts installing the downloaded update on the device. Without a connected device it
         /// returns to idle and shows a message. The estimate uses TotalTransferFileSize, or
-        /// TotalUpdateFileSize when that is zero, divided by TransferBPS.
+        /// TotalUpdateFileSize when that is zero, divided by TransferBPS, in minutes.
         /// </summary>
         protected void OnBtnTransferClicked(object sender, EventArgs e)
         {

@@ -28,6 +28,7 @@ mkdir test-install/DB
 sqlite3 -bail test-install/DB/TNDockClient.sqlite.DB ".read '003_PriteVik/DB/TNDockClient.sql'"
 mkdir test-install/Volumes
 trap unpark EXIT
+trap 'exit 130' INT TERM
 for volume in /Volumes/*; do
     if [ -e "$volume" ]; then mv "$volume" test-install/Volumes/; fi
 done

@@ -1,7 +1,8 @@
 #!/usr/bin/env bash
 # Builds the solution into install/ and runs the tests under mono (needs a display: use xvfb-run) in
-# test-install/, a fresh copy of install/ with a new client database made from the schema, as a new
-# install has it: the program's own install/DB/TNDockClient.sqlite.DB and folder are left alone.
+# test-install/, a fresh copy of install/ with a new client database that the build's own target makes
+# from the schema, as a new install has it: the program's own install/DB/TNDockClient.sqlite.DB and
+# folder are left alone.
 # Devices plugged under /Volumes (start.sh leaves its stand-in plugged) would be found beside the tests'
 # own: they wait in test-install/Volumes while the tests run and go back after (after a killed run, at
 # the start of the next).
@@ -24,8 +25,7 @@ xunit="$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 rm -rf test-install
 cp -a install test-install
 rm -rf test-install/DB
-mkdir test-install/DB
-sqlite3 -bail test-install/DB/TNDockClient.sqlite.DB ".read '003_PriteVik/DB/TNDockClient.sql'"
+dotnet msbuild 003_PriteVik/PriteVik.csproj -nologo -v:q -t:BuildClientDatabase -p:InstallDir="$ROOT/test-install/"
 mkdir test-install/Volumes
 trap unpark EXIT
 trap 'exit 130' INT TERM

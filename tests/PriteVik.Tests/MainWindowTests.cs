@@ -15,7 +15,7 @@ namespace PriteVik.Tests
         readonly string volume = "/Volumes/PVTEST" + Guid.NewGuid().ToString("N").Substring(0, 8);
         readonly string data = Path.Combine(Path.GetTempPath(), "mainwindow-" + Guid.NewGuid().ToString("N"));
         readonly string did = "D" + Guid.NewGuid().ToString("N").Substring(0, 8);
-        readonly string stubs = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "stubs", "bin"));
+        readonly string stubs = Path.Combine(JobEnvironment.RepoDir, "stubs", "bin");
         readonly JobEnvironment env = new JobEnvironment();
 
         public MainWindowTests()

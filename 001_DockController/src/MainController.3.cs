@@ -310,7 +310,7 @@ namespace DockController
 							Program.Log.Debug(excpt.Message);
 						}
 					}
-					DocUtils.UpdateSQLLiteSetting("LastUpdateWorkFlowStatus", WorkflowStatus.DownloadFailed.ToString(), Program.CurrentDevice, SettingTypeMasterID.WorkFlow);
+					DocUtils.UpdateSQLLiteSetting("LastUpdateWorkFlowStatus", WorkflowStatus.UserCanceled.ToString(), Program.CurrentDevice, SettingTypeMasterID.WorkFlow);
 					DocUtils.UpdateSQLLiteSetting("LastUpdateWorkFlowDate", String.Format("{0:yyyy-MM-dd hh:mm:ss}", DateTime.Now), Program.CurrentDevice, SettingTypeMasterID.WorkFlow);
 
 					retVal = ControllerStatus.UPDATE_CANCELLED;

@@ -353,11 +353,11 @@ namespace DockController
             // FileMode.Open requires the ManifestModel file to already exist; it throws otherwise.
             FileStream fs = new FileStream(Program.CachePath + Path.DirectorySeparatorChar + "ManifestModel", FileMode.Open);
             serializer.Serialize(fs, Program.ManifestModel);
+            fs.Close();
 
-            String xmlFile = Program.CachePath + Path.DirectorySeparatorChar + "ManifestModel" + Path.DirectorySeparatorChar + "ManifestModel.xml";
+            String xmlFile = Program.CachePath + Path.DirectorySeparatorChar + "ManifestModel";
 
-            byte[] buffer = File.ReadAllBytes(xmlFile);
-            Manifest manifestFinal = new Manifest(buffer.ToString());
+            Manifest manifestFinal = new Manifest(File.ReadAllText(xmlFile));
            
             return manifestFinal;
         }
@@ -375,7 +375,7 @@ namespace DockController
                     // Every request carries the current security token key in its header.
                     RequestHeader.SecurityTokenKey = DocUtils.GetSecurityTokenKey();
                     request.Header = RequestHeader;
-                    LogModel logModel = new LogModel();
+                    LogModel logModel = request.LogModel ?? new LogModel();
                     request.LogModel = logModel;
                     DockLib.EventProcessingService.CalvoRaServiceOperationContractsClient proxy = DocUtils.GetServiceProxy();
                     proxy.LogEntry(request);

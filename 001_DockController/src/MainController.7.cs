@@ -405,7 +405,7 @@ namespace DockController
                         }
 
                         bool doesNotFit = false;
-                        if (device.Type.RequiresSDCard)
+                        if (device.Type.RequiresSDCard || device.RequiresSDCardforMapUpdate)
                         {
                             // For example: 2,000,000 free plus 500,000 freed, minus 1,400,000 to
                             // write, minus the 1,000,000 margin, gives 100,000. That is greater
@@ -838,6 +838,11 @@ namespace DockController
                     // service is Canceled.
                     return DocUtils.IntegrityWorkflowStatus.Failed;
                 }
+            }
+            catch (ThreadAbortException)
+            {
+                // The cancel was already reported and recorded by the inner handler.
+                throw;
             }
             catch (Exception ex)
             {

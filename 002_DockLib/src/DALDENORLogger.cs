@@ -173,7 +173,8 @@ namespace DockLib
                                             DateTime dateLogged;
                                             // A text that does not parse leaves DateTime.MinValue,
                                             // and that is what is sent.
-                                            DateTime.TryParse(reader.GetString(5), out dateLogged);
+                                            if (!DateTime.TryParse(reader.GetString(5), new CultureInfo("en-US"), DateTimeStyles.None, out dateLogged))
+                                                DateTime.TryParse(reader.GetString(5), out dateLogged);
                                             logModel.DateLogged = dateLogged;
                                         }
                                         else
@@ -270,7 +271,8 @@ namespace DockLib
                                 if (!String.IsNullOrEmpty(reader.GetString(5)))
                                 {
                                     DateTime dateLogged;
-                                    DateTime.TryParse(reader.GetString(5), out dateLogged);
+                                    if (!DateTime.TryParse(reader.GetString(5), new CultureInfo("en-US"), DateTimeStyles.None, out dateLogged))
+                                        DateTime.TryParse(reader.GetString(5), out dateLogged);
                                     logModel.DateLogged = dateLogged;
                                 }
                                 else
@@ -355,10 +357,9 @@ namespace DockLib
                         cmd.Parameters.AddWithValue("@SecurityTokenKey", securityTokenKey ?? string.Empty);
                         cmd.Parameters.AddWithValue("@MethodName", methodName);
                         cmd.Parameters.AddWithValue("@LogPosition", logPosition.ToString());
-                        // Uses the caller's timestamp in the current thread culture. The other
-                        // overloads write DateTime.Now in en-US. The upload parses this text back
-                        // with the current culture.
-                        cmd.Parameters.AddWithValue("@DateLogged", dateLogged.ToString());
+                        // Uses the caller's timestamp in en-US, as the other overloads write
+                        // DateTime.Now. The upload parses this text back with en-US first.
+                        cmd.Parameters.AddWithValue("@DateLogged", dateLogged.ToString(new CultureInfo("en-US")));
                         cmd.Parameters.AddWithValue("@CustomMessage", customMessage ?? string.Empty);
                         cmd.Parameters.AddWithValue("@LogType", (int)logType);
                         cmd.Parameters.AddWithValue("@LogSource", logSource);

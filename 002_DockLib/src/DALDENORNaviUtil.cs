@@ -37,6 +37,22 @@ namespace DockLib
 			Initialize();
 		}
 
+		// Lists matching files below dir, skipping folders that cannot be read
+		private static List<string> FindFiles(string dir, string pattern)
+		{
+			List<string> found = new List<string>();
+			try
+			{
+				found.AddRange(Directory.GetFiles(dir, pattern));
+				foreach (string sub in Directory.GetDirectories(dir))
+					found.AddRange(FindFiles(sub, pattern));
+			}
+			catch (UnauthorizedAccessException)
+			{
+			}
+			return found;
+		}
+
 		// Initialize
 		private static void Initialize()
 		{
@@ -77,7 +93,7 @@ namespace DockLib
                         {
                             continue;
                         }
-                        fileNames.AddRange(Directory.GetFiles(drive.RootDirectory.FullName, fileName, SearchOption.AllDirectories));
+                        fileNames.AddRange(FindFiles(drive.RootDirectory.FullName, fileName));
                     }
                 }
                 else
@@ -89,7 +105,7 @@ namespace DockLib
                         string currentDir = removableDrives[i] + "/";
                         if (!File.Exists(currentDir + Properties.Settings.Default.NaviDeviceIDFile) && !File.Exists(currentDir + Properties.Settings.Default.RVNDDeviceIDFile) && !File.Exists(currentDir + Properties.Settings.Default.PNDDeviceIDFile))
                             continue;
-                        fileNames.AddRange(Directory.GetFiles(currentDir, fileName, SearchOption.AllDirectories));
+                        fileNames.AddRange(FindFiles(currentDir, fileName));
                     }
                 }
                 // More than one match stops initialization. With no match, fileFullName still
@@ -112,7 +128,7 @@ namespace DockLib
 			{
 				try
 				{
-					using (BinaryReader reader = new BinaryReader(File.Open(fileFullName, FileMode.Open)))
+					using (BinaryReader reader = new BinaryReader(File.Open(fileFullName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
 					{
 						// Make sure the file is not empty before reading its values.
 						byte[] testSignature = new byte[3];

@@ -2984,7 +2984,7 @@ namespace DockLib
                                 AddParameter(selectcmd, "@SettingName", settingName);
                                 AddParameter(selectcmd, "@SettingTypeMasterID", ((int)settingTypeMasterID).ToString());
                                 if (!globalSetting)
-                                    AddParameter(selectcmd, "@SecurityID", SecurityId);
+                                    AddParameter(selectcmd, "@SecurityID", EncryptedSecID);
 
                                 Program.Log.Info("Executing...SQL1  " + sqlstring);
                                 int ct = -1;
@@ -3198,7 +3198,7 @@ namespace DockLib
                                 AddParameter(selectcmd, "@SettingName", settingName);
                                 AddParameter(selectcmd, "@SettingTypeMasterID", ((int)settingTypeMasterID).ToString());
                                 if (!globalSetting)
-                                    AddParameter(selectcmd, "@SecurityID", SecurityId);
+                                    AddParameter(selectcmd, "@SecurityID", EncryptedSecID);
 
                                 int ct = -1;
                                 System.Object odbcRet = selectcmd.ExecuteScalar();
@@ -3215,7 +3215,7 @@ namespace DockLib
                                         AddParameter(updateQuery, "@SettingName", settingName);
                                         AddParameter(updateQuery, "@SettingTypeMasterID", ((int)settingTypeMasterID).ToString());
                                         if (!globalSetting)
-                                            AddParameter(updateQuery, "@SecurityID", SecurityId);
+                                            AddParameter(updateQuery, "@SecurityID", EncryptedSecID);
                                         updateQuery.ExecuteNonQuery();
 
                                         Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
@@ -3235,7 +3235,7 @@ namespace DockLib
                                         AddParameter(insertCommand, "@SettingName", settingName);
                                         AddParameter(insertCommand, "@SettingValue", settingValue);
                                         if (!globalSetting)
-                                            AddParameter(insertCommand, "@SecurityID", SecurityId);
+                                            AddParameter(insertCommand, "@SecurityID", EncryptedSecID);
                                         insertCommand.ExecuteNonQuery();
 
                                         Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
@@ -3426,7 +3426,7 @@ namespace DockLib
                 if (null != rmd)
                 {
 
-                    SecurityId = DockSecurity.Encrypt(DocUtils.GetSecurityTokenId(rmd), "SecurityID");
+                    SecurityId = DocUtils.GetSecurityTokenId(rmd);
                     string sqlstring = string.Empty;
                     sqlstring = "SELECT " + settingName + " FROM Security Where SecurityID = @SecurityID";
                     Program.Log.Info("GetSQLLiteSecurityValue... for security column = " + (string.IsNullOrEmpty(settingName) ? "" : settingName));
@@ -3807,7 +3807,8 @@ namespace DockLib
         {
             try
             {
-                string SecurityId = DockSecurity.Encrypt(DocUtils.GetSecurityTokenId(rmd), "SecurityID");
+                string PlainSecurityId = DocUtils.GetSecurityTokenId(rmd);
+                string SecurityId = DockSecurity.Encrypt(PlainSecurityId, "SecurityID");
                 bool BlankSecurityToken = string.IsNullOrEmpty(SecurityId);
                 string sqlstring = string.Empty;
                 string sqlstring1 = string.Empty;
@@ -3830,7 +3831,7 @@ namespace DockLib
                         conn.Open();
                         
                         SQLiteCommand readDB = new SQLiteCommand(sqlstring, conn);
-                        AddParameter(readDB, "@SecurityID", SecurityId);
+                        AddParameter(readDB, "@SecurityID", PlainSecurityId);
                         readDB.ExecuteNonQuery();
                         if (!string.IsNullOrEmpty(sqlstring1))
                         {

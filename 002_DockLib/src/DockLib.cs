@@ -720,7 +720,7 @@ namespace DockLib
 					int index = InstallPath.ToLower().IndexOf("vnc");
 					// A digit right after "vnc" marks a version folder rather than a name that
 					// merely contains "vnc".
-					if(InstallPath[index+3] >= '0' && InstallPath[index+3] <= '9')//version, not name of the file or path
+					if(index + 3 < InstallPath.Length && InstallPath[index+3] >= '0' && InstallPath[index+3] <= '9')//version, not name of the file or path
 						Program.IsHD100VNCVersionCurrent = false;
 				}
 				
@@ -872,11 +872,12 @@ namespace DockLib
 				{
 					m_DifferencePath = comp.DifferencePath;
 					m_DifferenceCause = comp.DifferenceCause;
+					return false;
 				}
 			}
 
-			// This always returns true. Only DifferencePath and DifferenceCause show a failure,
-			// and they hold the last component that failed.
+			// This returns false at the first component that failed, and DifferencePath and
+			// DifferenceCause hold that component's details.
 			return true;
 		}
 

@@ -143,7 +143,7 @@ namespace DockLib
                         error = 0;
 
                         //Add the date
-                        DateTimeOffset date = new DateTime();
+                        DateTimeOffset date = new DateTimeOffset(new DateTime(), TimeSpan.Zero);
                         // Column 0 is a day count. Subtracting 3 and adding it to
                         // DateTime.MinValue gives the calendar date. For example, 10 gives
                         // 0001-01-08.
@@ -345,7 +345,7 @@ namespace DockLib
                                     cnt_records++;
 
                                     //Add the date
-                                    DateTimeOffset date = new DateTime();
+                                    DateTimeOffset date = new DateTimeOffset(new DateTime(), TimeSpan.Zero);
                                     double dt = Convert.ToDouble(dr[0].ToString()) - 3;
                                     date = date.AddDays(dt);
                                     // Every value, numbers and dates included, is sent as a quoted

@@ -76,6 +76,24 @@ namespace PriteVik.Tests
         }
 
         [Fact]
+        public void AheadOfUTCTheMileageExportWritesTheSameDates()
+        {
+            string zone = Environment.GetEnvironmentVariable("TZ");
+            Environment.SetEnvironmentVariable("TZ", "Europe/Berlin");
+            TimeZoneInfo.ClearCachedData();
+            try
+            {
+                Assert.Equal(Languages.GetString("TNDDock544"), Export("btnSMB", Path.Combine(folder, "mileage.csv")));
+                Assert.Equal("3/4/2024,OH,84.9998,9.9997,75.0001,136.7940,16.0930,120.7010,Yes", File.ReadAllLines(Path.Combine(folder, "mileage.csv"))[1]);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TZ", zone);
+                TimeZoneInfo.ClearCachedData();
+            }
+        }
+
+        [Fact]
         public void WithoutTheDevicesDatabasesBothExportsReportTheirErrorAndOffWindowsExcelIsRefused()
         {
             File.Delete(Path.Combine(env.Drive, "RM", "Truck.db"));

@@ -17,8 +17,9 @@ namespace DockLib
         private String url;
         private long? bps = null;
         /// <summary>
-        /// Set once per download by DownloadCompleted and waited on by BPS, so BPS blocks until the
-        /// measurement finishes or the wait times out.
+        /// Set by DownloadCompleted when a download ends and set again by BPS after each
+        /// successful wait; BPS waits on it, so BPS blocks until the measurement finishes or the
+        /// wait times out.
         /// </summary>
         private AutoResetEvent arEvent = new AutoResetEvent(false);
         private Exception ex = null;
@@ -64,7 +65,8 @@ namespace DockLib
 
                     // Waits at most 200 seconds; on timeout bps is still null, the cast below
                     // throws, and the catch returns Program.DownloadBPS instead.
-                    arEvent.WaitOne(200000);
+                    if (arEvent.WaitOne(200000))
+                        arEvent.Set();
                     // Also throws when the download failed or was cancelled, because bps is then
                     // left null and the fallback value is used.
                     return (long)bps;

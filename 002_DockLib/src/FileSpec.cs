@@ -178,8 +178,8 @@ namespace DockLib
                 // children of the root.
                 spec = dom.SelectSingleNode(dom.DocumentElement.Name);
                 m_Name = spec.SelectSingleNode("FileName").InnerText;
-                // Every element read below must be present; a missing one throws a null reference,
-                // and the empty catch leaves the spec partly filled with default values.
+                // Apart from the optional Rating and Feature elements, every element read below must
+                // be present; a missing one throws a null reference, which is passed on to the caller.
                 if (!string.IsNullOrEmpty(spec.SelectSingleNode("CheckCRC").InnerText))
                     IsCheckCRCRequired = Convert.ToBoolean(spec.SelectSingleNode("CheckCRC").InnerText);
                 if (!string.IsNullOrEmpty(spec.SelectSingleNode("CheckSize").InnerText))       
@@ -188,9 +188,9 @@ namespace DockLib
                     IsCheckDateRequired = Convert.ToBoolean(spec.SelectSingleNode("CheckDate").InnerText);
                 if (!string.IsNullOrEmpty(spec.SelectSingleNode("ForceDelete").InnerText))
                     IsForceDeleteRequired = Convert.ToBoolean(spec.SelectSingleNode("ForceDelete").InnerText);
-				if ( !string.IsNullOrEmpty( spec.SelectSingleNode("Rating").InnerText ))
+				if ( spec.SelectSingleNode("Rating") != null && !string.IsNullOrEmpty( spec.SelectSingleNode("Rating").InnerText ))
                 	IsPOIRatingFile = Boolean.Parse(spec.SelectSingleNode("Rating").InnerText);
-                if (!string.IsNullOrEmpty(spec.SelectSingleNode("Feature").InnerText))
+                if (spec.SelectSingleNode("Feature") != null && !string.IsNullOrEmpty(spec.SelectSingleNode("Feature").InnerText))
                 {
                     feature = spec.SelectSingleNode("Feature");
                     if (feature != null)
@@ -222,6 +222,7 @@ namespace DockLib
             }
             catch (Exception)
             {
+                throw;
             }            
         }
 
@@ -271,7 +272,7 @@ namespace DockLib
             // is switched off.
             f_Length = info.Length;
             // The CRC is checked before the size, so a file that fails both reports the CRC cause.
-            if (IsCheckCRCRequired)
+            if (IsCheckCRCRequired && checkCRC)
             {
                 if (m_CRC != 0)
                 {
@@ -360,7 +361,7 @@ namespace DockLib
             // The file exists...check the size
             FileInfo info = new FileInfo(compFile);
             f_Length = info.Length;
-            if (IsCheckCRCRequired)
+            if (IsCheckCRCRequired && checkCRC)
             {
                 if (m_CRC != 0)
                 {
@@ -430,8 +431,8 @@ namespace DockLib
         /// <returns>Xml string with the file information</returns>
         public string ToXml()
         {
-            return "< File Size=\"" + m_Length.ToString()
-                + "\" CreateDate=\"ConvertDateToString()\">" + m_Name + "/>";
+            return "<File Size=\"" + m_Length.ToString()
+                + "\" CreateDate=\"" + ConvertDateToString(m_ModificationDate) + "\">" + m_Name + "</File>";
         }
 
 
@@ -506,7 +507,7 @@ namespace DockLib
             // Writes the compressed copy into the same folder as the source, named after the
             // source file plus ".gz".
             string newPath = CompressFile(path, path.Substring(0, pos));
-            if (!keepUncompressed)
+            if (!keepUncompressed && newPath != "exception")
                 File.Delete(path);
             return newPath;
         }

@@ -94,7 +94,7 @@ namespace DockLib
 				if (fspec.IsPOIRatingFile && !Program.SharePOIRatings.Equals("Y")) {
 					continue;
 				} 
-				else if (Program.IsDeviceConnected) {
+				else if (fspec.IsForceDeleteRequired && Program.IsDeviceConnected) {
 					string fileName = "";
 					try
 					{

@@ -210,8 +210,8 @@ namespace DockLib
                 Results = null;
                 ProgressPercentage = 0;
                 m_LastTransferred = 0;
-                // UploadFileAsync uses the file at this path. A start failure only clears Active
-                // and leaves no error for the caller.
+                // UploadFileAsync uses the file at this path. A start failure clears Active and
+                // sets AsyncError and HTTPError for the caller.
                 FileInfo fi = new FileInfo(path);
 
                 m_CallString = "URL=" + url + " Path=" + path;
@@ -226,6 +226,9 @@ namespace DockLib
             }
             catch (Exception e)
             {
+                m_RT.Pause();
+                AsyncError = e;
+                HTTPError = e.Message;
                 Active = false;
             }
         }

@@ -108,14 +108,14 @@ namespace DockLib
             ResourceManager rmResource = ResourceManager.CreateFileBasedResourceManager("EnglishResource", BaseResourceDirectory, null);
 
             //We must check to see if this key/value is available to other languages first
-            if (PassedString.ToLower().Equals(rmResource.GetString(PassedKey).ToLower()))
+            if (String.Compare(PassedString, rmResource.GetString(PassedKey), true) == 0)
             {
                 rmResource.ReleaseAllResources();
                 return true;
             }
             {
                 rmResource = ResourceManager.CreateFileBasedResourceManager("FrenchResource", BaseResourceDirectory, null);
-                if (PassedString.ToLower().Equals(rmResource.GetString(PassedKey).ToLower()))
+                if (String.Compare(PassedString, rmResource.GetString(PassedKey), true) == 0)
                 {
                     rmResource.ReleaseAllResources();
                     return true;
@@ -123,7 +123,7 @@ namespace DockLib
                 else
                 {
                     rmResource = ResourceManager.CreateFileBasedResourceManager("SpanishResource", BaseResourceDirectory, null);
-                    if (PassedString.ToLower().Equals(rmResource.GetString(PassedKey).ToLower()))
+                    if (String.Compare(PassedString, rmResource.GetString(PassedKey), true) == 0)
                     {
                         rmResource.ReleaseAllResources();
                         return true;

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Xml;
 
 
@@ -96,9 +97,8 @@ namespace DockLib
                 xml = xml.Replace("xmlns=\"http://schemas.datacontract.org/2004/07/CalvoRa.Enterprise.Services.Models\"", "");
                 xml = xml.Replace(" xmlns:d2p1=\"http://schemas.microsoft.com/2003/10/Serialization/Arrays\"", "");
                 xml = xml.Replace("d2p1:", "");
-                // This removes every "i:" anywhere in the text, element content included, not only
-                // the namespace prefix.
-                xml = xml.Replace("i:", "");
+                // This removes the "i:" prefix from attribute names inside tags only.
+                xml = Regex.Replace(xml, @"(?<=<[^<>]*\s)i:(?=[\w.-]+\s*=)", "");
 
                 m_XMLSpec = xml;
 
@@ -356,7 +356,7 @@ namespace DockLib
             xmlDoc = xmlDoc.Replace("xmlns=\"http://schemas.datacontract.org/2004/07/CalvoRa.Enterprise.Services.Models\"", "");
             xmlDoc = xmlDoc.Replace(" xmlns:d2p1=\"http://schemas.microsoft.com/2003/10/Serialization/Arrays\"", "");
             xmlDoc = xmlDoc.Replace("d2p1:", "");
-            xmlDoc = xmlDoc.Replace("i:", "");
+            xmlDoc = Regex.Replace(xmlDoc, @"(?<=<[^<>]*\s)i:(?=[\w.-]+\s*=)", "");
             // Setting InnerXml reparses the text, and the caller's document is changed as well.
             doc.InnerXml = xmlDoc;
 

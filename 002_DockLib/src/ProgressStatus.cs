@@ -17,6 +17,7 @@ namespace DockLib
 		private long m_CurrentBytes;
 		private int m_CurrentFiles;
 		private string m_CurrentFile;
+		private bool m_fileStarted;
 		
 		/// <summary>
 		/// Time the component was created
@@ -114,9 +115,9 @@ namespace DockLib
 		/// <param name="currentFile">Name of the file being processed.</param>
 		public void StartProgress(string currentFile)
 		{
-			// Counts the file as started; MarkProgress also increments this counter, so calling
-			// both for the same file counts it twice.
+			// Counts the file as started; MarkProgress does not count the same file again.
 			m_CurrentFiles += 1;
+			m_fileStarted = true;
 			m_CurrentFile = currentFile;
 		}
 
@@ -141,7 +142,9 @@ namespace DockLib
 		/// <param name="currentBytes">Number of bytes of file to add to total.</param>
 		public void MarkProgress(string currentFile, long currentBytes)
 		{
-			m_CurrentFiles += 1;
+			if (!m_fileStarted)
+				m_CurrentFiles += 1;
+			m_fileStarted = false;
 			m_CurrentBytes += currentBytes;
 			m_CurrentFile = currentFile;
 		}

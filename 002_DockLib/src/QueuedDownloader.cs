@@ -134,7 +134,8 @@ namespace DockLib
             long bytesDelta = e.BytesReceived - m_ByteCount[index];
             m_ByteCount[index] = e.BytesReceived;
 
-            m_ProgressStatus.MarkPartialProgress(bytesDelta);
+            if (!(file.IsPOIRatingFile && !Program.SharePOIRatings.Equals("Y")))
+                m_ProgressStatus.MarkPartialProgress(bytesDelta);
 
             CancelableProgressChangedEvent evt = new CancelableProgressChangedEvent(m_ProgressStatus.PercentComplete, m_ProgressStatus);
             if (progressChanged != null)

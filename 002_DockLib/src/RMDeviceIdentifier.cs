@@ -159,11 +159,11 @@ namespace DockLib
 		{
 			get
 			{
-				// The presence test uses the code exactly as given but the read upper-cases it. A
-				// lowercase code therefore returns Unknown. A key stored in lowercase would pass
-				// the test and then throw.
-				if(!_m_DevicesbyCode.ContainsKey(type)) return RMDeviceType.Unknown;
-                return _m_DevicesbyCode[type.ToUpperInvariant()];
+				// The code is tried exactly as given, then upper-cased. If neither matches,
+				// Unknown is returned.
+				RMDeviceTypeImpl found;
+				if(!_m_DevicesbyCode.TryGetValue(type, out found) && !_m_DevicesbyCode.TryGetValue(type.ToUpperInvariant(), out found)) return RMDeviceType.Unknown;
+                return found;
 			}
 		}
 
@@ -178,8 +178,8 @@ namespace DockLib
                 Match m = rx.Match(deviceid);
                 if (m.Success) {
                     string type=m.Groups["type"].Value;
-                    if(_m_DevicesbyCode.ContainsKey(type.ToUpperInvariant())){
-                        Result = _m_DevicesbyCode[type.ToUpperInvariant()];
+                    if(this[type] != RMDeviceType.Unknown){
+                        Result = this[type];
                     	break;
                 	}
                 }

@@ -199,9 +199,7 @@ namespace DockController
 
 								//update file activity for active workflows
 								DocUtils.UpdateSQLLiteSetting("LastUpdateWorkFlowStatus", WorkflowStatus.DownLoadCompleted.ToString(), Program.CurrentDevice, SettingTypeMasterID.WorkFlow);
-								// "hh" is the 12-hour clock, so 14:05 is stored as "02:05:00",
-								// with no AM/PM marker.
-								DocUtils.UpdateSQLLiteSetting("LastUpdateWorkFlowDate", String.Format("{0:yyyy-MM-dd hh:mm:ss}", DateTime.Now), Program.CurrentDevice, SettingTypeMasterID.WorkFlow);
+								DocUtils.UpdateSQLLiteSetting("LastUpdateWorkFlowDate", String.Format("{0:yyyy-MM-dd HH:mm:ss}", DateTime.Now), Program.CurrentDevice, SettingTypeMasterID.WorkFlow);
 
 								retVal = ControllerStatus.SUCCESS;
 								UpdateStatus = DockLib.DocUtils.UpdateStatus.UpdateSucceeded;
@@ -266,7 +264,7 @@ namespace DockController
 									}
 								}
 								DocUtils.UpdateSQLLiteSetting("LastUpdateWorkFlowStatus", WorkflowStatus.DownloadFailed.ToString(), Program.CurrentDevice, SettingTypeMasterID.WorkFlow);
-								DocUtils.UpdateSQLLiteSetting("LastUpdateWorkFlowDate", String.Format("{0:yyyy-MM-dd hh:mm:ss}", DateTime.Now), Program.CurrentDevice, SettingTypeMasterID.WorkFlow);
+								DocUtils.UpdateSQLLiteSetting("LastUpdateWorkFlowDate", String.Format("{0:yyyy-MM-dd HH:mm:ss}", DateTime.Now), Program.CurrentDevice, SettingTypeMasterID.WorkFlow);
 
 							}
 							break;
@@ -311,7 +309,7 @@ namespace DockController
 						}
 					}
 					DocUtils.UpdateSQLLiteSetting("LastUpdateWorkFlowStatus", WorkflowStatus.UserCanceled.ToString(), Program.CurrentDevice, SettingTypeMasterID.WorkFlow);
-					DocUtils.UpdateSQLLiteSetting("LastUpdateWorkFlowDate", String.Format("{0:yyyy-MM-dd hh:mm:ss}", DateTime.Now), Program.CurrentDevice, SettingTypeMasterID.WorkFlow);
+					DocUtils.UpdateSQLLiteSetting("LastUpdateWorkFlowDate", String.Format("{0:yyyy-MM-dd HH:mm:ss}", DateTime.Now), Program.CurrentDevice, SettingTypeMasterID.WorkFlow);
 
 					retVal = ControllerStatus.UPDATE_CANCELLED;
 			}
@@ -360,7 +358,7 @@ namespace DockController
 						}
 					}
 					DocUtils.UpdateSQLLiteSetting("LastUpdateWorkFlowStatus", WorkflowStatus.DownloadFailed.ToString(), Program.CurrentDevice, SettingTypeMasterID.WorkFlow);
-					DocUtils.UpdateSQLLiteSetting("LastUpdateWorkFlowDate", String.Format("{0:yyyy-MM-dd hh:mm:ss}", DateTime.Now), Program.CurrentDevice, SettingTypeMasterID.WorkFlow);
+					DocUtils.UpdateSQLLiteSetting("LastUpdateWorkFlowDate", String.Format("{0:yyyy-MM-dd HH:mm:ss}", DateTime.Now), Program.CurrentDevice, SettingTypeMasterID.WorkFlow);
 
 					retVal = ControllerStatus.ERROR;
 			}

@@ -120,9 +120,7 @@ namespace DockController
 					}
 					
 					DocUtils.UpdateSQLLiteSetting("LastUpdateWorkFlowStatus", DocUtils.WorkflowStatus.Restarting.ToString(), Program.CurrentDevice, DocUtils.SettingTypeMasterID.HideResult);
-					// The "hh" in the format is the 12-hour clock with no AM/PM marker, so 14:05
-					// is stored as 02:05.
-					DocUtils.UpdateSQLLiteSetting("LastUpdateWorkFlowDate", string.Format("{0:yyyy-MM-dd hh:mm:ss}", DateTime.Now), Program.CurrentDevice, DocUtils.SettingTypeMasterID.HideResult);
+					DocUtils.UpdateSQLLiteSetting("LastUpdateWorkFlowDate", string.Format("{0:yyyy-MM-dd HH:mm:ss}", DateTime.Now), Program.CurrentDevice, DocUtils.SettingTypeMasterID.HideResult);
 
 					
 					controllerStatus = DocUtils.ControllerStatus.OK;
@@ -163,7 +161,7 @@ namespace DockController
 						}
 					}
 					DocUtils.UpdateSQLLiteSetting("LastUpdateWorkFlowStatus", DocUtils.WorkflowStatus.Done.ToString(), Program.CurrentDevice, DocUtils.SettingTypeMasterID.HideResult);
-					DocUtils.UpdateSQLLiteSetting("LastUpdateWorkFlowDate", string.Format("{0:yyyy-MM-dd hh:mm:ss}", DateTime.Now), Program.CurrentDevice, DocUtils.SettingTypeMasterID.HideResult);
+					DocUtils.UpdateSQLLiteSetting("LastUpdateWorkFlowDate", string.Format("{0:yyyy-MM-dd HH:mm:ss}", DateTime.Now), Program.CurrentDevice, DocUtils.SettingTypeMasterID.HideResult);
 				}
 			}
 			catch (Exception e)
@@ -209,7 +207,7 @@ namespace DockController
 					}
 				}
 				DocUtils.UpdateSQLLiteSetting("LastUpdateWorkFlowStatus", DocUtils.WorkflowStatus.Error.ToString(), Program.CurrentDevice, DocUtils.SettingTypeMasterID.HideResult);
-				DocUtils.UpdateSQLLiteSetting("LastUpdateWorkFlowDate", string.Format("{0:yyyy-MM-dd hh:mm:ss}", DateTime.Now), Program.CurrentDevice, DocUtils.SettingTypeMasterID.HideResult);
+				DocUtils.UpdateSQLLiteSetting("LastUpdateWorkFlowDate", string.Format("{0:yyyy-MM-dd HH:mm:ss}", DateTime.Now), Program.CurrentDevice, DocUtils.SettingTypeMasterID.HideResult);
 
 				// The message box is shown only when the device has gone away, and not while an
 				// HD100 activation is running.

@@ -770,9 +770,7 @@ namespace DockController
                     }
 
                     DocUtils.UpdateSQLLiteSetting("LastUpdateWorkFlowStatus", DocUtils.WorkflowStatus.DownloadInProgress.ToString(), Program.CurrentDevice, DocUtils.SettingTypeMasterID.Device);
-                    // The hh format gives a 12-hour clock with no AM/PM marker, so morning and
-                    // evening times look the same.
-                    DocUtils.UpdateSQLLiteSetting("LastUpdateWorkFlowDate", string.Format("{0:yyyy-MM-dd hh:mm:ss}", DateTime.Now), Program.CurrentDevice, DocUtils.SettingTypeMasterID.Device);
+                    DocUtils.UpdateSQLLiteSetting("LastUpdateWorkFlowDate", string.Format("{0:yyyy-MM-dd HH:mm:ss}", DateTime.Now), Program.CurrentDevice, DocUtils.SettingTypeMasterID.Device);
                     DocUtils.UpdateSQLLiteAnalytics(RepairAnalyticEvent, RepairAnalyticCanceled);
                     
                     Program.TransferInProgress = false;
@@ -830,7 +828,7 @@ namespace DockController
                         }
                     }
                     DocUtils.UpdateSQLLiteSetting("LastUpdateWorkFlowStatus", DocUtils.WorkflowStatus.DownloadInProgress.ToString(), Program.CurrentDevice, DocUtils.SettingTypeMasterID.Device);
-                    DocUtils.UpdateSQLLiteSetting("LastUpdateWorkFlowDate", string.Format("{0:yyyy-MM-dd hh:mm:ss}", DateTime.Now), Program.CurrentDevice, DocUtils.SettingTypeMasterID.Device);
+                    DocUtils.UpdateSQLLiteSetting("LastUpdateWorkFlowDate", string.Format("{0:yyyy-MM-dd HH:mm:ss}", DateTime.Now), Program.CurrentDevice, DocUtils.SettingTypeMasterID.Device);
                     DocUtils.UpdateSQLLiteAnalytics(RepairAnalyticEvent, RepairAnalyticFailed);
 
                     Program.TransferInProgress = false;

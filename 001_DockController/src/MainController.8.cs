@@ -387,9 +387,7 @@ namespace DockController
                         }
                     }
                     DockLib.DocUtils.UpdateSQLLiteSetting("LastUpdateWorkFlowStatus", DockLib.DocUtils.WorkflowStatus.CantConnect.ToString(), DockLib.Program.CurrentDevice, DockLib.DocUtils.SettingTypeMasterID.Machine);
-                    // "hh" is the 12-hour clock with no AM/PM, so morning and evening times of the
-                    // same day look the same.
-                    DockLib.DocUtils.UpdateSQLLiteSetting("LastUpdateWorkFlowDate", string.Format("{0:yyyy-MM-dd hh:mm:ss}", DateTime.Now), DockLib.Program.CurrentDevice, DockLib.DocUtils.SettingTypeMasterID.Machine);
+                    DockLib.DocUtils.UpdateSQLLiteSetting("LastUpdateWorkFlowDate", string.Format("{0:yyyy-MM-dd HH:mm:ss}", DateTime.Now), DockLib.Program.CurrentDevice, DockLib.DocUtils.SettingTypeMasterID.Machine);
                     DockLib.DocUtils.UpdateSQLLiteAnalytics((int)DockLib.DeviceUpdate.AnalyticsColumns.IntegrityCheckOutcome, (int)DockLib.DeviceUpdate.AnalyticsCheckValues.Cancelled);
                     return DockLib.DocUtils.IntegrityWorkflowStatus.Cancelled;
                 }
@@ -442,7 +440,7 @@ namespace DockController
                     }
                     //Save can't connect work flow status
                     DockLib.DocUtils.UpdateSQLLiteSetting("LastUpdateWorkFlowStatus", DockLib.DocUtils.WorkflowStatus.CantConnect.ToString(), DockLib.Program.CurrentDevice, DockLib.DocUtils.SettingTypeMasterID.Machine);
-                    DockLib.DocUtils.UpdateSQLLiteSetting("LastUpdateWorkFlowDate", string.Format("{0:yyyy-MM-dd hh:mm:ss}", DateTime.Now), DockLib.Program.CurrentDevice, DockLib.DocUtils.SettingTypeMasterID.Machine);
+                    DockLib.DocUtils.UpdateSQLLiteSetting("LastUpdateWorkFlowDate", string.Format("{0:yyyy-MM-dd HH:mm:ss}", DateTime.Now), DockLib.Program.CurrentDevice, DockLib.DocUtils.SettingTypeMasterID.Machine);
                     DockLib.DocUtils.UpdateSQLLiteAnalytics((int)DockLib.DeviceUpdate.AnalyticsColumns.IntegrityCheckOutcome, (int)DockLib.DeviceUpdate.AnalyticsCheckValues.Failed);
                 }
                 // Reached only after the general catch; a failed check returns Unknown and the

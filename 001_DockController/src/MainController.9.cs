@@ -104,7 +104,7 @@ namespace DockController
         }
 
         DocUtils.UpdateSQLLiteSetting("LastUpdateWorkFlowStatus", WorkflowStatus.MapMediaCheckCompleteWithErrors.ToString(), Program.CurrentDevice, SettingTypeMasterID.GENERAL);
-        DocUtils.UpdateSQLLiteSetting("LastUpdateWorkFlowDate", string.Format("{0:yyyy-MM-dd hh:mm:ss}", DateTime.Now), Program.CurrentDevice, SettingTypeMasterID.GENERAL);
+        DocUtils.UpdateSQLLiteSetting("LastUpdateWorkFlowDate", string.Format("{0:yyyy-MM-dd HH:mm:ss}", DateTime.Now), Program.CurrentDevice, SettingTypeMasterID.GENERAL);
 
         // This handler captures returnStatus, so a cancel raised during the check changes the
         // value returned at the end of the success path.
@@ -444,7 +444,7 @@ namespace DockController
           // Every exception path records MapMediaCheckCompleteWithErrors locally, with a
           // timestamp, and a FAILED download analytic.
           DocUtils.UpdateSQLLiteSetting("LastUpdateWorkFlowStatus", WorkflowStatus.MapMediaCheckCompleteWithErrors.ToString(), Program.CurrentDevice, SettingTypeMasterID.GENERAL);
-          DocUtils.UpdateSQLLiteSetting("LastUpdateWorkFlowDate", string.Format("{0:yyyy-MM-dd hh:mm:ss}", DateTime.Now), Program.CurrentDevice, SettingTypeMasterID.GENERAL);
+          DocUtils.UpdateSQLLiteSetting("LastUpdateWorkFlowDate", string.Format("{0:yyyy-MM-dd HH:mm:ss}", DateTime.Now), Program.CurrentDevice, SettingTypeMasterID.GENERAL);
           DocUtils.UpdateSQLLiteAnalytics((int)AnalyticProcessTypeMasterEnum.HTTP_DOWNLOAD, (int)AnalyticStatusTypeMasterEnum.FAILED);
 
         }
@@ -700,7 +700,7 @@ namespace DockController
           }
 
           DocUtils.UpdateSQLLiteSetting("LastUpdateWorkFlowStatus", WorkflowStatus.MapMediaCheckCompleteWithErrors.ToString(), Program.CurrentDevice, SettingTypeMasterID.GENERAL);
-          DocUtils.UpdateSQLLiteSetting("LastUpdateWorkFlowDate", string.Format("{0:yyyy-MM-dd hh:mm:ss}", DateTime.Now), Program.CurrentDevice, SettingTypeMasterID.GENERAL);
+          DocUtils.UpdateSQLLiteSetting("LastUpdateWorkFlowDate", string.Format("{0:yyyy-MM-dd HH:mm:ss}", DateTime.Now), Program.CurrentDevice, SettingTypeMasterID.GENERAL);
 
           returnStatus = WorkflowStatus.UserCancelled;
 

@@ -183,7 +183,7 @@ public partial class MainWindow : BaseWindow
             {
                 DockLib.Program.IsNewClientUpdateAvailable = true;
                 DockLib.DocUtils.UpdateSQLLiteSecurity("LastDockWorkFlowStatus", DocUtils.WorkflowStatus.Manifest.ToString(), Program.CurrentDevice);
-                DockLib.DocUtils.UpdateSQLLiteSecurity("DockWorkFlowDate", string.Format("{0:yyyy-MM-dd hh:mm:ss}", DateTime.Now), Program.CurrentDevice);
+                DockLib.DocUtils.UpdateSQLLiteSecurity("DockWorkFlowDate", string.Format("{0:yyyy-MM-dd HH:mm:ss}", DateTime.Now), Program.CurrentDevice);
 
                 //Update Launcher Support................................
                 try

@@ -622,7 +622,7 @@ public partial class MainWindow : BaseWindow
         // Stamped with the local time each time the window is initialized, keyed to the current
         // device.
         DockLib.DocUtils.InsertInToSQLLiteSetting("LastDockDate",
-            String.Format("{0:yyyy-MM-dd hh:mm:ss}",
+            String.Format("{0:yyyy-MM-dd HH:mm:ss}",
             DateTime.Now), Program.CurrentDevice, DocUtils.SettingTypeMasterID.DevicePreference);
 
         // GLib threading must be set up before the timeout below is added and before background

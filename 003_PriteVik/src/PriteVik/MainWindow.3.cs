@@ -426,7 +426,7 @@ namespace PriteVik
 
                 Program.Online = DownLoader.HaveInternetConnection();
             
-                DocUtils.UpdateSQLLiteSetting("LastDockDate", String.Format("{0:yyyy-MM-dd hh:mm:ss}",DateTime.Now), Program.CurrentDevice, DocUtils.SettingTypeMasterID.Security);
+                DocUtils.UpdateSQLLiteSetting("LastDockDate", String.Format("{0:yyyy-MM-dd HH:mm:ss}",DateTime.Now), Program.CurrentDevice, DocUtils.SettingTypeMasterID.Security);
 
 				var dateNow = DateTime.Now;
 				var strLastDockDate = DocUtils.GetSQLLiteSettingValue(Program.CurrentDevice, "LastDockDate");
@@ -680,7 +680,7 @@ namespace PriteVik
 
                     }
 					
-                    DocUtils.UpdateSQLLiteSetting("LastDockDate", String.Format("{0:yyyy-MM-dd hh:mm:ss}",DateTime.Now), Program.CurrentDevice, DocUtils.SettingTypeMasterID.Security);
+                    DocUtils.UpdateSQLLiteSetting("LastDockDate", String.Format("{0:yyyy-MM-dd HH:mm:ss}",DateTime.Now), Program.CurrentDevice, DocUtils.SettingTypeMasterID.Security);
 					var dateNow = DateTime.Now;
 					var strLastDockDate = DocUtils.GetSQLLiteSettingValue(Program.CurrentDevice, "LastDockDate");
 					if (!string.IsNullOrEmpty(strLastDockDate))

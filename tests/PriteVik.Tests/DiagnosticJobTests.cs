@@ -86,5 +86,27 @@ namespace PriteVik.Tests
             Assert.False(File.Exists(notes));
             Assert.Equal("stand-in navigation program 4.2.X\n", File.ReadAllText(navi));
         }
+
+        [Fact]
+        public void OfflineBeginAsksForTheInternetAndOffersBeginAgain()
+        {
+            using (JobScreen screen = new JobScreen())
+            {
+                MainWindow window = JobScreen.OpenMainWindow();
+                DiagnosticWidget diagnostics = JobScreen.Field<DiagnosticWidget>(JobScreen.Field<ToolsWidget>(window, "toolswidget1"), "diagnosticwidget3");
+                try
+                {
+                    Program.Online = false;
+                    JobScreen.Click(diagnostics, "btnBegin");
+                    Assert.Equal(new[] { Languages.GetString("LostInternetConnection") }, screen.Texts);
+                    Assert.True(JobScreen.Field<Gtk.Button>(diagnostics, "btnBegin").Visible);
+                }
+                finally
+                {
+                    Program.Online = true;
+                    JobScreen.CloseMainWindow(window);
+                }
+            }
+        }
     }
 }

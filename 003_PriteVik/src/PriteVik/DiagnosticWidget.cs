@@ -112,6 +112,8 @@ namespace PriteVik
 	        /// </summary>
 	        private void DoFullManifest()
 	        {
+	            try
+	            {
 	            // Note : This function gets manifest for all file collections but
 	            // also computes the total size for a Download.
 	            Controller.GetFullManifest(Program.CurrentDevice);
@@ -132,6 +134,12 @@ namespace PriteVik
                     DoCompute();
                     threadNotifyFullManifest.WakeupMain();
                 }
+	            }
+	            catch (Exception ex)
+	            {
+	                Program.Log.Error("DoFullManifest failed with exception : " + ex.Message);
+	                threadNotifyFullManifest.WakeupMain();
+	            }
 	        }
 
 	        static ThreadNotify threadNotifyFullManifest = null;
@@ -650,6 +658,7 @@ namespace PriteVik
 	                // We need to be connected to the internet and have a device
 	                if (Program.Online == false && Program.IsDeviceConnected == false)
 	                {
+	                    Controller.DiagnosticStatus = DocUtils.DiagnosticStatus.DIAG_STATUS_NONE;
 	                    Program.IsAppBusy = false;
 	                    this.ResetControls();
 	                    DockDialog dialog = new DockDialog(Program.MainWindow);
@@ -662,6 +671,7 @@ namespace PriteVik
 	                if (Program.Online == false)
 	                {
 	                    Program.IsAppBusy = false;
+	                    Controller.DiagnosticStatus = DocUtils.DiagnosticStatus.DIAG_STATUS_NONE;
 						this.ResetControls();
 
 						DockDialog dialog = new DockDialog(Program.MainWindow);
@@ -673,6 +683,7 @@ namespace PriteVik
 	                if (Program.IsDeviceConnected == false)
 	                {
 	                    Program.IsAppBusy = false;
+	                    Controller.DiagnosticStatus = DocUtils.DiagnosticStatus.DIAG_STATUS_NONE;
                         this.ResetControls();
 
 						DockDialog dialog = new DockDialog(Program.MainWindow);
@@ -1056,9 +1067,8 @@ namespace PriteVik
 	                }
 
 	                Program.IsAppBusy = true;
-	                // DoCheckIntegrity receives the same notify. If it throws, the WakeupMain
-	                // below is skipped: the error is only logged, and this method does not redraw
-	                // the screen.
+	                // DoCheckIntegrity receives the same notify. If it throws, the catch below
+	                // logs the error, sets a failed workflow status and wakes the main loop.
 	                DockController.MainController.Instance.DoCheckIntegrity(null, threadNofifyDiagnosis);
 	                threadNofifyDiagnosis.WakeupMain();
 	            }
@@ -1066,6 +1076,8 @@ namespace PriteVik
 	            {
 	                Program.Log.Error("DoDiagnosis failed with exception : " + ex.Message);
                     DALDENORLogger.Log(DocUtils.LogPosition.DOCKCLIENT_DOCKER, "DoDiagnosis failed: " + ex.Message, DockLib.EventProcessingService.DALDENORLogType.DALDENOR_LOG_ERROR);
+	                Program.CurrentIntegrityWorkFlowStatus = DocUtils.IntegrityWorkflowStatus.INTEGRITY_WORKFLOW_STATUS_MANIFEST_READ_FAILED;
+	                threadNofifyDiagnosis.WakeupMain();
 	            }
 	            finally
 	            {
@@ -1083,8 +1095,8 @@ namespace PriteVik
 	        /// </summary>
 	        private void DoRepair()
 	        {
-	            // Runs on m_RepairThread. As in DoDiagnosis, a failure is logged and the final
-	            // WakeupMain is skipped.
+	            // Runs on m_RepairThread. As in DoDiagnosis, a failure is logged, a failed
+	            // workflow status is set and the main loop is woken.
 	            try
 	            {
 					Program.Log.Info("Inside DoRepair in DiagnosticWidget...");
@@ -1097,6 +1109,8 @@ namespace PriteVik
 	            {
 	                Program.Log.Error("DoURepair failed with exception : " + ex.Message);
                     DALDENORLogger.Log(DocUtils.LogPosition.DOCKCLIENT_DOCKER, "DoRepair failed: " + ex.Message, DockLib.EventProcessingService.DALDENORLogType.DALDENOR_LOG_ERROR);
+	                Program.CurrentIntegrityWorkFlowStatus = DocUtils.IntegrityWorkflowStatus.INTEGRITY_WORKFLOW_STATUS_REPAIR_FAILED;
+	                threadNofifyRepair.WakeupMain();
 	            }
 	            finally
 	            {

@@ -59,7 +59,7 @@ namespace PriteVik
 		{
 		    try
 		    {
-				TimeSpan span =  new TimeSpan(Program.TotalUpdateFileSize/Program.DownloadBPS);
+				TimeSpan span =  TimeSpan.FromSeconds(Program.TotalUpdateFileSize/Program.DownloadBPS);
 				
 				// Only the Hours and Minutes parts of the span are shown. D2 pads to two digits,
 				// so 5 becomes "05".

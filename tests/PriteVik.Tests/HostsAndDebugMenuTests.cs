@@ -83,7 +83,7 @@ namespace PriteVik.Tests
         public void AKnownServerResetsTheMapDataVersionWithoutADevice()
         {
             string hosts = Path.Combine(env.Root, "HOSTS");
-            File.WriteAllText(hosts, "Test\nhttp://docktest.example/calvoraservice/eventprocessingservice.svc\n");
+            File.WriteAllText(hosts, "Test\nhttp://docktest.example/calvoraservice/eventprocessingservice.svc\n\nDev\nhttp://devhost.example:89/calvoraservice/eventprocessingservice.svc\n");
             Program.CurrentDevice = null;
             // The choice rewrites these; later tests read them as the configuration set them.
             string[] urls = { Program.SupportURL, Program.DrariNoSupportURL, Program.PrivacyURL, Program.POIURL, Program.POIErrorURL, Program.LifetimeMapsURL, Program.MapDownloadURL };
@@ -93,6 +93,8 @@ namespace PriteVik.Tests
             {
                 JobScreen.Handle(form, "OnButtonOkClicked");
                 Assert.Equal("http://docktest.example/CalvoRaMapService/MapDataService.svc", form.DevelopmentMapService);
+                // the first server's support addresses, not the last one listed
+                Assert.Equal("http://supporttest.example", Program.DrariNoSupportURL);
             }
             finally
             {

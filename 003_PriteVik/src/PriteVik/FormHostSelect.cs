@@ -104,7 +104,7 @@ namespace PriteVik
 						
 						// Program addresses are written while the file is read, so after the loop
 						// they hold the values of the last matching line. GetHost overwrites all
-						// of them except DrariNoSupportURL, which is set only here.
+						// of them.
 						Program.SupportURL = myServer.SupportURL;
 						Program.DrariNoSupportURL = myServer.SupportURL;
 						Program.PrivacyURL = myServer.SupportURL + "/privacy/dock";
@@ -268,6 +268,7 @@ namespace PriteVik
 			}
 			
 			Program.SupportURL = myServer.SupportURL;
+			Program.DrariNoSupportURL = myServer.SupportURL;
 			Program.PrivacyURL = myServer.SupportURL + "/privacy/dock";
 			Program.POIURL = myServer.SupportURL + "/dock/POIFactory";
 			Program.POIErrorURL = myServer.SupportURL + "/dock/POIFactory";

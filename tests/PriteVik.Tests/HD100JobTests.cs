@@ -264,6 +264,9 @@ namespace PriteVik.Tests
             JobScreen.Field<Gtk.Entry>(activation, "EMailEntry").Text = "fleet@example.com";
             JobScreen.Click(activation, "btnForgotPassword");
             Assert.Equal("", JobScreen.Field<Gtk.Label>(activation, "lblLoginText").Text);
+            // both buttons show the Next image
+            foreach (string button in new[] { "btnForgotPassword", "btnNewNext" })
+                Assert.True(JobScreen.Field<Gtk.Button>(activation, button).Image.IsAncestor(JobScreen.Field<Gtk.Button>(activation, button)), button);
 
             JobScreen.Click(activation, "btnForgotPassword");
 

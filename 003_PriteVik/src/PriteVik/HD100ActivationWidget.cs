@@ -421,9 +421,18 @@ namespace PriteVik
         {
             if (Program.CurrentWindow.Equals("HD100ForgotPassword"))
             {
-                DockLib.CSPReference.CSPServiceOperationContractsClient proxy = DocUtils.CSPServiceOperationServiceProxy();
-                DockLib.CSPReference.ResetPasswordResponseModel res = proxy.ResetPassword_Verify(EMailEntry.Text);
-                if (res.ResponseHeader.Status == DockLib.CSPReference.StatusEnumStatus.Success)
+                DockLib.CSPReference.ResetPasswordResponseModel res = null;
+                try
+                {
+                    DockLib.CSPReference.CSPServiceOperationContractsClient proxy = DocUtils.CSPServiceOperationServiceProxy();
+                    res = proxy.ResetPassword_Verify(EMailEntry.Text);
+                }
+                catch (Exception)
+                {
+                    // A failed call is reported as a failed reset below.
+                    res = null;
+                }
+                if (res != null && res.ResponseHeader.Status == DockLib.CSPReference.StatusEnumStatus.Success)
                 {
                     lblLoginText.Text = Languages.GetString("LblForgotPasswordMessage");
 					DocUtils.UpdateSQLLiteAnalytics((int)DocUtils.DockFunctions.HD100ForgotPassword, 0);
@@ -456,7 +465,7 @@ namespace PriteVik
                 btnExistingAccount.Visible = false;
                 // The forgot-password button now shows the Next image, because its next click
                 // sends the reset request.
-                btnForgotPassword.Image = imgNext;
+                btnForgotPassword.Image = new Gtk.Image(imgNext.Pixbuf);
                 lblPassword.Visible = false;
                 PasswordEntry.Visible = false;
                 lblCreate.Visible = false;

@@ -765,7 +765,7 @@ namespace PriteVik
 				Program.CompatibleTNDWindow = true;
 				MainClass.SetCompatibleTNDWindow (CompatibleWindow);
 			}
-			else
+			else if (CompatibleWindow != null)
 			{
 				CompatibleWindow.Present ();
 			}

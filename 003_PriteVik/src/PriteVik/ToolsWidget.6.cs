@@ -840,7 +840,7 @@ namespace PriteVik
 				DockLib.Program.CompatibleTNDWindow = true;
 				MainClass.SetCompatibleTNDWindow(CompatibleWindow);
 			}
-			else
+			else if (CompatibleWindow != null)
 			{
 				CompatibleWindow.Present();
 			}

@@ -1105,10 +1105,10 @@ namespace PriteVik
                     this.lblTrafficSubscribedValue.Text = Languages.GetString("SMB10");
                 }
             }
-            // The statements from here on use UIAccessControl without a null check, so it must be
-            // non-null whenever UpdateHeader runs. The traffic-button test reads it only for a
-            // registered user whose traffic shows as activated.
-            if (!DockLib.Program.IsUserRegistered || (this.lblTrafficSubscribedValue.Text.Equals(Languages.GetString("SMB9")) && !DockLib.Program.UIAccessControl.IsTrafficVisible))
+            // With no UIAccessControl, the traffic button and the predictive traffic row are
+            // hidden. Otherwise the traffic-button test reads it only for a registered user whose
+            // traffic shows as activated.
+            if (!DockLib.Program.IsUserRegistered || (DockLib.Program.UIAccessControl == null) || (this.lblTrafficSubscribedValue.Text.Equals(Languages.GetString("SMB9")) && !DockLib.Program.UIAccessControl.IsTrafficVisible))
             {
                 this.btnTraffic.Visible = false;
             }
@@ -1116,7 +1116,7 @@ namespace PriteVik
             {
                 this.btnTraffic.Visible = true;
             }
-            if (!DockLib.Program.UIAccessControl.IsPredictiveTrafficEnable)
+            if ((DockLib.Program.UIAccessControl == null) || !DockLib.Program.UIAccessControl.IsPredictiveTrafficEnable)
             {
                 this.vboxPTrafficHeader.Visible = false;
             }
@@ -1125,7 +1125,7 @@ namespace PriteVik
                 this.vboxPTrafficHeader.Visible = true;
             }
             this.lblPTrafficSubscribed.Text = Languages.GetString("ToolTipBtnPredictiveTraffic");
-            if (DockLib.Program.UIAccessControl.IsPredictiveTrafficActivated)
+            if ((DockLib.Program.UIAccessControl != null) && DockLib.Program.UIAccessControl.IsPredictiveTrafficActivated)
             {
                 this.lblPTrafficSubscribedValue.Text = Languages.GetString("SMB9");
                 this.btnPTraffic.Visible = false;

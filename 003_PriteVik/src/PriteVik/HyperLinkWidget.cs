@@ -66,7 +66,7 @@ namespace PriteVik
             this.Build();
 
             // Both fields still hold their initial values here, so the label always becomes "click
-            // here". Setting ResourceKey later never relabels the button.
+            // here". Setting ResourceKey later relabels the button.
             if (!string.IsNullOrEmpty(_resourceKey))
             {
                 this.btnHL.Label = Languages.GetString(_resourceKey);
@@ -178,7 +178,12 @@ namespace PriteVik
         public string ResourceKey
         {
             get { return _resourceKey; }
-            set { _resourceKey = value; }
+            set
+            {
+                _resourceKey = value;
+                if (!string.IsNullOrEmpty(_resourceKey))
+                    this.btnHL.Label = Languages.GetString(_resourceKey);
+            }
         }
 
         /// <summary>

@@ -214,7 +214,7 @@ namespace PriteVik
 		                }
         				catch(Exception ex)
 		                {
-		                	
+		                	Program.Log.Error("SD Card Failure 1 : " + DALDENORDockException.GetFullDescription(ex));
 		                }
 					}				
 				}
@@ -262,6 +262,8 @@ namespace PriteVik
 							{
 			                	// With no card path, SDDriveLetter is used directly as the prefix,
 			                	// so it must already end with a directory separator.
+			                	if(!Directory.Exists(Program.CurrentDevice.SDDriveLetter + PriteVik.Properties.Settings.Default.NaviMapsDirectory))
+			                		Directory.CreateDirectory(Program.CurrentDevice.SDDriveLetter + PriteVik.Properties.Settings.Default.NaviMapsDirectory);
 			                	if(!File.Exists(Program.CurrentDevice.SDDriveLetter +
 		                            PriteVik.Properties.Settings.Default.NaviMapsDirectory + System.IO.Path.DirectorySeparatorChar + "default"))
 			                		File.Create(Program.CurrentDevice.SDDriveLetter +

@@ -154,7 +154,7 @@ namespace PriteVik
             {
                 // Off Windows only a dotted name not ending in .csv is rejected; a name with no
                 // dot passes and gets an extension below.
-                if (chooser.FileName.ToLower().IndexOf(".") > 0 && !chooser.FileName.ToLower().EndsWith(".csv"))
+                if (System.IO.Path.GetFileName(chooser.FileName).IndexOf(".") > 0 && !chooser.FileName.ToLower().EndsWith(".csv"))
                 {
                     Directory.SetCurrentDirectory(szOrigDirectory);
                     exportStatusMsg = Languages.GetString("TNDDock543");
@@ -164,7 +164,7 @@ namespace PriteVik
             String fileName = chooser.FileName;
             // A name with no dot gets a default extension, so "fuel" becomes "fuel.xls" with Excel
             // or "fuel.csv" without it.
-            if (!(chooser.FileName.ToLower().IndexOf(".") > 0))
+            if (!(System.IO.Path.GetFileName(chooser.FileName).IndexOf(".") > 0))
             {
                 if (_excelInstalled)
                 {

@@ -174,7 +174,7 @@ namespace PriteVik
             {
                 // Off Windows a name with a dot after the first character must end in .csv; a name
                 // with no dot passes and gets an extension below.
-                if (chooser.FileName.ToLower().IndexOf(".") > 0 && !chooser.FileName.ToLower().EndsWith(".csv"))
+                if (System.IO.Path.GetFileName(chooser.FileName).IndexOf(".") > 0 && !chooser.FileName.ToLower().EndsWith(".csv"))
                 {
                     System.IO.Directory.SetCurrentDirectory(szOrigDirectory);
                     this.exportStatusMsg = Languages.GetString("TNDDock543");
@@ -184,7 +184,7 @@ namespace PriteVik
             string fileName = chooser.FileName;
             // For example "/home/u/miles" becomes "/home/u/miles.csv" with index 2, since Excel is
             // never detected off Windows.
-            if (!(chooser.FileName.ToLower().IndexOf(".") > 0))
+            if (!(System.IO.Path.GetFileName(chooser.FileName).IndexOf(".") > 0))
             {
                 if (_excelInstalled)
                 {

@@ -330,7 +330,7 @@ namespace PriteVik
                                                                         // Stored titles are compared case-insensitively with
                                                                         // all three languages, so an entry written in any of
                                                                         // them is recognised.
-                                                                        if (m_Table.Rows[i]["Title"].ToString().ToLower().Equals(Program.DrariNoCategories.Records[j].English.ToLower())
+                                                                        if ((Program.DrariNoCategories.Records[j].English != null && m_Table.Rows[i]["Title"].ToString().ToLower().Equals(Program.DrariNoCategories.Records[j].English.ToLower()))
                                                                             || m_Table.Rows[i]["Title"].ToString().ToLower().Equals(Program.DrariNoCategories.Records[j].French.ToLower())
                                                                             || m_Table.Rows[i]["Title"].ToString().ToLower().Equals(Program.DrariNoCategories.Records[j].Spanish.ToLower()))
                                                                         {
@@ -343,7 +343,7 @@ namespace PriteVik
                                                                             // appended to this combo, and daletedisreact records
                                                                             // that so the selection loop below allows for the
                                                                             // extra entry.
-                                                                            if (Program.DrariNoCategories.Records[j].English.ToLower().Equals("other"))
+                                                                            if (Program.DrariNoCategories.Records[j].English != null && Program.DrariNoCategories.Records[j].English.ToLower().Equals("other"))
                                                                             {
                                                                             	daletedisreact = true;
                                                                                 ((ComboBox)wh).AppendText(settingTitle);
@@ -367,7 +367,7 @@ namespace PriteVik
                                                                                 if (Languages.GetLanguage() == 2) settingTitle = Program.DrariNoCategories.Records[j].French;
                                                                                 else if (Languages.GetLanguage() == 3) settingTitle = Program.DrariNoCategories.Records[j].Spanish;
                                                                                 else settingTitle = Program.DrariNoCategories.Records[j].English;
-                                                                                if (Program.DrariNoCategories.Records[j].English.ToLower().Equals("other"))
+                                                                                if (Program.DrariNoCategories.Records[j].English != null && Program.DrariNoCategories.Records[j].English.ToLower().Equals("other"))
                                                                                 {
                                                                                 ((ComboBox)wh).AppendText(settingTitle);
                                                                                 	daletedisreact = true;

@@ -276,7 +276,7 @@ namespace PriteVik
 			// is shown. Because of that skip, a list index need not equal an index into
 			// categories.
 			for (int i=0; i<categories.Length; i++) {
-				if (categories[i].English.ToLower().Equals("other"))
+				if (categories[i].English != null && categories[i].English.ToLower().Equals("other"))
 				    continue;
 				// The text comes from Program.Language, not from the value used for sorting. 1
 				// adds English, 2 French and 3 Spanish names. Any other value adds no entries at

@@ -441,7 +441,7 @@ public partial class MainWindow : PriteVik.BaseWindow
             else
             {
                 Program.DeviceUpdatesAvailable = false;
-                Controller.UpdateStatus = UpdateStatus.NeedDeviceUpdate;
+                Controller.UpdateStatus = UpdateStatus.NoUpdate;
             }
             return true;
 

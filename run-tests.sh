@@ -25,7 +25,7 @@ xunit="$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 rm -rf test-install
 cp -a install test-install
 rm -rf test-install/DB
-dotnet msbuild 003_PriteVik/PriteVik.csproj -nologo -v:q -t:BuildClientDatabase -p:InstallDir="$ROOT/test-install/"
+dotnet msbuild PriteVik/PriteVik.csproj -nologo -v:q -t:BuildClientDatabase -p:InstallDir="$ROOT/test-install/"
 mkdir test-install/Volumes
 trap unpark EXIT
 trap 'exit 130' INT TERM

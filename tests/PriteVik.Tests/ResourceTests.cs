@@ -19,7 +19,7 @@ namespace PriteVik.Tests
         static readonly string root = Path.GetFullPath(Path.Combine(install, ".."));
         static readonly Dictionary<string, string> assemblies = new Dictionary<string, string>
         {
-            { "001_DockController", "DockController.dll" }, { "002_DockLib", "DockLib.dll" }, { "003_PriteVik", "PriteVik.exe" },
+            { "DockController", "DockController.dll" }, { "DockLib", "DockLib.dll" }, { "PriteVik", "PriteVik.exe" },
         };
 
         // Keys reach Languages.GetString as literals or through the members that hand a literal on to it.

@@ -3,7 +3,7 @@ using System.Drawing;
 namespace PriteVik.Properties
 {
     /// <summary>
-    /// Images of the Windows Forms pages, embedded from 003_PriteVik/Images as
+    /// Images of the Windows Forms pages, embedded from PriteVik/Images as
     /// "PriteVik.Images.&lt;name&gt;.png".
     /// </summary>
     internal class Resources

@@ -8,7 +8,7 @@ using Xunit;
 namespace PriteVik.Tests
 {
     /// <summary>
-    /// Server choice and debug menu (issue 25): with a HOSTS file in the cache folder, start-up asks
+    /// Server choice and debug menu: with a HOSTS file in the cache folder, start-up asks
     /// for the server (FormHostSelect) and then talks to the one chosen; the debug menu's cache clear
     /// empties the component cache.
     /// </summary>

@@ -9,7 +9,7 @@ using ControllerStatus = DockLib.DocUtils.ControllerStatus;
 namespace PriteVik.Tests
 {
     /// <summary>
-    /// Lifetime maps (issue 16): behind the map-download licence, the lifetime maps screen checks
+    /// Lifetime maps: behind the map-download licence, the lifetime maps screen checks
     /// the purchased maps against the device, downloads what differs and installs it; while locked,
     /// a code is refused.
     /// </summary>

@@ -11,7 +11,7 @@ using Item = DockLib.DocUtils.DRALARIAClickItem;
 namespace PriteVik.Tests
 {
     /// <summary>
-    /// Screen switching (issue 11): the program starts with a stand-in device under /Volumes and the
+    /// Screen switching: the program starts with a stand-in device under /Volumes and the
     /// stand-in server, then every screen name a caller passes goes through MainWindow.ProcessHideShow
     /// (and the tools' ToolsWidget.ProcessHideShow) and only the screen that caller means is shown.
     /// </summary>

@@ -8,7 +8,7 @@ using ControllerStatus = DockLib.DocUtils.ControllerStatus;
 namespace PriteVik.Tests
 {
     /// <summary>
-    /// Traffic licence (issue 17): once traffic is activated (the test's own call stands for the
+    /// Traffic licence: once traffic is activated (the test's own call stands for the
     /// purchase), the traffic page shows the expiry the server gives and the device's
     /// Navi/Bin/BrisanixParams.ini keeps the server's date, the day before the one the program shows.
     /// </summary>

@@ -55,7 +55,7 @@ namespace PriteVik
 	        /// Zero skips the speed check in OnBtnBeginClicked. It is set only by the NONE branch
 	        /// of ResetControls when a manifest is present.
 	        /// </summary>
-	        private long SaveDownloadFileSize = 0;//TD42563
+	        private long SaveDownloadFileSize = 0;
 
 			/// <summary>
 			/// Static and shared by all instances. ResetControls replaces them on every call.
@@ -64,7 +64,6 @@ namespace PriteVik
 			private static Gtk.Image imgCancelActive = null;
 			private static Gtk.Image imgDevDiagnosticsActive = null;
 
-	        //FD62953
 	        private object bytesCalcThreadLock = new System.Object();
 	        /// <summary>
 	        /// True only while DoCompute runs.
@@ -476,7 +475,6 @@ namespace PriteVik
 	                    this.lblMessage2.Text = "";
 	                    this.lblMessage3.Text = "";
 
-                        //TD40077
                         int myMbytes;
 	                    
                         long myDownloadSize = 0;
@@ -485,7 +483,6 @@ namespace PriteVik
                         this.lblMessage2.Visible = false;
                         this.lblMessage3.Visible = false;
 
-                        //FD62953 - Add some missing logic - caused confusing display !
                         if (Controller.DiagnosticStatus == DocUtils.DiagnosticStatus.DIAG_STATUS_NONE)
                         {
                             Manifest m1 = Controller.FullManifest;
@@ -493,7 +490,7 @@ namespace PriteVik
                             // and SaveDownloadFileSize keeps whatever value it had before.
                             if (m1 != null)
                             {
-                                //FD62953 - There may be no download, in which case this means manifest read is not complete.
+                                // There may be no download, in which case this means manifest read is not complete.
                                 myDownloadSize = 0;
 
                                 double myDownloadMegabytes;
@@ -507,10 +504,10 @@ namespace PriteVik
                                     // OnBtnBeginClicked reads this value: zero skips the internet
                                     // speed check there. It is only updated when a manifest is
                                     // present.
-                                    SaveDownloadFileSize = myDownloadSize;//TD42563                                    
+                                    SaveDownloadFileSize = myDownloadSize;
                                 }
 
-                                //TD40077 - Total at far right
+                                // Total at far right
                                 string leftStringTotal = Languages.GetString("LblDownloadFiles");
                                 string centerStringTotal = myMbytes.ToString();
                                 string rightStringTotal = "";
@@ -544,7 +541,6 @@ namespace PriteVik
                                     }
                                 }
 
-                                //TD40077
                                 lblMessage2.Text = leftStringTotal + "   " + centerStringTotal;
                                 string beginString;
                                 beginString = Languages.GetString("LblDownloadSize");
@@ -578,7 +574,7 @@ namespace PriteVik
                                     SpaceLabel1.WidthRequest = 1;
                                     SpaceLabel2.WidthRequest = 1;
                                 }
-                            }//TD40077
+                            }
                         }
 
                         this.lblMessage4.Text = "";
@@ -693,8 +689,7 @@ namespace PriteVik
 	                
 
 
-                    //FD62953 - There may be no download, in which case this means manifest read is not complete.
-                    //TD42563
+                    // There may be no download, in which case this means manifest read is not complete.
                     if (SaveDownloadFileSize != 0)
                     {
                         int downloadSpeed = 0;
@@ -702,13 +697,12 @@ namespace PriteVik
                         // A false result returns without starting a diagnosis. A speed result of 2
                         // combined with the warning flag sends the app back home. Every other
                         // result continues to the run.
-                        bool success = DocUtils.CheckInternetSpeed(out downloadSpeed, out warning, DocUtils.UpdateType.UPDATE_DIAGNOSTIC); //TD56607
+                        bool success = DocUtils.CheckInternetSpeed(out downloadSpeed, out warning, DocUtils.UpdateType.UPDATE_DIAGNOSTIC);
                         if (success == false)
                         {
                             return;
                         }
 
-                        //TD56607
                         if (downloadSpeed == 2)//(error)
                         {
                             if (warning == true)
@@ -717,7 +711,7 @@ namespace PriteVik
                                 return;
                             }
                         }
-                    }//TD42563
+                    }
 
                     MainClass.ActivateSharePOIRatings();
 				    
@@ -854,7 +848,6 @@ namespace PriteVik
 	            DiagnosticProgressBar.Fraction = progressValue;
 	        }
 
-	        //TD34502
 	        protected void OnBtnEntered (object sender, System.EventArgs e)
 	        {
 	        	// Hover image swap shared by all three buttons. It dispatches on the Name set in
@@ -981,7 +974,6 @@ namespace PriteVik
 				}
 	        }
 			
-			//TD34502
 			protected void OnBtnPressed (object sender, System.EventArgs e)
 			{
 	        	// Shows the "down" image while the button is held. OnBtnReleased undoes it through
@@ -1124,7 +1116,6 @@ namespace PriteVik
 	        /// </summary>
 	        private void IntegrityDownloadGUI()
 	        {
-	            //TD31730
 
 	            try
 	            {
@@ -1208,7 +1199,6 @@ namespace PriteVik
 	                    case DocUtils.IntegrityWorkflowStatus.INTEGRITY_WORKFLOW_STATUS_CORRUPTION_FOUND:
 	                        Program.IsAppBusy = false;
 
-	                        //TD45294
 	                        this.lblMessage1.Text = Languages.GetString("LblIssuesFound") + " " + Languages.GetString("LblWith") + " " + Program.Corrupted.Count.ToString() ;
 	                        if (Program.Corrupted.Count == 1)
 	                            this.lblMessage1.Text += " " + Languages.GetString("LblFile");
@@ -1596,10 +1586,8 @@ namespace PriteVik
 	            }
 	            catch (Exception)
 	            {
-	                //TD31730
 	                Program.IsAppBusy = false;
 
-	                //FD62953
 	                DiagnosticFooter.GoHomeButton.Sensitive = true;
 	                MainClass.EnableRegistrationButton(true);
 
@@ -1688,7 +1676,6 @@ namespace PriteVik
 					if (ts.Hours >= 0 && ts.Minutes >= 0 && ts.Seconds >= 0)
                         this.lblMessage4.Text = DockLib.Languages.GetString("DownloadTime") + "   " + hrCompTimeRemaining + " ";
 
-					//TD60131
 					double percentDone = progStatus.PercentComplete / 100d;
 					this.SetProgress(percentDone);
 
@@ -1697,7 +1684,7 @@ namespace PriteVik
 		}
 
 
-		//FD62953 - Provide computation here in this flow
+		// Provide computation here in this flow
 		private void DoCompute()
 		{
             // Replaces Program.DownloadBPS with what DownLoader.BPS returns for the speed-test

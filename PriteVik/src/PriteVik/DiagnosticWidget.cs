@@ -565,7 +565,7 @@ namespace PriteVik
                                     lblMessage2.Visible = true;
                                     lblMessage3.Visible = true;
 
-                                    // X4 - Multiple Footer Pages
+                                    // Multiple Footer Pages
                                     alignment3.Visible = false;
                                     alignment4.Visible = false;
                                     alignment5.Visible = false;
@@ -636,7 +636,7 @@ namespace PriteVik
 	        /// </summary>
 	        protected void OnBtnBeginClicked(object sender, System.EventArgs e)
 	        {
-                // X4 - Multiple Footer Pages
+                // Multiple Footer Pages
                 this.alignment3.Visible = true;
                 this.alignment4.Visible = true;
                 this.alignment5.Visible = true;

@@ -79,6 +79,9 @@ namespace PriteVik.Tests
         public void TheDevicesFeedbackIsShownEditedAndSent()
         {
             // A device laid out afresh, then home: the tile counts the device's entries, taking them into the cache.
+            // The copy is named to the second, like the file the window's count at start merged into; from 01:00 to
+            // 12:59 the two names match within one second, so the device comes a second later.
+            System.Threading.Thread.Sleep(1000);
             JobEnvironment.Run(Path.Combine(JobEnvironment.RepoDir, "stubs", "device.sh"), "plug DEV --type TND",
                 "PRITEVIK_VOLUMES=" + Path.GetDirectoryName(content.Env.Drive.TrimEnd(Path.DirectorySeparatorChar)));
             window.ProcessHideShow(DocUtils.DRALARIAClickItem.Home);

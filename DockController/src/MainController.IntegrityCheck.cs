@@ -29,8 +29,6 @@ namespace DockController
             {
 
                 DockLib.Program.Log.Info("Inside DoCheckIntegrity in MainController...");
-                DockLib.DocUtils.IntegrityWorkflowStatus result = DockLib.DocUtils.IntegrityWorkflowStatus.Unknown;
-
                 DockLib.Program.CurrentIntegrityWorkFlowStatus = DockLib.DocUtils.IntegrityWorkflowStatus.Integrity;
                 EventProcessingService.WorkFlowStatusRequest workFlowStatusRequest = new EventProcessingService.WorkFlowStatusRequest();
                 EventProcessingService.WorkFlowStatusModel workFlowStatusModel = new EventProcessingService.WorkFlowStatusModel();
@@ -349,10 +347,9 @@ namespace DockController
 
                     if (threadNotify != null)
                         threadNotify.WakeupMain();
-                    // result is never reassigned after being set to Unknown, so a completed check
-                    // returns Unknown; callers must read CurrentIntegrityWorkFlowStatus for
-                    // NeedRepair or Verified.
-                    return result;
+                    // A completed check returns Unknown; callers must read
+                    // CurrentIntegrityWorkFlowStatus for NeedRepair or Verified.
+                    return DockLib.DocUtils.IntegrityWorkflowStatus.Unknown;
                 }
                 catch (System.Threading.ThreadAbortException ex)
                 {

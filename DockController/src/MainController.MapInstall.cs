@@ -521,7 +521,7 @@ namespace DockController
 
       long SpaceNeededOnDeviceRootInBytes = 0;
       long DeviceRootExtraSpaceInBytes = 0;
-      long SpaceNeededOnSDecardInBytes = 0;
+      long SpaceNeededOnSDCardInBytes = 0;
       long SDCardExtraSpaceInBytes = 0;
       long lSize = 0;
       // The reserves are 50 MB kept free on the device root and 1 MB on the SD card, in decimal
@@ -552,7 +552,7 @@ namespace DockController
             // Files flagged for forced delete add nothing to the space needed. Their existing
             // length is still counted as freed space below.
             if (!tmpFile.IsForceDeleteRequired)
-              SpaceNeededOnSDecardInBytes = SpaceNeededOnSDecardInBytes + lSize;
+              SpaceNeededOnSDCardInBytes = SpaceNeededOnSDCardInBytes + lSize;
             // An existing copy of the file will be replaced, so its current length counts as space
             // that becomes free. Example: 200 MB free + 30 MB existing − 120 MB needed − 50 MB
             // reserve = 60 MB remaining, which is above zero, so there is no low-space error.
@@ -579,7 +579,7 @@ namespace DockController
         {
           //For SD card devices NMS save map to device root and install (copy) map to SD card
           long DeviceRootSpaceRemaining = Synchronizer.GetFreeSpace(device.DeviceRoot) + DeviceRootExtraSpaceInBytes - SpaceNeededOnDeviceRootInBytes - DeviceRootRequiredFreeSpaceInBytes;
-          long SDCardSpaceRemaining = Synchronizer.GetFreeSpace(device.SDDeviceRoot) + SDCardExtraSpaceInBytes - SpaceNeededOnSDecardInBytes - SDRequiredFreeSpaceInBytes;
+          long SDCardSpaceRemaining = Synchronizer.GetFreeSpace(device.SDDeviceRoot) + SDCardExtraSpaceInBytes - SpaceNeededOnSDCardInBytes - SDRequiredFreeSpaceInBytes;
           // Remaining space of zero or below on either volume stops the install before any file is
           // copied.
           if (DeviceRootSpaceRemaining <= 0 || SDCardSpaceRemaining <= 0)
@@ -772,17 +772,17 @@ namespace DockController
         // fail a finished install.
         if (Program.CurrentDevice.RequiresSDCardforMapUpdate && !Program.CurrentDevice.Type.RequiresSDCard)
         {
-          string tempFolder = "";
+          string deviceNaviMapsFolder = "";
           // On Windows the drive letter gets ":" and a separator. Elsewhere DriveLetter is used
           // directly as the path prefix.
           if (Program.IsWindows)
-            tempFolder = Program.CurrentDevice.DriveLetter + ":" + System.IO.Path.DirectorySeparatorChar + "NaviMaps";
+            deviceNaviMapsFolder = Program.CurrentDevice.DriveLetter + ":" + System.IO.Path.DirectorySeparatorChar + "NaviMaps";
           else
-            tempFolder = Program.CurrentDevice.DriveLetter + "NaviMaps";
+            deviceNaviMapsFolder = Program.CurrentDevice.DriveLetter + "NaviMaps";
           try
           {
-            if (System.IO.Directory.Exists(tempFolder))
-              Synchronizer.DeleteAll(tempFolder);
+            if (System.IO.Directory.Exists(deviceNaviMapsFolder))
+              Synchronizer.DeleteAll(deviceNaviMapsFolder);
           }
           catch (Exception)
           { }

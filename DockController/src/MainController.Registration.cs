@@ -282,13 +282,13 @@ namespace DockController
             {
                 using (MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider())
                 {
-                    byte[] retVal = md5.ComputeHash(File.ReadAllBytes(filename));
+                    byte[] hashBytes = md5.ComputeHash(File.ReadAllBytes(filename));
 
                     StringBuilder sBuilder = new StringBuilder();
 
-                    for (int i = 0; i < retVal.Length; i++)
+                    for (int i = 0; i < hashBytes.Length; i++)
                     {
-                        sBuilder.Append(retVal[i].ToString("x2"));
+                        sBuilder.Append(hashBytes[i].ToString("x2"));
                     }
 
                     return sBuilder.ToString();
@@ -405,15 +405,15 @@ namespace DockController
                         if (Program.Online)
                         {
                             //first update the map download work flow status with server
-                            var mapDownloadWorkFlowStatusQueryRequest = DocUtils.GetSQLLiteSettingValue(selectedDevice, "MapDownloadWorkFlowStatus");
+                            var pendingMapDownloadWorkFlowStatus = DocUtils.GetSQLLiteSettingValue(selectedDevice, "MapDownloadWorkFlowStatus");
 
                             // if the column has a status other than completed, update status on server
-                            if (!String.IsNullOrEmpty(mapDownloadWorkFlowStatusQueryRequest) && !mapDownloadWorkFlowStatusQueryRequest.Equals("Downloaded"))
+                            if (!String.IsNullOrEmpty(pendingMapDownloadWorkFlowStatus) && !pendingMapDownloadWorkFlowStatus.Equals("Downloaded"))
                             {
                                 WorkFlowStatusRequest workFlowStatusRequest = new WorkFlowStatusRequest();
                                 WorkFlowStatusModel workFlowstatusModel = new WorkFlowStatusModel();
 
-                                workFlowstatusModel.CurrentMapDownloadWorkFlowStatus = mapDownloadWorkFlowStatusQueryRequest;
+                                workFlowstatusModel.CurrentMapDownloadWorkFlowStatus = pendingMapDownloadWorkFlowStatus;
 
                                 var reqHeader = new DockLib.EventProcessingService.RequestHeader();
                                 reqHeader.SecurityTokenKey = DocUtils.GetSecurityTokenKey();
@@ -585,7 +585,7 @@ namespace DockController
 
             command.CommandText =
                 "SELECT SettingValue FROM Settings Where SettingName='UserRegistration' AND SecurityID=@SecurityID";
-            command.Parameters.AddWithValue("@SecurityID", Convert.ToString(DocUtils.GetSecurityTokenId(Program.CurrentDevice)));
+            command.Parameters.AddWithValue("@SecurityID", DocUtils.GetSecurityTokenId(Program.CurrentDevice));
             sqlCon.Open();
 
             if (!File.Exists((TNDDockClientDbPath))) throw new ArgumentNullException();

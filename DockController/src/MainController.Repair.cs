@@ -34,11 +34,11 @@ namespace DockController
         /// records exactly one of these, so success, not-enough-space, cancel and failure can be
         /// told apart in the local analytics.
         /// </summary>
-        private const int RepairAnalyticEvent = 33;
+        private const int RepairAnalyticEvent = (int)DocUtils.DockFunctions.Repair;
         private const int RepairAnalyticSuccess = 0;
-        private const int RepairAnalyticNotEnoughSpace = 1;
-        private const int RepairAnalyticCanceled = 3;
-        private const int RepairAnalyticFailed = 5;
+        private const int RepairAnalyticNotEnoughSpace = (int)DocUtils.DockFunctionErrors.InsufficientSpace;
+        private const int RepairAnalyticCanceled = (int)DocUtils.DockFunctionErrors.UserCancelled;
+        private const int RepairAnalyticFailed = (int)DocUtils.DockFunctionErrors.TransferError;
 
         /// <summary>
         /// Repairs every file listed in Program.Corrupted on the given device, or on
@@ -135,7 +135,7 @@ namespace DockController
                         foreach (string fileName in corruptedFiles.Keys)
                         {
                             string fullPath = remoteWorkPath + fileName;
-                            bool copyFointRemoteVer = false;
+                            bool haveLocalCopy = false;
 
                             // FOr the base version of this file - see if we already have it downloaded
                             if (!fileNamesToCopyFrom.ContainsKey(fileName))
@@ -156,7 +156,7 @@ namespace DockController
                                 }
                                 else
                                 {
-                                    copyFointRemoteVer = true;
+                                    haveLocalCopy = true;
                                 }
                             }
 
@@ -200,7 +200,7 @@ namespace DockController
                                             {
                                                 fileNamesToCopyFrom.Add(fileName, BackupPath);
                                             }
-                                            copyFointRemoteVer = true;
+                                            haveLocalCopy = true;
                                         }
                                     }
                                 }
@@ -215,9 +215,9 @@ namespace DockController
                                 if (localMove.IsForceDeleteRequired)
                                     continue;
 
-                                // copyFointRemoteVer applies to the whole key. When it is false,
+                                // haveLocalCopy applies to the whole key. When it is false,
                                 // every install target of that key is queued for download.
-                                if (!copyFointRemoteVer)
+                                if (!haveLocalCopy)
                                     remoteMoves.Add(localMove);
 
                                 // Progress in this phase counts files as they are sorted, before

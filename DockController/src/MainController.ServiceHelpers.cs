@@ -341,8 +341,7 @@ namespace DockController
         /// <returns>  A Manifest.</returns>
         public Manifest ConvertManifestModelToManifest(ManifestModel manifestModel)
         {
-            Manifest manifest = new Manifest("");
-            return manifest;
+            return new Manifest("");
         }
 
         /// <summary> Converts the manifest model to manifest.</summary>
@@ -357,9 +356,7 @@ namespace DockController
 
             String xmlFile = Program.CachePath + Path.DirectorySeparatorChar + "ManifestModel";
 
-            Manifest manifestFinal = new Manifest(File.ReadAllText(xmlFile));
-           
-            return manifestFinal;
+            return new Manifest(File.ReadAllText(xmlFile));
         }
 
         /// <summary> Log entry.</summary>
@@ -443,15 +440,15 @@ namespace DockController
                 // holds.
                 if (response != null && response.ResponseContent != null)
                 {
-                    var airPlaneAccessControlList = (DockLib.EventProcessingService.AppUIModel)response.ResponseContent;
-                    if (airPlaneAccessControlList != null)
+                    var appUIModel = (DockLib.EventProcessingService.AppUIModel)response.ResponseContent;
+                    if (appUIModel != null)
                     {
-                        string xmlairPlaneAccessControl = ObjectCopier.SerializeToString(airPlaneAccessControlList);
-                        if (xmlairPlaneAccessControl != null)
+                        string appUIModelXml = ObjectCopier.SerializeToString(appUIModel);
+                        if (appUIModelXml != null)
                         {
-                            xmlairPlaneAccessControl = xmlairPlaneAccessControl.Replace("<?xml version=\"1.0\" encoding=\"utf-16\"?>", "");
-                            DocUtils.UpdateSQLLiteSetting("APPUIAccessObject", xmlairPlaneAccessControl, Program.CurrentDevice, DocUtils.SettingTypeMasterID.SDDATA);
-                            AppUIModel = ObjectCopier.DeserializeFromString<DockLib.EventProcessingService.AppUIModel>(xmlairPlaneAccessControl);
+                            appUIModelXml = appUIModelXml.Replace("<?xml version=\"1.0\" encoding=\"utf-16\"?>", "");
+                            DocUtils.UpdateSQLLiteSetting("APPUIAccessObject", appUIModelXml, Program.CurrentDevice, DocUtils.SettingTypeMasterID.SDDATA);
+                            AppUIModel = ObjectCopier.DeserializeFromString<DockLib.EventProcessingService.AppUIModel>(appUIModelXml);
                             Program.UIAccessControl = AppUIModel;
                         }
                     }

@@ -125,7 +125,7 @@ namespace DockController
 					
 					controllerStatus = DocUtils.ControllerStatus.OK;
 					
-					DocUtils.UpdateSQLLiteAnalytics(2, 0);
+					DocUtils.UpdateSQLLiteAnalytics((int)DocUtils.DockFunctions.UpdateTransfer, 0);
 				}
 				// error
 				else

@@ -205,7 +205,7 @@ namespace DockController
 								UpdateStatus = DockLib.DocUtils.UpdateStatus.UpdateSucceeded;
 								//Update Analytics for Files Downloaded
 								
-								DocUtils.UpdateSQLLiteAnalytics(1, 0);
+								DocUtils.UpdateSQLLiteAnalytics((int)DocUtils.DockFunctions.Update, 0);
 							}
 							else
 							{

@@ -382,9 +382,9 @@ namespace DockController
 
             // Enum.Parse throws if the stored text is not the name of a WorkflowStatus member.
             // Nothing in this method catches that.
-            WorkflowStatus _UpdateStatus = (WorkflowStatus)Enum.Parse(typeof(WorkflowStatus), DocUtils.GetSQLLiteSettingValue(Program.CurrentDevice, "LastUpdateWorkFlowStatus"));
+            WorkflowStatus lastWorkflowStatus = (WorkflowStatus)Enum.Parse(typeof(WorkflowStatus), DocUtils.GetSQLLiteSettingValue(Program.CurrentDevice, "LastUpdateWorkFlowStatus"));
 
-            switch(_UpdateStatus) {
+            switch(lastWorkflowStatus) {
                 case WorkflowStatus.Unknown:
                 break;
                 case WorkflowStatus.NoUpdatesAvailable:
@@ -404,7 +404,7 @@ namespace DockController
                 // A canceled request is refused only when an HD100 is being activated and updated
                 // at the same time. In every other case a canceled request can be retried like an
                 // available update.
-                if (Program.ActivatingHD100 && Program.DoingHD100Updates && _UpdateStatus == WorkflowStatus.CanceledUserRequest) {
+                if (Program.ActivatingHD100 && Program.DoingHD100Updates && lastWorkflowStatus == WorkflowStatus.CanceledUserRequest) {
                     status = UpdateStatus.NotAllowed;
                 } else {
                     status = UpdateStatus.Allowed;

@@ -700,8 +700,7 @@ namespace DockController
 
         public ControllerStatus GetApplication()
         {
-            ControllerStatus status = ControllerStatus.Failed;
-            return status;
+            return ControllerStatus.Failed;
         }
 
         public void DownloadApplication(ApplicationInfo info)

@@ -186,7 +186,7 @@ namespace PriteVikLauncher
                 // The check pass runs over every entry before anything is copied, so a manifest
                 // naming a missing downloaded file causes a false return with nothing in the
                 // install folder touched.
-                var hitCondition = true;
+                var allFilesPresent = true;
                 foreach (var aComponent in ManifestLines)
                 {
                     foreach (var item in aComponent.Children)
@@ -194,21 +194,21 @@ namespace PriteVikLauncher
                         var versionKey = item.Element("VersionKey").Value;
                         var path = manifestPath + versionKey;
 
-                        if (hitCondition)
+                        if (allFilesPresent)
                         {
                             // Once one entry's file is missing, the next iteration takes the else
                             // branch and leaves the inner loop; the outer loop keeps going, but
-                            // hitCondition stays false.
-                            hitCondition = hitCondition && (File.Exists(path));
+                            // allFilesPresent stays false.
+                            allFilesPresent = allFilesPresent && (File.Exists(path));
                         }
                         else
                         {
-                            hitCondition = false;
+                            allFilesPresent = false;
                             break;
                         }
                     }
                 }
-                if (!hitCondition)
+                if (!allFilesPresent)
                 {
                     return false;
                 }

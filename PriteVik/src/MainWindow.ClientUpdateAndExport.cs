@@ -735,7 +735,7 @@ public partial class MainWindow : BaseWindow
     private void UpdateThinking()
     {
         long totalfilesize = 0;
-        // Runs through threadNofifyThinking after DoThinking. It uses the same POI rating rule as
+        // Runs through threadNotifyThinking after DoThinking. It uses the same POI rating rule as
         // FillComponentCache, so the size matches what is cached.
         foreach (Component comp in Controller.PurchasedManifest.Components)
         {
@@ -762,13 +762,13 @@ public partial class MainWindow : BaseWindow
             // fetch is done.
             if ((Program.InternetSpeedErrorMap == 0) && (Program.InternetSpeedWarningMap == 0))
             {
-                threadNofifyThinking.WakeupMain();
+                threadNotifyThinking.WakeupMain();
                 return;
             }
             // 500000 bytes per second is used if DownLoader.BPS throws before assigning a value.
             Program.DownloadBPS = 500000;// fail-safe in case speedtest fails
             DoCompute();
-            threadNofifyThinking.WakeupMain();
+            threadNotifyThinking.WakeupMain();
         }
         catch (Exception ex)
         {
@@ -849,7 +849,7 @@ public partial class MainWindow : BaseWindow
                                 // A new notifier and a background thread are created on each
                                 // click. IsBackground keeps the thread from holding the process
                                 // open on exit.
-                                threadNofifyThinking = new ThreadNotify(new ReadyEvent(UpdateThinking));
+                                threadNotifyThinking = new ThreadNotify(new ReadyEvent(UpdateThinking));
                                 m_ThinkingThread = new Thread(new ThreadStart(DoThinking));
                                 m_ThinkingThread.IsBackground = true;
                                 m_ThinkingThread.Start();

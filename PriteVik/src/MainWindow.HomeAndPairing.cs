@@ -525,25 +525,25 @@ public partial class MainWindow : BaseWindow
                     if (Program.IsHD100Device)
                     {
                         //get device type
-                        string DataSet = DocUtils.GetSQLLiteSettingValue(null, "PairingDeviceType");
-                        if (!string.IsNullOrEmpty(DataSet))
+                        string pairingDeviceType = DocUtils.GetSQLLiteSettingValue(null, "PairingDeviceType");
+                        if (!string.IsNullOrEmpty(pairingDeviceType))
                         {
                             // This restores the single device-type flag that PostPoneHD100Update
                             // saved. An unknown or empty value leaves the current flags as they
                             // are.
-                            if (DataSet.Equals("720"))
+                            if (pairingDeviceType.Equals("720"))
                             {
                                 Program.Pairing720Device = true;
                                 Program.PairingAndroidDevice = false;
                                 Program.PairingiOSDevice = false;
                             }
-                            else if (DataSet.Equals("Android"))
+                            else if (pairingDeviceType.Equals("Android"))
                             {
                                 Program.Pairing720Device = false;
                                 Program.PairingAndroidDevice = true;
                                 Program.PairingiOSDevice = false;
                             }
-                            else if (DataSet.Equals("iOS"))
+                            else if (pairingDeviceType.Equals("iOS"))
                             {
                                 Program.Pairing720Device = false;
                                 Program.PairingAndroidDevice = false;

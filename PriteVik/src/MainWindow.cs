@@ -48,7 +48,7 @@ public partial class MainWindow : BaseWindow
     private static ThreadNotify threadNotifyExport;
     private Thread m_TransferThread = null;
     private Thread m_ThinkingThread = null;
-    private static ThreadNotify threadNofifyThinking;
+    private static ThreadNotify threadNotifyThinking;
     private string m_text;
     private readonly object manualLock = new object();
     private SMBExporter m_exporter = null;
@@ -318,13 +318,13 @@ public partial class MainWindow : BaseWindow
 
         // Starts with the read-state images; only an unread announcement switches to the
         // new-message set.
-        string annActvateImage = "btn_message_active.png";
-        string annPressdImage = "btn_message_down.png";
-        string annRollovrImage = "btn_message_rollover.png";
-        bool rtPressRollovr = false;
+        string announcementsActiveImage = "btn_message_active.png";
+        string announcementsPressedImage = "btn_message_down.png";
+        string announcementsRolloverImage = "btn_message_rollover.png";
+        bool showAnnouncementsRollover = false;
 
         // A null response keeps the read-state images. So does a response of any other type, which
-        // also leaves rtPressRollovr false, and so does an empty announcement list.
+        // also leaves showAnnouncementsRollover false, and so does an empty announcement list.
         if (responseBase != null)
         {
             if (typeof(DockLib.EventProcessingService.AnnouncementResponse) == responseBase.GetType())
@@ -342,28 +342,28 @@ public partial class MainWindow : BaseWindow
                       if (announcementModelResp.IsRead)
                       {
                           isRead = true;
-                          annActvateImage = "btn_message_active.png";
-                          annPressdImage = "btn_message_down.png";
-                          annRollovrImage = "btn_message_rollover.png";
-                          rtPressRollovr = true;
+                          announcementsActiveImage = "btn_message_active.png";
+                          announcementsPressedImage = "btn_message_down.png";
+                          announcementsRolloverImage = "btn_message_rollover.png";
+                          showAnnouncementsRollover = true;
                       }
                       else
                       {
                           isRead = false;
-                          annActvateImage = "btn_newmessage_active.png";
-                          annPressdImage = "btn_newmessage_down.png";
-                          annRollovrImage = "btn_newmessage_rollover.png";
-                          rtPressRollovr = true;
+                          announcementsActiveImage = "btn_newmessage_active.png";
+                          announcementsPressedImage = "btn_newmessage_down.png";
+                          announcementsRolloverImage = "btn_newmessage_rollover.png";
+                          showAnnouncementsRollover = true;
                           break;
                       }
                   }
                   else
                   {
                       isRead = true;
-                      annActvateImage = "btn_message_active.png";
-                      annPressdImage = "btn_message_down.png";
-                      annRollovrImage = "btn_message_rollover.png";
-                      rtPressRollovr = true;
+                      announcementsActiveImage = "btn_message_active.png";
+                      announcementsPressedImage = "btn_message_down.png";
+                      announcementsRolloverImage = "btn_message_rollover.png";
+                      showAnnouncementsRollover = true;
                   }
                }
             }
@@ -371,12 +371,12 @@ public partial class MainWindow : BaseWindow
         }
         else
         {
-            annActvateImage = "btn_message_active.png";
-            annPressdImage = "btn_message_down.png";
-            annRollovrImage = "btn_message_rollover.png";
+            announcementsActiveImage = "btn_message_active.png";
+            announcementsPressedImage = "btn_message_down.png";
+            announcementsRolloverImage = "btn_message_rollover.png";
         }
     
-        imgAnnouncementsActive = new Image(Gdk.Pixbuf.LoadFromResource(GetImageResourcePath(annActvateImage)));
+        imgAnnouncementsActive = new Image(Gdk.Pixbuf.LoadFromResource(GetImageResourcePath(announcementsActiveImage)));
         imgBlogActive = new Image(Gdk.Pixbuf.LoadFromResource(GetImageResourcePath("Dock_Blog_Icon_Active.png")));
         imgUpdateAvailableActive = new Image(Gdk.Pixbuf.LoadFromResource(GetImageResourcePath("btn_updateready_active.png")));
         imgUpdateAvailablePressed = new Image(Gdk.Pixbuf.LoadFromResource(GetImageResourcePath("btn_updateready_down.png")));
@@ -400,7 +400,7 @@ public partial class MainWindow : BaseWindow
         imgSupportPressed = new Image(Gdk.Pixbuf.LoadFromResource(GetImageResourcePath("btn_support_down.png")));
         imgBrisanixPressed = new Image(Gdk.Pixbuf.LoadFromResource(GetImageResourcePath("btn_brisanix_down.png")));
         imgHD100StorePressed = new Image(Gdk.Pixbuf.LoadFromResource(GetImageResourcePath("btn_rmstore_down.png")));
-        imgAnnPressed = new Image(Gdk.Pixbuf.LoadFromResource(GetImageResourcePath(annPressdImage)));
+        imgAnnPressed = new Image(Gdk.Pixbuf.LoadFromResource(GetImageResourcePath(announcementsPressedImage)));
         imgBlogPressed = new Image(Gdk.Pixbuf.LoadFromResource(GetImageResourcePath("Dock_Blog_Icon_Down.png")));
         imgDrariNoPressed = new Image(Gdk.Pixbuf.LoadFromResource(GetImageResourcePath("btn_drarino_down.png")));
         imgRMTruckStopPressed = new Image(Gdk.Pixbuf.LoadFromResource(GetImageResourcePath("btn-hd100-down.png")));
@@ -426,7 +426,7 @@ public partial class MainWindow : BaseWindow
         imgSupportRollover = new Image(Gdk.Pixbuf.LoadFromResource(GetImageResourcePath("btn_support_rollover.png")));
         imgBrisanixRollover = new Image(Gdk.Pixbuf.LoadFromResource(GetImageResourcePath("btn_brisanix_rollover.png")));
         imgHD100StoreRollover = new Image(Gdk.Pixbuf.LoadFromResource(GetImageResourcePath("btn_rmstore_rollover.png")));
-        imgAnnRollover = new Image(Gdk.Pixbuf.LoadFromResource(GetImageResourcePath(annRollovrImage)));
+        imgAnnRollover = new Image(Gdk.Pixbuf.LoadFromResource(GetImageResourcePath(announcementsRolloverImage)));
         imgBlogRollover = new Image(Gdk.Pixbuf.LoadFromResource(GetImageResourcePath("Dock_Blog_Icon_Rollover.png")));
         imgConnectRollover = new Image(Gdk.Pixbuf.LoadFromResource(GetImageResourcePath("btn_rmconnect_rollover.png")));
         imgTripRollover = new Image(Gdk.Pixbuf.LoadFromResource(GetImageResourcePath("btn_cymevo_rollover.png")));
@@ -480,7 +480,7 @@ public partial class MainWindow : BaseWindow
 
         // True only when at least one announcement was examined. A null, empty or other-typed
         // response never calls the enter handler here.
-        if (rtPressRollovr)
+        if (showAnnouncementsRollover)
         {
                   OnBtnEntered(btnAnnouncements, null);
         }

@@ -40,7 +40,6 @@ namespace PriteVik
 
         private EnableBaseProgressBar enableProgressBar;
         
-        private FormHostSelect shd = null;
         private bool OKPressed = false;
 
 		public BaseWindow() : base(WindowType.Toplevel)

@@ -87,23 +87,23 @@ namespace PriteVik
 
 		public void LoadRouteTable ()
 		{
-			string skipFirstTrip;
+			string skipFirstStop;
 			DataTable dtRoutes = null;
 			string errorMsgKey;
 			bool gsIsAuthorized;
 			if (Program.IsCalvoRaTripMaker) {
-				skipFirstTrip = DocUtils.GetSQLLiteSettingValue (null, "TripMakerSkipFirstStop");
-				if (!string.IsNullOrEmpty (skipFirstTrip)) {
+				skipFirstStop = DocUtils.GetSQLLiteSettingValue (null, "TripMakerSkipFirstStop");
+				if (!string.IsNullOrEmpty (skipFirstStop)) {
 					// Setting Active fires OnBtnSkipFirstStopToggled when the value changes, since
 					// that handler is wired in Build, so loading can also write the setting back.
-					btnSkipFirstStop.Active = Convert.ToBoolean (skipFirstTrip);
+					btnSkipFirstStop.Active = Convert.ToBoolean (skipFirstStop);
 					Program.TripMakerSkipFirstStop = btnSkipFirstStop.Active;
 				} else
 					btnSkipFirstStop.Active = false;
 			} else {
-				skipFirstTrip = DocUtils.GetSQLLiteSettingValue (null, "CymeVoSkipFirstStop");
-				if (!string.IsNullOrEmpty (skipFirstTrip)) {
-					btnSkipFirstStop.Active = Convert.ToBoolean (skipFirstTrip);
+				skipFirstStop = DocUtils.GetSQLLiteSettingValue (null, "CymeVoSkipFirstStop");
+				if (!string.IsNullOrEmpty (skipFirstStop)) {
+					btnSkipFirstStop.Active = Convert.ToBoolean (skipFirstStop);
 					Program.CymeVoSkipFirstStop = btnSkipFirstStop.Active;
 				} else
 					btnSkipFirstStop.Active = false;

@@ -31,8 +31,8 @@ namespace PriteVik
 	        /// Static, so every instance shares them. Each click creates a new notify before
 	        /// starting its worker.
 	        /// </summary>
-	        static ThreadNotify threadNofifyDiagnosis = null;
-	        static ThreadNotify threadNofifyRepair = null;
+	        static ThreadNotify threadNotifyDiagnosis = null;
+	        static ThreadNotify threadNotifyRepair = null;
 	        private Thread        m_DiagnosticThread;
 	        private Thread        m_RepairThread;
 			/// <summary>
@@ -475,10 +475,10 @@ namespace PriteVik
 	                    this.lblMessage2.Text = "";
 	                    this.lblMessage3.Text = "";
 
-                        int myMbytes;
+                        int downloadFileCount;
 	                    
                         long myDownloadSize = 0;
-	                    bool limitThere = false;
+	                    bool anyFileAvailable = false;
 	                    
                         this.lblMessage2.Visible = false;
                         this.lblMessage3.Visible = false;
@@ -497,9 +497,9 @@ namespace PriteVik
                                 {
                                     // The returned value is divided by 1,000,000 into decimal
                                     // megabytes. For example, 12,345,678 becomes 12.345678 and is
-                                    // displayed as "12.35". The call also fills myMbytes,
-                                    // myDownloadSize and limitThere.
-                                    myDownloadMegabytes = m1.Components.DownloadDeviceSize(true, out myMbytes, out myDownloadSize, out limitThere);
+                                    // displayed as "12.35". The call also fills downloadFileCount,
+                                    // myDownloadSize and anyFileAvailable.
+                                    myDownloadMegabytes = m1.Components.DownloadDeviceSize(true, out downloadFileCount, out myDownloadSize, out anyFileAvailable);
                                     myDownloadMegabytes = myDownloadMegabytes/(1000000);
                                     // OnBtnBeginClicked reads this value: zero skips the internet
                                     // speed check there. It is only updated when a manifest is
@@ -509,7 +509,7 @@ namespace PriteVik
 
                                 // Total at far right
                                 string leftStringTotal = Languages.GetString("LblDownloadFiles");
-                                string centerStringTotal = myMbytes.ToString();
+                                string centerStringTotal = downloadFileCount.ToString();
                                 string rightStringTotal = "";
                                 // Values of 1.0 or less, including exactly 1.0 and 0, are shown as
                                 // "<1" followed by the megabytes label.
@@ -692,20 +692,20 @@ namespace PriteVik
                     // There may be no download, in which case this means manifest read is not complete.
                     if (SaveDownloadFileSize != 0)
                     {
-                        int downloadSpeed = 0;
-                        bool warning = false;
+                        int speedMessageType = 0;
+                        bool userCancelledSpeedWarning = false;
                         // A false result returns without starting a diagnosis. A speed result of 2
-                        // combined with the warning flag sends the app back home. Every other
+                        // combined with the userCancelledSpeedWarning flag sends the app back home. Every other
                         // result continues to the run.
-                        bool success = DocUtils.CheckInternetSpeed(out downloadSpeed, out warning, DocUtils.UpdateType.UPDATE_DIAGNOSTIC);
+                        bool success = DocUtils.CheckInternetSpeed(out speedMessageType, out userCancelledSpeedWarning, DocUtils.UpdateType.UPDATE_DIAGNOSTIC);
                         if (success == false)
                         {
                             return;
                         }
 
-                        if (downloadSpeed == 2)//(error)
+                        if (speedMessageType == 2)//(error)
                         {
-                            if (warning == true)
+                            if (userCancelledSpeedWarning == true)
                             {
                                 DockController.MainController.Instance.RedirectToHome();
                                 return;
@@ -742,9 +742,9 @@ namespace PriteVik
 						this.SetProgress(0);
 
 						// The notify is stored in the static field before Start because
-						// DoDiagnosis reads threadNofifyDiagnosis. It is created here on the GTK
+						// DoDiagnosis reads threadNotifyDiagnosis. It is created here on the GTK
 						// thread, so its IntegrityDownloadGUI callback runs on the main loop.
-						threadNofifyDiagnosis = new ThreadNotify(new ReadyEvent(IntegrityDownloadGUI));
+						threadNotifyDiagnosis = new ThreadNotify(new ReadyEvent(IntegrityDownloadGUI));
 						m_DiagnosticThread = new Thread(new ThreadStart(DoDiagnosis)) { IsBackground = true };
 						m_DiagnosticThread.Start();
 					}
@@ -792,8 +792,8 @@ namespace PriteVik
 						Program.IsAppBusy = true;
 						this.SetProgress(0);
 						
-						// Stored before Start because DoRepair reads threadNofifyRepair.
-						threadNofifyRepair = new ThreadNotify( new ReadyEvent( IntegrityDownloadGUI ) );
+						// Stored before Start because DoRepair reads threadNotifyRepair.
+						threadNotifyRepair = new ThreadNotify( new ReadyEvent( IntegrityDownloadGUI ) );
 						m_RepairThread = new Thread(new ThreadStart(DoRepair)) { IsBackground = true };
 						m_RepairThread.Start();
 					}
@@ -1061,15 +1061,15 @@ namespace PriteVik
 	                Program.IsAppBusy = true;
 	                // DoCheckIntegrity receives the same notify. If it throws, the catch below
 	                // logs the error, sets a failed workflow status and wakes the main loop.
-	                DockController.MainController.Instance.DoCheckIntegrity(null, threadNofifyDiagnosis);
-	                threadNofifyDiagnosis.WakeupMain();
+	                DockController.MainController.Instance.DoCheckIntegrity(null, threadNotifyDiagnosis);
+	                threadNotifyDiagnosis.WakeupMain();
 	            }
 	            catch (Exception ex)
 	            {
 	                Program.Log.Error("DoDiagnosis failed with exception : " + ex.Message);
                     DALDENORLogger.Log(DocUtils.LogPosition.DOCKCLIENT_DOCKER, "DoDiagnosis failed: " + ex.Message, DockLib.EventProcessingService.DALDENORLogType.DALDENOR_LOG_ERROR);
 	                Program.CurrentIntegrityWorkFlowStatus = DocUtils.IntegrityWorkflowStatus.INTEGRITY_WORKFLOW_STATUS_MANIFEST_READ_FAILED;
-	                threadNofifyDiagnosis.WakeupMain();
+	                threadNotifyDiagnosis.WakeupMain();
 	            }
 	            finally
 	            {
@@ -1094,15 +1094,15 @@ namespace PriteVik
 					Program.Log.Info("Inside DoRepair in DiagnosticWidget...");
 
 	                Program.IsAppBusy = true;
-	                DockController.MainController.Instance.DoRepair(null, threadNofifyRepair);
-	                threadNofifyRepair.WakeupMain();
+	                DockController.MainController.Instance.DoRepair(null, threadNotifyRepair);
+	                threadNotifyRepair.WakeupMain();
 	            }
 	            catch (Exception ex)
 	            {
 	                Program.Log.Error("DoURepair failed with exception : " + ex.Message);
                     DALDENORLogger.Log(DocUtils.LogPosition.DOCKCLIENT_DOCKER, "DoRepair failed: " + ex.Message, DockLib.EventProcessingService.DALDENORLogType.DALDENOR_LOG_ERROR);
 	                Program.CurrentIntegrityWorkFlowStatus = DocUtils.IntegrityWorkflowStatus.INTEGRITY_WORKFLOW_STATUS_REPAIR_FAILED;
-	                threadNofifyRepair.WakeupMain();
+	                threadNotifyRepair.WakeupMain();
 	            }
 	            finally
 	            {

@@ -11,7 +11,7 @@ namespace PriteVik
 	public partial class DownloadTimeWidget : Bin
 	{
 		private Thread m_computeThread;
-		static ThreadNotify threadNofifyCompute;
+		static ThreadNotify threadNotifyCompute;
 		
 		public DownloadTimeWidget ()
 		{
@@ -27,7 +27,7 @@ namespace PriteVik
 			if(this.GdkWindow != null)
 			this.GdkWindow.Cursor = new Gdk.Cursor(Gdk.CursorType.Hand1);
 			
-			threadNofifyCompute = new ThreadNotify(new Gtk.ReadyEvent(UpdateGui));
+			threadNotifyCompute = new ThreadNotify(new Gtk.ReadyEvent(UpdateGui));
 			
 			this.m_computeThread = new Thread(DoCompute);	
 			// Background thread, so the loop does not keep the process alive on exit.
@@ -51,7 +51,7 @@ namespace PriteVik
 				
 				// Labels may only be touched on the GTK main thread, so UpdateGui is queued there
 				// rather than called from this thread.
-				threadNofifyCompute.WakeupMain();
+				threadNotifyCompute.WakeupMain();
 			}
 		}
 		

@@ -667,7 +667,7 @@ namespace PriteVik
             {
                 // This snapshots the connection state. If Program.Online differs when it is
                 // checked below, the matching online or offline form is shown.
-                var intConnectionState = Program.Online;
+                var wasOnline = Program.Online;
 
                 if (Program.Online)
                 {
@@ -699,7 +699,7 @@ namespace PriteVik
                 }
 
                 /*check the connection state, if the state change, show proper message window*/
-                if (intConnectionState != Program.Online)
+                if (wasOnline != Program.Online)
                 {
                     MainClass.ShowForm(Program.Online ? DocUtils.ShowFormEvent.ShowFormEventOnline : DocUtils.ShowFormEvent.ShowFormEventOffline);
                 }

@@ -315,7 +315,7 @@ namespace PriteVik
 	                                                    {
 	                                                        if (wh is ComboBox)
 	                                                        {
-	                                                            bool daletedisreact=false;
+	                                                            bool otherCategoryAppended=false;
 	                                                            // The combo's tooltip carries the row ID, as does
 	                                                            // the location entry's below.
 	                                                            if (((Widget)wh).Name == "cmbTitle")
@@ -340,12 +340,12 @@ namespace PriteVik
                                                                             else settingTitle = Program.DrariNoCategories.Records[j].English;
                                                                             // Language 2 shows the French name, 3 the Spanish,
                                                                             // anything else English. The "other" category is
-                                                                            // appended to this combo, and daletedisreact records
+                                                                            // appended to this combo, and otherCategoryAppended records
                                                                             // that so the selection loop below allows for the
                                                                             // extra entry.
                                                                             if (Program.DrariNoCategories.Records[j].English != null && Program.DrariNoCategories.Records[j].English.ToLower().Equals("other"))
                                                                             {
-                                                                            	daletedisreact = true;
+                                                                            	otherCategoryAppended = true;
                                                                                 ((ComboBox)wh).AppendText(settingTitle);
                                                                             }
                                                                             isMatch = true;
@@ -370,7 +370,7 @@ namespace PriteVik
                                                                                 if (Program.DrariNoCategories.Records[j].English != null && Program.DrariNoCategories.Records[j].English.ToLower().Equals("other"))
                                                                                 {
                                                                                 ((ComboBox)wh).AppendText(settingTitle);
-                                                                                	daletedisreact = true;
+                                                                                	otherCategoryAppended = true;
                                                                             	}
                                                                                 break;
                                                                             }
@@ -383,7 +383,7 @@ namespace PriteVik
                                                                     // indices are tried; otherwise the loop stops one
                                                                     // short. Example: with 8 categories and nothing
                                                                     // appended, indices 0 to 6 are tried.
-                                                                    if (!daletedisreact)
+                                                                    if (!otherCategoryAppended)
                                                                     	num--;
                                                                     // Each index is made active in turn until its text
                                                                     // equals settingTitle. If none matches, including
@@ -619,7 +619,6 @@ namespace PriteVik
                          invalidEmailDialog.ShowMessageFromKey("TNDDock206", "TNDDock206", DocUtils.MessageBoxButtons.OK);
                          return;
                        }
-                     bool deleteisTrue = false; 
 					foreach (Widget w in vboxRuntime)
 					{
 						 Widget wvboxRuntime = (Widget)w;
@@ -808,21 +807,20 @@ namespace PriteVik
         /// </summary>
         protected bool OpenBrowser(string url)
         {
-            bool bBroswerOpend = false;
+            bool browserOpened = false;
             string strErrorMessage = string.Empty;
             try
             {
-            	bool isConected = Program.Online;
                 if (Program.Online)
                 {
                     if (Program.IsWindows)
                     {
-                        bBroswerOpend = true;
+                        browserOpened = true;
                         Process.Start(url);
                     }
                     else
                     {
-                        bBroswerOpend = true;
+                        browserOpened = true;
                         // An object initializer runs after the constructor, so Arguments = url
                         // replaces the argument string passed to it and the process started is
                         // "open" with just the URL. UseShellExecute is false, so "open" is run
@@ -838,10 +836,10 @@ namespace PriteVik
             }
             catch (Exception exc)
             {
-            	bBroswerOpend = false;
+            	browserOpened = false;
                 DALDENORLogger.Log( DocUtils.LogPosition.RESPONDER, exc.Message != null ? exc.Message : "browser opening failed.", EventProcessingService.DALDENORLogType.DALDENORWarn);
             }
-            return bBroswerOpend;
+            return browserOpened;
         }
 		#endregion
 

@@ -194,9 +194,9 @@ namespace PriteVik
             Pango.FontDescription font = new Pango.FontDescription();
             // Convert.ToInt16 rounds to nearest, with ties to even. Pango sizes are in 1/1024
             // point units, e.g. 12 pt × HFactor 1.25 = 15 → 15360.
-            int FonyBigPts = Convert.ToInt16(FontPts * DRALARIAScreenConfig.HFactor);
+            int scaledFontPts = Convert.ToInt16(FontPts * DRALARIAScreenConfig.HFactor);
             font.Family = "Trebuchet";
-            font.Size = (int)(FonyBigPts * Pango.Scale.PangoScale);
+            font.Size = (int)(scaledFontPts * Pango.Scale.PangoScale);
             font.Weight = Pango.Weight.Normal;
 
             Label lbl = (Label)this.btnHL.Child;
@@ -262,9 +262,9 @@ namespace PriteVik
         public void DoLeaveStyle()
         {
             Pango.FontDescription font = new Pango.FontDescription();
-            int FonyBigPts = Convert.ToInt16(FontPts * DRALARIAScreenConfig.HFactor);
+            int scaledFontPts = Convert.ToInt16(FontPts * DRALARIAScreenConfig.HFactor);
             font.Family = "Trebuchet";
-            font.Size = (int)(FonyBigPts * Pango.Scale.PangoScale);
+            font.Size = (int)(scaledFontPts * Pango.Scale.PangoScale);
             font.Weight = Pango.Weight.Normal;
 
             Label lbl = (Label)this.btnHL.Child;

@@ -165,12 +165,12 @@ namespace PriteVik
         private static void StartApplication()
         {
             Program.Log.Debug("Entering StartApplication");
-            short launguage = 1;
+            short language = 1;
             // short.TryParse writes 0 to the out value when parsing fails, so the initial 1 does
             // not survive a bad value. The 0 is caught by the check below and replaced with
             // language 1.
-            short.TryParse(Properties.Settings.Default.Language.ToString(), out launguage);
-            if (launguage > 0)
+            short.TryParse(Properties.Settings.Default.Language.ToString(), out language);
+            if (language > 0)
             {
                 Languages.SetLanguage(Convert.ToInt16(Properties.Settings.Default.Language));
             } else
@@ -704,27 +704,27 @@ namespace PriteVik
                 if (_outmsg != "")
                 {
                     _outmsg = _outmsg.ToLower();
-                    string[] sPid = _outmsg.Split('\n');
-                    for (int i = 0; i < sPid.Length; i++)
+                    string[] psLines = _outmsg.Split('\n');
+                    for (int i = 0; i < psLines.Length; i++)
                     {
 
-                        int position = sPid[i].LastIndexOf("/");
+                        int position = psLines[i].LastIndexOf("/");
                         // Lines without a '/' carry no executable path, such as the ps header
                         // line, and are skipped before any PID is parsed.
                         if (position == -1) continue;
 
-                        string thisProcess = sPid[i].Substring(position + 1);
+                        string thisProcess = psLines[i].Substring(position + 1);
                         // Only the text after the last '/' is compared, in lower case, against the
                         // two bare names; the two longer markers may appear anywhere on the line.
                         // Every other process is skipped.
-                        if (thisProcess.Equals("pritevik") == false && thisProcess.Equals("pritevik -auto") == false && sPid[i].Contains("pritevik /restart") == false && sPid[i].Contains("calvora dock.app") == false) continue;
+                        if (thisProcess.Equals("pritevik") == false && thisProcess.Equals("pritevik -auto") == false && psLines[i].Contains("pritevik /restart") == false && psLines[i].Contains("calvora dock.app") == false) continue;
 
-                        string trimP = sPid[i].Trim();
-                        int pos = trimP.IndexOf(" ");
+                        string trimmedLine = psLines[i].Trim();
+                        int pos = trimmedLine.IndexOf(" ");
                         // The PID is the first token of the trimmed ps line, so "  412 ?? 0:01.20
                         // /path/pritevik" trims to "412 ?? …", the space is at 3, and "412 "
                         // parses to 412 because Convert.ToInt32 accepts surrounding white space.
-                        int id = Convert.ToInt32(trimP.Substring(0, pos + 1));
+                        int id = Convert.ToInt32(trimmedLine.Substring(0, pos + 1));
                         if (id != cur.Id)
                         {
                             Process curProcess = Process.GetProcessById(id);
@@ -979,7 +979,6 @@ namespace PriteVik
                 int mScreenWidth = _trayIcon.Screen.Width;
                 int mScreenHeight = _trayIcon.Screen.Height;
                 Gdk.Rectangle area = new Gdk.Rectangle();
-                Gtk.Orientation orien;
 
                 balloonWindow = new Balloon(title, text);
 
@@ -1048,11 +1047,11 @@ namespace PriteVik
             {
                 case "ApplicationID":
                     {
-                        short launguage = 1;
+                        short applicationId = 1;
                         // A non-numeric value stores 0, which StartApplication treats as unset for
                         // Language. ApplicationID gets no such check.
-                        short.TryParse(value, out launguage);
-                        Properties.Settings.Default.ApplicationID = launguage;
+                        short.TryParse(value, out applicationId);
+                        Properties.Settings.Default.ApplicationID = applicationId;
 
                         DocUtils.UpdateSQLLiteSetting("ApplicationID", value, Program.CurrentDevice, DocUtils.SettingTypeMasterID.Global);
                         DocUtils.UpdateSQLLiteSetting("RecentApplicationID", value, Program.CurrentDevice, DocUtils.SettingTypeMasterID.Global);
@@ -1061,9 +1060,9 @@ namespace PriteVik
 
                 case "Language":
                     {
-                        short launguage = 1;
-                        short.TryParse(value, out launguage);
-                        Properties.Settings.Default.Language = launguage;
+                        short language = 1;
+                        short.TryParse(value, out language);
+                        Properties.Settings.Default.Language = language;
                         DocUtils.UpdateSQLLiteSetting("Language", value, Program.CurrentDevice, DocUtils.SettingTypeMasterID.Global);
                         break;
                     }

@@ -552,38 +552,38 @@ namespace PriteVik
             return retFilePath;
         }
 		/// <summary>
-		/// isPOI 1 selects the places import.
+		/// importKind 1 selects the places import.
 		/// </summary>
 		protected void OnBtnPOIClicked (object sender, System.EventArgs e)
 		{
-			int isPOI = 1;
+			int importKind = 1;
 			Transferring.Text = Languages.GetString("POITransfer");
-			POIAlertSoundsOrAddress(isPOI);
+			POIAlertSoundsOrAddress(importKind);
 		}
 
         /// <summary>
-        /// isPOI 0 selects the alerts import.
+        /// importKind 0 selects the alerts import.
         /// </summary>
         protected void OnBtnAlertPOIClicked(object sender, System.EventArgs e)
         {
-            int isPOI = 0;
+            int importKind = 0;
 			Transferring.Text = Languages.GetString("POITransfer");
-			POIAlertSoundsOrAddress(isPOI);
+			POIAlertSoundsOrAddress(importKind);
         }
 
         /// <summary>
-        /// Runs one import. isPOI selects the type: 0 alerts, 1 places, 2 address book, 3 sounds.
+        /// Runs one import. importKind selects the type: 0 alerts, 1 places, 2 address book, 3 sounds.
         /// The file choice, validation, destination and overwrite questions run on the GTK thread.
         /// Only File.Copy runs on a worker thread.
         /// </summary>
-        protected void POIAlertSoundsOrAddress(int isPOI)
+        protected void POIAlertSoundsOrAddress(int importKind)
         {
             try
             {
                 OpenFileDialog openFileDialog1 = new OpenFileDialog();
                 // CSV-style imports take exactly one CSV or TXT file. Sounds accept several WAV
                 // files at once.
-                if (isPOI != 3)
+                if (importKind != 3)
                 {
                     openFileDialog1.Filter = "CSV Files (*.csv)|*.csv|txt files (*.txt)|*.txt";
                     openFileDialog1.Multiselect = false;
@@ -649,7 +649,7 @@ namespace PriteVik
                             string filenameOnly = fileNameWithExt.Substring(0, fileNameWithExt.IndexOf("."));
                             // Sounds are not format-checked, so they always count as valid.
                             bool checkPOIFormat = true;
-                            if (isPOI != 3)
+                            if (importKind != 3)
                             {
                                 checkPOIFormat = DocUtils.IsCustomLocationFormatValid(reader);
                                 reader.Close();
@@ -658,7 +658,7 @@ namespace PriteVik
                             {
                                 // The address book has its own format message. Alerts and places
                                 // share one.
-                                if (isPOI != 2)
+                                if (importKind != 2)
                                     CopyStatus = "NoProperPOIFileFormat1";
                                 else
                                     CopyStatus = "NoProperAddressBookFileFormat1";
@@ -718,7 +718,7 @@ namespace PriteVik
                                 {
                                     if (Program.UIAccessControl != null && Program.UIAccessControl.IsPOIFactoryAvailable)
                                     {
-                                        if (isPOI == 0)
+                                        if (importKind == 0)
                                         {
                                             if (!Directory.Exists(System.String.Format("{0}:{1}RM{1}ImportAlert", driveLetter, System.IO.Path.DirectorySeparatorChar)))
                                             {
@@ -726,7 +726,7 @@ namespace PriteVik
                                             }
                                             CustomCopyPath = System.String.Format("{0}:{1}RM\\ImportAlert{1}{2}.STD.CSV", driveLetter, System.IO.Path.DirectorySeparatorChar, filenameOnly);
                                         }
-                                        else if (isPOI == 1)
+                                        else if (importKind == 1)
                                         {
                                             if (!Directory.Exists(System.String.Format("{0}:{1}RM{1}ImportPOI", driveLetter, System.IO.Path.DirectorySeparatorChar)))
                                             {
@@ -734,7 +734,7 @@ namespace PriteVik
                                             }
                                             CustomCopyPath = System.String.Format("{0}:{1}RM\\ImportPOI{1}{2}.STD.CSV", driveLetter, System.IO.Path.DirectorySeparatorChar, filenameOnly);
                                         }
-                                        else if (isPOI == 2)
+                                        else if (importKind == 2)
                                         {
                                             if (!Directory.Exists(System.String.Format("{0}:{1}RM{1}ImportAddrBook", driveLetter, System.IO.Path.DirectorySeparatorChar)))
                                             {
@@ -742,7 +742,7 @@ namespace PriteVik
                                             }
                                             CustomCopyPath = System.String.Format("{0}:{1}RM\\ImportAddrBook{1}{2}.STD.CSV", driveLetter, System.IO.Path.DirectorySeparatorChar, filenameOnly);
                                         }
-                                        else if (isPOI == 3)
+                                        else if (importKind == 3)
                                         {
                                             if (!Directory.Exists(System.String.Format("{0}:{1}RM{1}User{1}Sounds", driveLetter, System.IO.Path.DirectorySeparatorChar)))
                                             {
@@ -762,7 +762,7 @@ namespace PriteVik
                                     // use literal forward slashes.
                                     if (Program.UIAccessControl != null && Program.UIAccessControl.IsPOIFactoryAvailable)
                                     {
-                                        if (isPOI == 0)
+                                        if (importKind == 0)
                                         {
                                             if (!Directory.Exists(System.String.Format("{0}RM{1}ImportAlert", driveLetter, System.IO.Path.DirectorySeparatorChar)))
                                             {
@@ -770,7 +770,7 @@ namespace PriteVik
                                             }
                                             CustomCopyPath = System.String.Format("{0}RM/ImportAlert{1}{2}.STD.CSV", driveLetter, System.IO.Path.DirectorySeparatorChar, filenameOnly);
                                         }
-                                        else if (isPOI == 1)
+                                        else if (importKind == 1)
                                         {
                                             if (!Directory.Exists(System.String.Format("{0}RM{1}ImportPOI", driveLetter, System.IO.Path.DirectorySeparatorChar)))
                                             {
@@ -778,7 +778,7 @@ namespace PriteVik
                                             }
                                             CustomCopyPath = System.String.Format("{0}RM/ImportPOI{1}{2}.STD.CSV", driveLetter, System.IO.Path.DirectorySeparatorChar, filenameOnly);
                                         }
-                                        else if (isPOI == 2)
+                                        else if (importKind == 2)
                                         {
                                             if (!Directory.Exists(System.String.Format("{0}RM{1}ImportAddrBook", driveLetter, System.IO.Path.DirectorySeparatorChar)))
                                             {
@@ -786,7 +786,7 @@ namespace PriteVik
                                             }
                                             CustomCopyPath = System.String.Format("{0}RM/ImportAddrBook{1}{2}.STD.CSV", driveLetter, System.IO.Path.DirectorySeparatorChar, filenameOnly);
                                         }
-                                        else if (isPOI == 3)
+                                        else if (importKind == 3)
                                         {
                                             if (!Directory.Exists(System.String.Format("{0}RM{1}User{1}Sounds", driveLetter, System.IO.Path.DirectorySeparatorChar)))
                                             {
@@ -802,7 +802,7 @@ namespace PriteVik
                                 }
                                 // Only an explicit No cancels the copy. Any other answer
                                 // overwrites the existing file.
-                                if (isPOI != 3)
+                                if (importKind != 3)
                                 {
                                     bool doCopy = true;
                                     if (System.IO.File.Exists(CustomCopyPath))
@@ -823,7 +823,7 @@ namespace PriteVik
                                         // unboxes it to choose the analytics entry.
                                         m_CopyThread = new System.Threading.Thread(new System.Threading.ParameterizedThreadStart(DoCopy));
                                         m_CopyThread.IsBackground = true;
-                                        m_CopyThread.Start(isPOI);
+                                        m_CopyThread.Start(importKind);
                                     }
                                 }
                                 else // Sounds copy
@@ -877,18 +877,18 @@ namespace PriteVik
                 // workers. Sounds get a message here but no analytics entry.
                 DockDialog cDlg = new DockDialog(MyParent);
                 Program.Log.Error("Custom Locations Copy Failed " + DALDENORDockException.GetFullDescription(caughtException));
-                if (isPOI == 2)
+                if (importKind == 2)
                     cDlg.ShowMessage(Languages.GetString("AddressBookFailed"));
-                else if(isPOI == 3)
+                else if(importKind == 3)
                     cDlg.ShowMessage(Languages.GetString("CustomPOISoundsFailed"));
                 else
                     cDlg.ShowMessage(Languages.GetString("CustomPOIFailed"));
                 // Log POI transfer error
-                if (isPOI == 0)
+                if (importKind == 0)
                     DocUtils.UpdateSQLLiteAnalytics(42, 18);
-				else if (isPOI == 1)
+				else if (importKind == 1)
                     DocUtils.UpdateSQLLiteAnalytics(41, 18);
-                else if (isPOI == 2)
+                else if (importKind == 2)
                     DocUtils.UpdateSQLLiteAnalytics(43, 18);
             }
         }
@@ -926,7 +926,7 @@ namespace PriteVik
         /// </summary>
         private void DoCopy(object objectPOI)
         {
-            int isPOI = (int)objectPOI;
+            int importKind = (int)objectPOI;
             try
             {
                 Program.IsAppBusy = true;
@@ -937,11 +937,11 @@ namespace PriteVik
                 CopyStatus = "POITransferSuccessful";
                 // Log POI transfer success
                 
-                if (isPOI == 0)
+                if (importKind == 0)
                     DocUtils.UpdateSQLLiteAnalytics(42, 0);
-				else if (isPOI == 1)
+				else if (importKind == 1)
                     DocUtils.UpdateSQLLiteAnalytics(41, 0);                
-                else if (isPOI == 2)
+                else if (importKind == 2)
                     DocUtils.UpdateSQLLiteAnalytics(43, 0);
                 threadNotifyCopy.WakeupMain();
             }
@@ -949,11 +949,11 @@ namespace PriteVik
             {
                 CopyStatus = "POITransferFailed";
                 // Log POI transfer error
-                if (isPOI == 0)
+                if (importKind == 0)
                     DocUtils.UpdateSQLLiteAnalytics(42, 18);
-				else if (isPOI == 1)
+				else if (importKind == 1)
                     DocUtils.UpdateSQLLiteAnalytics(41, 18);
-                else if (isPOI == 2)
+                else if (importKind == 2)
                     DocUtils.UpdateSQLLiteAnalytics(43, 18);
                 threadNotifyCopy.WakeupMain();
                 Program.Log.Error("DoCopy failed with exception : " + ex.Message);
@@ -1168,13 +1168,13 @@ namespace PriteVik
         }
 
         /// <summary>
-        /// isPOI 2 selects the address book.
+        /// importKind 2 selects the address book.
         /// </summary>
         protected void OnBtnAddressBookClicked(object sender, System.EventArgs e)
         {
-            int isPOI = 2;
+            int importKind = 2;
 			Transferring.Text = Languages.GetString("AddressBookTransfer");
-			POIAlertSoundsOrAddress(isPOI);
+			POIAlertSoundsOrAddress(importKind);
         }
 
         /// <summary>
@@ -1247,13 +1247,13 @@ namespace PriteVik
             btnSounds.State = StateType.Normal;
         }
         /// <summary>
-        /// isPOI 3 selects sounds, which allows several WAV files at once.
+        /// importKind 3 selects sounds, which allows several WAV files at once.
         /// </summary>
         protected void OnBtnSoundsClicked(object sender, System.EventArgs e)
         {
-            int isPOI = 3;
+            int importKind = 3;
             Transferring.Text = Languages.GetString("SoundsTransfer");
-            POIAlertSoundsOrAddress(isPOI);
+            POIAlertSoundsOrAddress(importKind);
         }
 	}
 }

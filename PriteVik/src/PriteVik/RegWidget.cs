@@ -8,7 +8,7 @@ namespace PriteVik
 {
     /// <summary>
     /// Registration screen with two pages shown one at a time: required contact fields and optional
-    /// survey questions. SetControlsRequired and SetControlsOptonal switch between them.
+    /// survey questions. SetControlsRequired and SetControlsOptional switch between them.
     /// OnBtnSubmitClicked sends whatever the form holds through RegistrationController.
     /// </summary>
     [System.ComponentModel.ToolboxItem(true)]
@@ -654,7 +654,7 @@ namespace PriteVik
 
         protected void OnBtnContinueClicked(object sender, EventArgs e)
         {
-            SetControlsOptonal();
+            SetControlsOptional();
         }
 
         protected void OnBtnSkipClicked(object sender, EventArgs e)
@@ -982,7 +982,7 @@ namespace PriteVik
         /// <summary>
         /// Required page. btnContinue ends hidden because the direct assignment after
         /// ContinueVisible wins. VBOXMain gets 200 px and the optional section 0 px;
-        /// SetControlsOptonal swaps the two.
+        /// SetControlsOptional swaps the two.
         /// </summary>
         public void SetControlsRequired()
         {
@@ -1003,7 +1003,7 @@ namespace PriteVik
         /// Optional page. Back is shown and the required rows are hidden. btnSubmit is not touched,
         /// so it keeps the visibility SetControlsRequired gave it.
         /// </summary>
-        public void SetControlsOptonal()
+        public void SetControlsOptional()
         {
             btnBack.Visible = true;
             ContinueVisible = false;

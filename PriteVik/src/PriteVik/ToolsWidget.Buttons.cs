@@ -15,7 +15,7 @@ namespace PriteVik
 			imgSendLogsDown = new Image(Gdk.Pixbuf.LoadFromResource(DocUtils.GetImageResourcePath("btn_SendLogs_down.png", Program.LaunchAppType)));
 			
 			imgReleaseNotesActive = new Image(Gdk.Pixbuf.LoadFromResource(DocUtils.GetImageResourcePath("btn_releasenotes_active.png", Program.LaunchAppType)));
-			imgReleaseNotesRolover = new Image(Gdk.Pixbuf.LoadFromResource(DocUtils.GetImageResourcePath("btn_releasenotes_rollover.png", Program.LaunchAppType)));	
+			imgReleaseNotesRollover = new Image(Gdk.Pixbuf.LoadFromResource(DocUtils.GetImageResourcePath("btn_releasenotes_rollover.png", Program.LaunchAppType)));	
 			imgReleaseNotesDown = new Image(Gdk.Pixbuf.LoadFromResource(DocUtils.GetImageResourcePath("btn_releasenotes_down.png", Program.LaunchAppType)));
 			
 			imgDevDiagnosticsActive = new Image(Gdk.Pixbuf.LoadFromResource(DocUtils.GetImageResourcePath("btn_Diagnostics_active.png", Program.LaunchAppType)));
@@ -82,7 +82,7 @@ namespace PriteVik
 				imgSendLogsDown.Pixbuf = imgSendLogsDown.Pixbuf.ScaleSimple(width, height, Gdk.InterpType.Bilinear);
 		
 				imgReleaseNotesActive.Pixbuf = imgReleaseNotesActive.Pixbuf.ScaleSimple(width, height, Gdk.InterpType.Bilinear);
-				imgReleaseNotesRolover.Pixbuf = imgReleaseNotesRolover.Pixbuf.ScaleSimple(width, height, Gdk.InterpType.Bilinear);
+				imgReleaseNotesRollover.Pixbuf = imgReleaseNotesRollover.Pixbuf.ScaleSimple(width, height, Gdk.InterpType.Bilinear);
 				imgReleaseNotesDown.Pixbuf = imgReleaseNotesDown.Pixbuf.ScaleSimple(width, height, Gdk.InterpType.Bilinear);
 				
 				imgDevDiagnosticsActive.Pixbuf = imgDevDiagnosticsActive.Pixbuf.ScaleSimple(width, height, Gdk.InterpType.Bilinear);
@@ -283,7 +283,7 @@ namespace PriteVik
 							
 						case "btnReleaseNotes":
 							
-							btnReleaseNotes.Image = imgReleaseNotesRolover;
+							btnReleaseNotes.Image = imgReleaseNotesRollover;
 							btnReleaseNotes.State = StateType.Normal;
 							break;
 							

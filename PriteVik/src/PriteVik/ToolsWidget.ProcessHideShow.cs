@@ -277,19 +277,19 @@ namespace PriteVik
 				else
 					this.lblStartRestoreUserDataDesc.Ypad = 30;
 			
-				string bTB = "";
+				string descriptionMarkup = "";
 				if (DockLib.Program.Pairing720Device)
 				{
 					if (DockLib.Program.ActivatingHD100)
-						bTB = DockLib.Languages.GetString ("LblConnectTNDFirst");
+						descriptionMarkup = DockLib.Languages.GetString ("LblConnectTNDFirst");
 					else
-						bTB = DockLib.Languages.GetString ("LblConnectTNDFirst2");
+						descriptionMarkup = DockLib.Languages.GetString ("LblConnectTNDFirst2");
 					// Every "720" in the text becomes the model number when one is known. With no
 					// model number the text is shown as it stands.
 					if (!string.IsNullOrEmpty(DockLib.Program.DeviceModelNumber))
-						this.lblStartRestoreUserDataDesc.Markup = bTB.Replace("720", DockLib.Program.DeviceModelNumber);
+						this.lblStartRestoreUserDataDesc.Markup = descriptionMarkup.Replace("720", DockLib.Program.DeviceModelNumber);
 					else
-						this.lblStartRestoreUserDataDesc.Markup = bTB;
+						this.lblStartRestoreUserDataDesc.Markup = descriptionMarkup;
 					// The description is laid out left-justified without wrapping, so line breaks
 					// come from the localized markup itself.
 					this.lblStartRestoreUserDataDesc.Wrap = false;
@@ -342,22 +342,22 @@ namespace PriteVik
 					// RegisteredTo is refreshed from the local settings store for the current
 					// device.
 					DockLib.Program.RegisteredTo = DockLib.DocUtils.GetSQLLiteSettingValue (DockLib.Program.CurrentDevice, "RegisteredTo");
-					bTB = "";
+					descriptionMarkup = "";
 					
 					this.hboxHD100Android.Spacing = 0;
 					this.hboxHD100IOS.Spacing = 0;
-					// If neither the Android nor the iOS flag is set, bTB stays empty and the
+					// If neither the Android nor the iOS flag is set, descriptionMarkup stays empty and the
 					// description label ends up with no text.
 					if (DockLib.Program.PairingAndroidDevice)
 					{
-						bTB = DockLib.Languages.GetString ("LblHD100ActivationCompleteAndroid");	
+						descriptionMarkup = DockLib.Languages.GetString ("LblHD100ActivationCompleteAndroid");	
 						this.hboxHD100Android.Visible = true;
 						this.hboxHD100IOS.Visible = false;
 					}
 					else
 						if (DockLib.Program.PairingiOSDevice)
 					{
-						bTB = DockLib.Languages.GetString ("LblHD100ActivationCompleteiOS");
+						descriptionMarkup = DockLib.Languages.GetString ("LblHD100ActivationCompleteiOS");
 						this.hboxHD100Android.Visible = false;
 						this.hboxHD100IOS.Visible = true;
 					}
@@ -378,7 +378,7 @@ namespace PriteVik
 					this.hyperlinkHD100Android.SetOnLeaveStyle(false);
 					this.hyperlinkHD100IOS.SetOnLeaveStyle(false);
 					DockLib.DocUtils.UpdateSQLLiteAnalytics(53, 0);
-					this.lblStartRestoreUserDataDesc.Markup = bTB;
+					this.lblStartRestoreUserDataDesc.Markup = descriptionMarkup;
 					this.lblStartRestoreWarning.Text = "";
 					this.lblStartRestoreWarning.Visible = false; 
 					this.vbox36.Visible = false;
@@ -442,30 +442,30 @@ namespace PriteVik
 				if (PairingHD100)
 				{
 					DockLib.DocUtils.UpdateSQLLiteAnalytics(48, 19);
-					bTB = "";
+					descriptionMarkup = "";
 					// Return code 2 has its own failure text; any other code uses the general one.
 					if (PairingReturnCode == 2)
-						bTB = DockLib.Languages.GetString("LblPairingFailed2");
+						descriptionMarkup = DockLib.Languages.GetString("LblPairingFailed2");
 					else
-						bTB = DockLib.Languages.GetString("LblPairingFailed");
+						descriptionMarkup = DockLib.Languages.GetString("LblPairingFailed");
 					// "!!!!!!" takes the connected device's serial and "######" the already
 					// registered HD100 serial. The "720" replacement below runs afterwards, so it
 					// also hits any "720" inside these inserted serials.
-					bTB = bTB.Replace ("!!!!!!", DockLib.Program.CurrentDevice.SerialNumber);
-					bTB = bTB.Replace ("######", DockLib.Program.AlreadyRegisteredHD100SerialNumber);
+					descriptionMarkup = descriptionMarkup.Replace ("!!!!!!", DockLib.Program.CurrentDevice.SerialNumber);
+					descriptionMarkup = descriptionMarkup.Replace ("######", DockLib.Program.AlreadyRegisteredHD100SerialNumber);
 					if (!string.IsNullOrEmpty(DockLib.Program.DeviceModelNumber))
-						this.lblStartRestoreUserDataDesc.Markup = bTB.Replace("720", DockLib.Program.DeviceModelNumber);
+						this.lblStartRestoreUserDataDesc.Markup = descriptionMarkup.Replace("720", DockLib.Program.DeviceModelNumber);
 					else
-						this.lblStartRestoreUserDataDesc.Markup = bTB;
+						this.lblStartRestoreUserDataDesc.Markup = descriptionMarkup;
 					this.bckuphbox11.Visible = false;
 				}
 				else
 				{
 					DockLib.DocUtils.UpdateSQLLiteAnalytics(48, 0);
-					bTB = "";
+					descriptionMarkup = "";
 					if (DockLib.Program.PairingAndroidDevice)
 					{
-						bTB = DockLib.Languages.GetString ("LblPairingAndroidSucceeded");
+						descriptionMarkup = DockLib.Languages.GetString ("LblPairingAndroidSucceeded");
 						this.lblBtnRestoreUserDataDesc.Visible = false;
 						this.lblBtnRestoreUserDataDesc.Text = "";
 						this.bckuphbox11.Visible = false;
@@ -473,19 +473,19 @@ namespace PriteVik
 					else
 						if (DockLib.Program.PairingiOSDevice)
 					{
-						bTB = DockLib.Languages.GetString ("LblPairingiOSSucceeded");	
+						descriptionMarkup = DockLib.Languages.GetString ("LblPairingiOSSucceeded");	
 						this.lblBtnRestoreUserDataDesc.Visible = false;
 						this.lblBtnRestoreUserDataDesc.Text = "";
 						this.bckuphbox11.Visible = false;
 					}
 					else
-						bTB = DockLib.Languages.GetString("LblPairingSucceeded");
-					bTB = bTB.Replace ("!!!!!!", DockLib.Program.CurrentDevice.SerialNumber);
-					bTB = bTB.Replace ("######", DockLib.Program.AlreadyRegisteredHD100SerialNumber);
+						descriptionMarkup = DockLib.Languages.GetString("LblPairingSucceeded");
+					descriptionMarkup = descriptionMarkup.Replace ("!!!!!!", DockLib.Program.CurrentDevice.SerialNumber);
+					descriptionMarkup = descriptionMarkup.Replace ("######", DockLib.Program.AlreadyRegisteredHD100SerialNumber);
 					if (!string.IsNullOrEmpty(DockLib.Program.DeviceModelNumber)) 
-						this.lblStartRestoreUserDataDesc.Markup = bTB.Replace("720", DockLib.Program.DeviceModelNumber);
+						this.lblStartRestoreUserDataDesc.Markup = descriptionMarkup.Replace("720", DockLib.Program.DeviceModelNumber);
 					else
-						this.lblStartRestoreUserDataDesc.Markup = bTB;
+						this.lblStartRestoreUserDataDesc.Markup = descriptionMarkup;
 					// Success clears the same four pairing settings that the 720 pairing branch
 					// writes.
 					DockLib.DocUtils.UpdateSQLLiteSetting("Pairing", "", null, DockLib.DocUtils.SettingTypeMasterID.Device);
@@ -512,13 +512,13 @@ namespace PriteVik
 						if (DockLib.Program.LifeTimeMapsAvailable && !DockLib.Program.LifeTimeMapsLocked && !DockLib.Program.IsMapVersion35)
 						{
 							this.lblBtnRestoreUserDataDesc.Visible = true;
-							bTB = bTB + DockLib.Languages.GetString("LblPairing2");
-							bTB = bTB.Replace ("!!!!!!", DockLib.Program.CurrentDevice.SerialNumber);
-							bTB = bTB.Replace ("######", DockLib.Program.AlreadyRegisteredHD100SerialNumber);
+							descriptionMarkup = descriptionMarkup + DockLib.Languages.GetString("LblPairing2");
+							descriptionMarkup = descriptionMarkup.Replace ("!!!!!!", DockLib.Program.CurrentDevice.SerialNumber);
+							descriptionMarkup = descriptionMarkup.Replace ("######", DockLib.Program.AlreadyRegisteredHD100SerialNumber);
 							if (!string.IsNullOrEmpty(DockLib.Program.DeviceModelNumber)) 
-								this.lblStartRestoreUserDataDesc.Markup = bTB.Replace("720", DockLib.Program.DeviceModelNumber);
+								this.lblStartRestoreUserDataDesc.Markup = descriptionMarkup.Replace("720", DockLib.Program.DeviceModelNumber);
 							else
-								this.lblStartRestoreUserDataDesc.Markup = bTB;
+								this.lblStartRestoreUserDataDesc.Markup = descriptionMarkup;
 							if (DockLib.Program.ActivatingHD100)
 							{
 								Gtk.Image btnStartRestoreImg = new Gtk.Image (Gdk.Pixbuf.LoadFromResource (DockLib.DocUtils.GetImageResourcePath ("Update_TND_Device_Software.png", DockLib.Program.LaunchAppType)));
@@ -545,13 +545,13 @@ namespace PriteVik
 							if (DockLib.Program.DeviceUpdatesAvailable)
 							{
 								this.lblBtnRestoreUserDataDesc.Visible = true;
-								bTB = bTB + DockLib.Languages.GetString("LblPairing2");
-								bTB = bTB.Replace ("!!!!!!", DockLib.Program.CurrentDevice.SerialNumber);
-								bTB = bTB.Replace ("######", DockLib.Program.AlreadyRegisteredHD100SerialNumber);
+								descriptionMarkup = descriptionMarkup + DockLib.Languages.GetString("LblPairing2");
+								descriptionMarkup = descriptionMarkup.Replace ("!!!!!!", DockLib.Program.CurrentDevice.SerialNumber);
+								descriptionMarkup = descriptionMarkup.Replace ("######", DockLib.Program.AlreadyRegisteredHD100SerialNumber);
 								if (!string.IsNullOrEmpty(DockLib.Program.DeviceModelNumber)) 
-									this.lblStartRestoreUserDataDesc.Markup = bTB.Replace("720", DockLib.Program.DeviceModelNumber);
+									this.lblStartRestoreUserDataDesc.Markup = descriptionMarkup.Replace("720", DockLib.Program.DeviceModelNumber);
 								else
-									this.lblStartRestoreUserDataDesc.Markup = bTB;
+									this.lblStartRestoreUserDataDesc.Markup = descriptionMarkup;
 								if (DockLib.Program.ActivatingHD100)
 								{
 									Gtk.Image btnStartRestoreImg = new Gtk.Image (Gdk.Pixbuf.LoadFromResource (DockLib.DocUtils.GetImageResourcePath ("Update_TND_Device_Software.png", DockLib.Program.LaunchAppType)));
@@ -576,13 +576,13 @@ namespace PriteVik
 								if (DockLib.Program.ActivatingHD100)
 								{
 									this.lblBtnRestoreUserDataDesc.Visible = true;
-									bTB = bTB + DockLib.Languages.GetString("LblPairing2");
-									bTB = bTB.Replace ("!!!!!!", DockLib.Program.CurrentDevice.SerialNumber);
-									bTB = bTB.Replace ("######", DockLib.Program.AlreadyRegisteredHD100SerialNumber);
+									descriptionMarkup = descriptionMarkup + DockLib.Languages.GetString("LblPairing2");
+									descriptionMarkup = descriptionMarkup.Replace ("!!!!!!", DockLib.Program.CurrentDevice.SerialNumber);
+									descriptionMarkup = descriptionMarkup.Replace ("######", DockLib.Program.AlreadyRegisteredHD100SerialNumber);
 									if (!string.IsNullOrEmpty(DockLib.Program.DeviceModelNumber)) 
-										this.lblStartRestoreUserDataDesc.Markup = bTB.Replace("720", DockLib.Program.DeviceModelNumber);
+										this.lblStartRestoreUserDataDesc.Markup = descriptionMarkup.Replace("720", DockLib.Program.DeviceModelNumber);
 									else
-										this.lblStartRestoreUserDataDesc.Markup = bTB;
+										this.lblStartRestoreUserDataDesc.Markup = descriptionMarkup;
 									Gtk.Image btnStartRestoreImg = new Gtk.Image (Gdk.Pixbuf.LoadFromResource (DockLib.DocUtils.GetImageResourcePath ("Next_Green.png", DockLib.Program.LaunchAppType)));
 									if (System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height <= 600) {
 										int ScaledWidth = btnStartRestoreImg.Pixbuf.Width * 3 / 4;
@@ -600,12 +600,12 @@ namespace PriteVik
 								}
 								else
 								{
-									bTB = bTB.Replace ("!!!!!!", DockLib.Program.CurrentDevice.SerialNumber);
-									bTB = bTB.Replace ("######", DockLib.Program.AlreadyRegisteredHD100SerialNumber);
+									descriptionMarkup = descriptionMarkup.Replace ("!!!!!!", DockLib.Program.CurrentDevice.SerialNumber);
+									descriptionMarkup = descriptionMarkup.Replace ("######", DockLib.Program.AlreadyRegisteredHD100SerialNumber);
 									if (!string.IsNullOrEmpty(DockLib.Program.DeviceModelNumber)) 
-										this.lblStartRestoreUserDataDesc.Markup = bTB.Replace("720", DockLib.Program.DeviceModelNumber);
+										this.lblStartRestoreUserDataDesc.Markup = descriptionMarkup.Replace("720", DockLib.Program.DeviceModelNumber);
 									else
-										this.lblStartRestoreUserDataDesc.Markup = bTB;
+										this.lblStartRestoreUserDataDesc.Markup = descriptionMarkup;
 									this.lblBtnRestoreUserDataDesc.Visible = false;
 									this.lblBtnRestoreUserDataDesc.Text = "";
 									DockLib.Program.HideBackButton = false;
@@ -675,24 +675,24 @@ namespace PriteVik
 				if (this.UnPairingHD100)
 				{
 					DockLib.DocUtils.UpdateSQLLiteAnalytics(51, 19);
-					bTB = DockLib.Languages.GetString("LblUnPairingFailed");
-					bTB = bTB.Replace ("!!!!!!", DockLib.Program.CurrentDevice.SerialNumber);
-					bTB = bTB.Replace ("######", CurrentPairedHD100);
+					descriptionMarkup = DockLib.Languages.GetString("LblUnPairingFailed");
+					descriptionMarkup = descriptionMarkup.Replace ("!!!!!!", DockLib.Program.CurrentDevice.SerialNumber);
+					descriptionMarkup = descriptionMarkup.Replace ("######", CurrentPairedHD100);
 					// The paired serial is cleared on both outcomes, after being copied into the
 					// message above.
 					DockLib.Program.PairedSerialNumber = "";
 					if (!string.IsNullOrEmpty(DockLib.Program.DeviceModelNumber)) 
-						this.lblStartRestoreUserDataDesc.Markup = bTB.Replace("720", DockLib.Program.DeviceModelNumber);
+						this.lblStartRestoreUserDataDesc.Markup = descriptionMarkup.Replace("720", DockLib.Program.DeviceModelNumber);
 					else
-						this.lblStartRestoreUserDataDesc.Markup = bTB;
+						this.lblStartRestoreUserDataDesc.Markup = descriptionMarkup;
 					this.bckuphbox11.Visible = false;
 				}
 				else
 				{
 					DockLib.DocUtils.UpdateSQLLiteAnalytics(51, 0);
-					bTB = DockLib.Languages.GetString("LblUnPairingSucceeded");
-					bTB = bTB.Replace ("!!!!!!", DockLib.Program.CurrentDevice.SerialNumber);
-					bTB = bTB.Replace ("######", CurrentPairedHD100);
+					descriptionMarkup = DockLib.Languages.GetString("LblUnPairingSucceeded");
+					descriptionMarkup = descriptionMarkup.Replace ("!!!!!!", DockLib.Program.CurrentDevice.SerialNumber);
+					descriptionMarkup = descriptionMarkup.Replace ("######", CurrentPairedHD100);
 					DockLib.Program.PairedSerialNumber = "";
 					// After a successful unpair, the pair/unpair entry is disabled and hidden.
 					DockLib.Program.UIAccessControl.IsPairUnPairEnable = false;
@@ -700,11 +700,11 @@ namespace PriteVik
 					if (DockLib.Program.LifeTimeMapsAvailable && !DockLib.Program.LifeTimeMapsLocked && !DockLib.Program.IsMapVersion35)
 					{
 						this.lblBtnRestoreUserDataDesc.Visible = true;
-						bTB = bTB + DockLib.Languages.GetString("LblPairing2");
+						descriptionMarkup = descriptionMarkup + DockLib.Languages.GetString("LblPairing2");
 						if (!string.IsNullOrEmpty(DockLib.Program.DeviceModelNumber)) 
-							this.lblStartRestoreUserDataDesc.Markup = bTB.Replace("720", DockLib.Program.DeviceModelNumber);
+							this.lblStartRestoreUserDataDesc.Markup = descriptionMarkup.Replace("720", DockLib.Program.DeviceModelNumber);
 						else
-							this.lblStartRestoreUserDataDesc.Markup = bTB;
+							this.lblStartRestoreUserDataDesc.Markup = descriptionMarkup;
 						this.lblBtnRestoreUserDataDesc.Text = DockLib.Languages.GetString ("LblDockUpdatePairedMessage");
 						this.UpdateForUnPairing = true;
 						DockLib.Program.MapsHideBackButton = true;
@@ -723,11 +723,11 @@ namespace PriteVik
 						if (DockLib.Program.DeviceUpdatesAvailable)
 						{
 							this.lblBtnRestoreUserDataDesc.Visible = true;
-							bTB = bTB + DockLib.Languages.GetString("LblPairing2");
+							descriptionMarkup = descriptionMarkup + DockLib.Languages.GetString("LblPairing2");
 							if (!string.IsNullOrEmpty(DockLib.Program.DeviceModelNumber)) 
-								this.lblStartRestoreUserDataDesc.Markup = bTB.Replace("720", DockLib.Program.DeviceModelNumber);
+								this.lblStartRestoreUserDataDesc.Markup = descriptionMarkup.Replace("720", DockLib.Program.DeviceModelNumber);
 							else
-								this.lblStartRestoreUserDataDesc.Markup = bTB;
+								this.lblStartRestoreUserDataDesc.Markup = descriptionMarkup;
 							this.lblBtnRestoreUserDataDesc.Text = DockLib.Languages.GetString ("LblDockUpdatePairedMessage");
 							DockLib.Program.HideBackButton = true;
 							this.UpdateForUnPairing = true;
@@ -740,9 +740,9 @@ namespace PriteVik
 						{
 							this.lblBtnRestoreUserDataDesc.Visible = false;
 							if (!string.IsNullOrEmpty(DockLib.Program.DeviceModelNumber)) 
-								this.lblStartRestoreUserDataDesc.Markup = bTB.Replace("720", DockLib.Program.DeviceModelNumber);
+								this.lblStartRestoreUserDataDesc.Markup = descriptionMarkup.Replace("720", DockLib.Program.DeviceModelNumber);
 							else
-								this.lblStartRestoreUserDataDesc.Markup = bTB;
+								this.lblStartRestoreUserDataDesc.Markup = descriptionMarkup;
 							this.lblBtnRestoreUserDataDesc.Text = "";
 							DockLib.Program.HideBackButton = false;
 							DisplayActivationComplete = false;
@@ -776,12 +776,12 @@ namespace PriteVik
 				DockLib.DocUtils.SetStyle12( this.lblStartRestoreUserDataDesc);
 				this.lblStartRestoreUserDataDesc.Wrap = false;
 				this.lblStartRestoreUserDataDesc.Justify = Gtk.Justification.Left; 
-				bTB = DockLib.Languages.GetString ("LblHD100ActivationComplete");
+				descriptionMarkup = DockLib.Languages.GetString ("LblHD100ActivationComplete");
 				DockLib.DocUtils.UpdateSQLLiteAnalytics(53, 0);
 				if (!string.IsNullOrEmpty(DockLib.Program.DeviceModelNumber)) 
-					this.lblStartRestoreUserDataDesc.Markup = bTB.Replace("720", DockLib.Program.DeviceModelNumber);
+					this.lblStartRestoreUserDataDesc.Markup = descriptionMarkup.Replace("720", DockLib.Program.DeviceModelNumber);
 				else
-					this.lblStartRestoreUserDataDesc.Markup = bTB;
+					this.lblStartRestoreUserDataDesc.Markup = descriptionMarkup;
 				this.bckuphbox11.Visible = true;;
 				ActivationComplete = true;
 				// Activation is done, so the footer drops its activation status.

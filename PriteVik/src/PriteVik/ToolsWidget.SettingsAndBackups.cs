@@ -31,7 +31,7 @@ namespace PriteVik
 		private static Gtk.Image imgDevDiagnosticsRollover = null;
 		private static Gtk.Image imgDevDiagnosticsDown = null;
 		private static Gtk.Image imgReleaseNotesActive = null;
-		private static Gtk.Image imgReleaseNotesRolover = null;
+		private static Gtk.Image imgReleaseNotesRollover = null;
 		private static Gtk.Image imgReleaseNotesDown = null;
 		private static Gtk.Image imgStartDevDiagnosticsActive = null;
 		private static Gtk.Image imgStartDevDiagnosticsRollover = null;

@@ -32,9 +32,9 @@ namespace PriteVik
         /// Static notifiers whose ReadyEvent runs on the GTK main loop when WakeupMain is called
         /// from a worker thread. Each is replaced whenever its worker is started again.
         /// </summary>
-        private static ThreadNotify threadNofifyUpdate;
-        private static ThreadNotify threadNofifyTransfer;
-        private static ThreadNotify threadNofifyCompute = null;
+        private static ThreadNotify threadNotifyUpdate;
+        private static ThreadNotify threadNotifyTransfer;
+        private static ThreadNotify threadNotifyCompute = null;
         private static ThreadNotify threadNotifyUpdateBytes = null;
         private Thread m_UpdateThread;
         private Thread m_TransferThread;
@@ -278,7 +278,7 @@ namespace PriteVik
             // Showing the alignments and setting natural widths undoes the padded-column layout of
             // the pending-size view.
             hboxHD100Table.Visible = false;
-            int updateType = 0; bool releaseFileDownload = false;
+            int speedMessageType = 0; bool userCancelledSpeedWarning = false;
             alignment19.Visible = true;
             alignment20.Visible = true;
             alignment21.Visible = true;
@@ -288,7 +288,7 @@ namespace PriteVik
             SpaceLabel2.WidthRequest = -1;
             SpaceLabel3.WidthRequest = -1;
 
-            bool validNetwork = DocUtils.CheckInternetSpeed(out updateType, out releaseFileDownload, DocUtils.UpdateType.CheckOnly);
+            bool validNetwork = DocUtils.CheckInternetSpeed(out speedMessageType, out userCancelledSpeedWarning, DocUtils.UpdateType.CheckOnly);
 
             // Without a usable network, activation is cancelled. Otherwise a hidden back button is
             // shown again, so the user can leave the screen.
@@ -313,10 +313,10 @@ namespace PriteVik
                 return;
             }
 
-            // For updateType 2 with a release-file download, no download starts here.
-            if (updateType == 2)
+            // For speedMessageType 2 with a release-file download, no download starts here.
+            if (speedMessageType == 2)
             {
-                if (releaseFileDownload)
+                if (userCancelledSpeedWarning)
                 {
                     if (Program.ActivatingHD100)
                     {
@@ -380,7 +380,7 @@ namespace PriteVik
                     lblStatusFile.Text = Languages.GetString("ContactServer");
                     // The notifier is created before the thread, so DoUpdate always has a target
                     // for its wakeups.
-                    threadNofifyUpdate = new ThreadNotify(new ReadyEvent(UpdateDownloadGUI));
+                    threadNotifyUpdate = new ThreadNotify(new ReadyEvent(UpdateDownloadGUI));
                     m_UpdateThread = new Thread(new ThreadStart(DoUpdate));
                     // As a background thread it does not keep the process alive at exit.
                     m_UpdateThread.IsBackground = true;
@@ -399,7 +399,7 @@ namespace PriteVik
             }
         }
         /// <summary>
-        /// Runs on the GTK main loop through threadNofifyCompute. It chooses the download or
+        /// Runs on the GTK main loop through threadNotifyCompute. It chooses the download or
         /// install estimate by workflow status. DownloadError and TransferFailed leave the text
         /// unchanged.
         /// </summary>
@@ -511,12 +511,12 @@ namespace PriteVik
                             // TotalDownloadBytes hides the field of the same name, so the totals
                             // cached for ResetStatusControls are not changed here.
                             Manifest manifest = Controller.Manifest;
-                            bool overrideDownLoadDelta = false;
+                            bool anyFileAvailable = false;
                             int downloadFilesCount;
                             int downloadOSFilesCount;
                             double TotalDownloadBytes =
-                                manifest.Components.DownloadSize(out downloadFilesCount, out overrideDownLoadDelta) +
-                     manifest.OSComponents.DownloadSize(out downloadOSFilesCount, out overrideDownLoadDelta);
+                                manifest.Components.DownloadSize(out downloadFilesCount, out anyFileAvailable) +
+                     manifest.OSComponents.DownloadSize(out downloadOSFilesCount, out anyFileAvailable);
                             // Sizes use 1,000,000 bytes per megabyte. For example, 12,345,678
                             // bytes shows as "12.35". Any value of 1 or less, including exactly
                             // 1.0, shows as "<1".
@@ -531,18 +531,18 @@ namespace PriteVik
                             // Per-language width adjustment for the padded lines. Language codes
                             // other than 1, 2 and 3 get 0.
                             int downloadfilescountwidth = 0; int downloadsizewidth = 0;
-                            int lanaguage = DockLib.Languages.GetLanguage();
-                            if (lanaguage == 1)
+                            int language = DockLib.Languages.GetLanguage();
+                            if (language == 1)
                             {
                                 downloadfilescountwidth = -3;
                                 downloadsizewidth = 1;
                             }
-                            else if (lanaguage == 2)
+                            else if (language == 2)
                             {
                                 downloadfilescountwidth = -5;
                                 downloadsizewidth = -5;
                             }
-                            else if (lanaguage == 3)
+                            else if (language == 3)
                             {
                                 downloadfilescountwidth = 4;
                                 downloadsizewidth = 4;
@@ -645,7 +645,7 @@ namespace PriteVik
 
         /// <summary>
         /// Runs on m_UpdateThread. The controller performs the download and is handed
-        /// threadNofifyUpdate. After it returns, one more wakeup makes UpdateDownloadGUI draw the
+        /// threadNotifyUpdate. After it returns, one more wakeup makes UpdateDownloadGUI draw the
         /// final status on the GTK main loop. The last download date is then reported to the
         /// service. IsAppBusy is cleared at the end, even after an exception.
         /// </summary>
@@ -657,10 +657,10 @@ namespace PriteVik
                 DocUtils.ControllerStatus status = DocUtils.ControllerStatus.Undefined;
                 Program.IsAppBusy = true;
                 Gtk.Application.Invoke(delegate { ToggleDRALARIASettingsButtons(); });
-                status = DockController.MainController.Instance.DoUpdateDevice(null, threadNofifyUpdate);
+                status = DockController.MainController.Instance.DoUpdateDevice(null, threadNotifyUpdate);
                 // The final wakeup comes before the service report, so the screen does not wait on
                 // the network.
-                threadNofifyUpdate.WakeupMain();
+                threadNotifyUpdate.WakeupMain();
 
 
                 DockLib.EventProcessingService.WorkFlowStatusRequest setWorkFlowStatusrequest = new DockLib.EventProcessingService.WorkFlowStatusRequest();
@@ -970,9 +970,9 @@ namespace PriteVik
                                         // are shown again.
                                         if (Entered)
                                         {
-                                            bool ovreridedDelta = false;
-                                            TotalDownloadBytes = manifest.Components.DownloadSize(out TotalDownloadFiles, out ovreridedDelta) +
-                                           manifest.OSComponents.DownloadSize(out TotalDownloadOSFiles, out ovreridedDelta);
+                                            bool anyFileAvailable = false;
+                                            TotalDownloadBytes = manifest.Components.DownloadSize(out TotalDownloadFiles, out anyFileAvailable) +
+                                           manifest.OSComponents.DownloadSize(out TotalDownloadOSFiles, out anyFileAvailable);
                                             TotalDownloadBytes = TotalDownloadBytes / 1000000;
                                         }
                                         string strDownloadFilesCaption = Languages.GetString("LblDownloadFiles");
@@ -980,18 +980,18 @@ namespace PriteVik
                                         string strDownloadFilesCount = TotalDownloadFiles.ToString();
 
                                         int downloadfilescountwidth = 0; int downloadsizewidth = 0;
-                                        int lanaguage = DockLib.Languages.GetLanguage();
-                                        if (lanaguage == 1)
+                                        int language = DockLib.Languages.GetLanguage();
+                                        if (language == 1)
                                         {
                                             downloadfilescountwidth = -3;
                                             downloadsizewidth = 1;
                                         }
-                                        else if (lanaguage == 2)
+                                        else if (language == 2)
                                         {
                                             downloadfilescountwidth = -5;
                                             downloadsizewidth = -5;
                                         }
-                                        else if (lanaguage == 3)
+                                        else if (language == 3)
                                         {
                                             downloadfilescountwidth = 4;
                                             downloadsizewidth = 4;
@@ -1594,7 +1594,7 @@ namespace PriteVik
                     lblMessage1.Text = message;
                     lblProgressStatus.Text = Languages.GetString("DoNotDisconnectDevice");
                     lblStatusFile.Text = Languages.GetString("ValidateFiles");
-                    threadNofifyTransfer = new ThreadNotify(new ReadyEvent(UpdateTransferGUI));
+                    threadNotifyTransfer = new ThreadNotify(new ReadyEvent(UpdateTransferGUI));
                     ToggleDRALARIASettingsButtons();
                     // This must follow ToggleDRALARIASettingsButtons, whose busy path turns cancel back
                     // on. Cancel stays disabled for the whole install.
@@ -1637,10 +1637,10 @@ namespace PriteVik
                 DocUtils.ControllerStatus status = DocUtils.ControllerStatus.Undefined;
                 Program.IsAppBusy = true;
                 Gtk.Application.Invoke(delegate { ToggleDRALARIASettingsButtons(); });
-                status = DockController.MainController.Instance.Transfer(null, threadNofifyTransfer);
+                status = DockController.MainController.Instance.Transfer(null, threadNotifyTransfer);
                 // The final wakeup comes before the service report, so the screen shows the result
                 // without waiting on the network.
-                threadNofifyTransfer.WakeupMain();
+                threadNotifyTransfer.WakeupMain();
 
 
                 DockLib.EventProcessingService.WorkFlowStatusRequest setWorkFlowStatusrequest = new DockLib.EventProcessingService.WorkFlowStatusRequest();
@@ -1679,7 +1679,7 @@ namespace PriteVik
         }
 
         /// <summary>
-        /// Runs on the GTK main loop through threadNofifyTransfer. Redraws the install screen for
+        /// Runs on the GTK main loop through threadNotifyTransfer. Redraws the install screen for
         /// the current status, then sets the bar. The closing switch hands a completed HD100 update
         /// over to pairing.
         /// </summary>
@@ -2323,11 +2323,11 @@ namespace PriteVik
 
                     InitializeBytesComputation();
 
-                    if (threadNofifyCompute != null)
+                    if (threadNotifyCompute != null)
                     {
                         // This wakes whichever notifier CalculateEstimateTime created last,
                         // because the field is static and replaced on every call.
-                        threadNofifyCompute.WakeupMain();
+                        threadNotifyCompute.WakeupMain();
                     }
                 }
             }
@@ -2387,7 +2387,7 @@ namespace PriteVik
             {
                 lock (bytesCalcThreadLock)
                 {
-                    threadNofifyCompute = new ThreadNotify(new ReadyEvent(UpdateEstGui));
+                    threadNotifyCompute = new ThreadNotify(new ReadyEvent(UpdateEstGui));
                     m_computeThread = new Thread(new ThreadStart(ProcessBytesComputation));
                     m_computeThread.IsBackground = true;
                     m_computeThread.Start();

@@ -5,19 +5,19 @@ namespace DockLib
 	public static class ConvertDistance
 	{
 		//Method to return kilometers as string
-		public static string ConvertKilometersToDecimal(string szKilometers)
+		public static string ConvertMetresToKilometers(string szMetres)
         {
             // An empty string gives zero instead of making Convert throw. null is not caught here.
-            if (szKilometers == "") { return "0.0000"; }
-            double nKilometers = Convert.ToDouble(szKilometers) / 1000;
+            if (szMetres == "") { return "0.0000"; }
+            double nKilometers = Convert.ToDouble(szMetres) / 1000;
 			return string.Format("{0:F4}", (nKilometers));
         }
 
         //Method to return miles as string
-		public static string ConvertKilometersToMiles(string szKilometers)
+		public static string ConvertMetresToMiles(string szMetres)
         {
-            if (szKilometers == "") { return "0.0000"; }
-            double nKilometers = Convert.ToDouble(szKilometers) / 1000;
+            if (szMetres == "") { return "0.0000"; }
+            double nKilometers = Convert.ToDouble(szMetres) / 1000;
 			return string.Format("{0:F4}", (nKilometers * 0.621371192));
         }
 	}

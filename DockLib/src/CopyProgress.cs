@@ -40,7 +40,7 @@ namespace DockLib {
 		/// </summary>
 		public bool Copy(ThreadNotify threadNotify)
         {
-            bool rv=false;
+            bool cancelled=false;
 
             try {
 				long FileSize;
@@ -54,19 +54,19 @@ namespace DockLib {
 						while ((Length = Source.Read(Buffer, 0, Buffer.Length)) > 0){
 							Transferred += Length;
 							Dest.Write(Buffer, 0, Length);
-							rv = false;
-							OnProgressChanged(FileSize,  Transferred, ref rv);
+							cancelled = false;
+							OnProgressChanged(FileSize,  Transferred, ref cancelled);
 							// Losing the connection part way through stops the copy as if a
 							// listener had cancelled it.
-							if(Program.InitialLTMOnlineStatus == true && Program.Online == false) rv = true;
+							if(Program.InitialLTMOnlineStatus == true && Program.Online == false) cancelled = true;
 
 							Synchronizer.TotalBytesCopied += Length;
 							if(threadNotify != null) threadNotify.WakeupMain();
-							if (rv) { break;}
+							if (cancelled) { break;}
 						}
 						// The final report passes the cancel flag, so a listener can see where the
 						// copy stopped.
-						OnProgressChanged(FileSize, Transferred, ref rv);
+						OnProgressChanged(FileSize, Transferred, ref cancelled);
 						Dest.Close();
 						Source.Close();
 					}
@@ -87,7 +87,7 @@ namespace DockLib {
         }
         CopyFailed = true;
             }
-			return !rv;
+			return !cancelled;
 		}
 	}
 }

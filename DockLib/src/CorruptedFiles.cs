@@ -6,13 +6,13 @@ namespace DockLib {
 	[Serializable]
 	public class CorruptedFiles {
 		private Dictionary<string, List<FileSpec>> fileList = new Dictionary<string, List<FileSpec>> ();
-		private int m_Files = 0;
+		private int m_Count = 0;
 		private long m_Size = 0;
 		
 		public CorruptedFiles () {}
 		
 		public int Count {
-			get { return m_Files; }
+			get { return m_Count; }
 		}
 		
 		public long Size {
@@ -28,7 +28,7 @@ namespace DockLib {
 				fileList.Add (file.VersionKey, fl);
 			}
 			fl.Add (file);
-			m_Files++;
+			m_Count++;
 			m_Size += file.Size;
 		}
 		
@@ -39,7 +39,7 @@ namespace DockLib {
 				// leave the counters at zero.
 				if (currentList.Contains (file)) {
 					currentList.Remove (file);
-					m_Files--;
+					m_Count--;
 					m_Size -= file.Size;
 					// Dropping an emptied group keeps every stored list non-empty, which CRC,
 					// FileSize and FileName rely on when they read fl[0].
@@ -99,7 +99,7 @@ namespace DockLib {
 
 		public void Clear () {
 			fileList.Clear ();
-			m_Files = 0;
+			m_Count = 0;
 			m_Size = 0;
 		}
 	}

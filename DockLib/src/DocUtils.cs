@@ -1504,8 +1504,8 @@ namespace DockLib
             lbl.ModifyFont(bodyFontStyle);
 
             // set the label text to Light yellow
-            Gdk.Color ukColor = new Gdk.Color(0xf8, 0xff, 0xb3);
-            lbl.ModifyFg(StateType.Normal, ukColor);
+            Gdk.Color textColor = new Gdk.Color(0xf8, 0xff, 0xb3);
+            lbl.ModifyFg(StateType.Normal, textColor);
         }
         
         ////////////////////////////////////////////////////////////////////////////
@@ -1530,8 +1530,8 @@ namespace DockLib
             lbl.ModifyFont(bodyFontStyle);
 
             // set the label text to Light gray
-            Gdk.Color ukColor = new Gdk.Color(0xd0, 0xd2, 0xd3);
-            lbl.ModifyFg(StateType.Normal, ukColor);
+            Gdk.Color textColor = new Gdk.Color(0xd0, 0xd2, 0xd3);
+            lbl.ModifyFg(StateType.Normal, textColor);
         }
 
         ////////////////////////////////////////////////////////////////////////////
@@ -1556,8 +1556,8 @@ namespace DockLib
             lbl.ModifyFont(bodyFontStyle);
 
             // set the label text to Light yellow
-            Gdk.Color ukColor = new Gdk.Color(0xf8, 0xff, 0xb3);
-            lbl.ModifyFg(StateType.Normal, ukColor);
+            Gdk.Color textColor = new Gdk.Color(0xf8, 0xff, 0xb3);
+            lbl.ModifyFg(StateType.Normal, textColor);
         }
 
         ////////////////////////////////////////////////////////////////////////////
@@ -1579,8 +1579,8 @@ namespace DockLib
 
             // underline the label text and set it to Blue
             lbl.Pattern = new String('_', lbl.Text.Length);
-            Gdk.Color ukColor = new Gdk.Color(0x1b, 0x75, 0xbb);
-            lbl.ModifyFg(StateType.Normal, ukColor);
+            Gdk.Color textColor = new Gdk.Color(0x1b, 0x75, 0xbb);
+            lbl.ModifyFg(StateType.Normal, textColor);
         }
 
         ////////////////////////////////////////////////////////////////////////////
@@ -1607,8 +1607,8 @@ namespace DockLib
 
             // underline the label text and set it to Blue
             lbl.Pattern = new String('_', lbl.Text.Length);
-            Gdk.Color ukColor = new Gdk.Color(0x1b, 0x75, 0xbb);
-            lbl.ModifyFg(StateType.Normal, ukColor);
+            Gdk.Color textColor = new Gdk.Color(0x1b, 0x75, 0xbb);
+            lbl.ModifyFg(StateType.Normal, textColor);
         }
 
         ////////////////////////////////////////////////////////////////////////////
@@ -1633,8 +1633,8 @@ namespace DockLib
             lbl.ModifyFont(bodyFontStyle);
 
             // set the label text to Black
-            Gdk.Color ukColor = new Gdk.Color(36, 29, 26);
-            lbl.ModifyFg(StateType.Normal, ukColor);
+            Gdk.Color textColor = new Gdk.Color(36, 29, 26);
+            lbl.ModifyFg(StateType.Normal, textColor);
         }
         
         ////////////////////////////////////////////////////////////////////////////
@@ -1660,8 +1660,8 @@ namespace DockLib
             lbl.ModifyFont(bodyFontStyle);
 
             // set the label text to Black
-            Gdk.Color ukColor = new Gdk.Color(36, 29, 26);
-            lbl.ModifyFg(StateType.Normal, ukColor);
+            Gdk.Color textColor = new Gdk.Color(36, 29, 26);
+            lbl.ModifyFg(StateType.Normal, textColor);
         }
 
         ////////////////////////////////////////////////////////////////////////////
@@ -1687,8 +1687,8 @@ namespace DockLib
             lbl.ModifyFont(bodyFontStyle);
 
             // set the label text to Black
-            Gdk.Color ukColor = new Gdk.Color(36, 29, 26);
-            lbl.ModifyFg(StateType.Normal, ukColor);
+            Gdk.Color textColor = new Gdk.Color(36, 29, 26);
+            lbl.ModifyFg(StateType.Normal, textColor);
         }
         
         ////////////////////////////////////////////////////////////////////////////
@@ -1714,8 +1714,8 @@ namespace DockLib
             lbl.ModifyFont(bodyFontStyle);
 
             // set the label text to Blue
-            Gdk.Color ukColor = new Gdk.Color(0x1b, 0x75, 0xbb);
-            lbl.ModifyFg(StateType.Normal, ukColor);
+            Gdk.Color textColor = new Gdk.Color(0x1b, 0x75, 0xbb);
+            lbl.ModifyFg(StateType.Normal, textColor);
         }
 
         ////////////////////////////////////////////////////////////////////////////
@@ -1741,8 +1741,8 @@ namespace DockLib
             lbl.ModifyFont(bodyFontStyle);
 
             // set the label text to Light yellow
-            Gdk.Color ukColor = new Gdk.Color(0xf8, 0xff, 0xb3);
-            lbl.ModifyFg(StateType.Normal, ukColor);
+            Gdk.Color textColor = new Gdk.Color(0xf8, 0xff, 0xb3);
+            lbl.ModifyFg(StateType.Normal, textColor);
         }
         
         ////////////////////////////////////////////////////////////////////////////
@@ -1768,8 +1768,8 @@ namespace DockLib
             lbl.ModifyFont(bodyFontStyle);
 
             // set the label text to Light yellow
-            Gdk.Color ukColor = new Gdk.Color(0xf8, 0xff, 0xb3);
-            lbl.ModifyFg(StateType.Normal, ukColor);
+            Gdk.Color textColor = new Gdk.Color(0xf8, 0xff, 0xb3);
+            lbl.ModifyFg(StateType.Normal, textColor);
         }
 
         ////////////////////////////////////////////////////////////////////////////
@@ -1795,8 +1795,8 @@ namespace DockLib
             lbl.ModifyFont(bodyFontStyle);
 
             // set the label text to Light gray
-            Gdk.Color ukColor = new Gdk.Color(0xd0, 0xd2, 0xd3);
-            lbl.ModifyFg(StateType.Normal, ukColor);
+            Gdk.Color textColor = new Gdk.Color(0xd0, 0xd2, 0xd3);
+            lbl.ModifyFg(StateType.Normal, textColor);
         }
 
         ////////////////////////////////////////////////////////////////////////////
@@ -1822,8 +1822,8 @@ namespace DockLib
             lbl.ModifyFont(bodyFontStyle);
 
             // set the label text to Light gray
-            Gdk.Color ukColor = new Gdk.Color(0xd0, 0xd2, 0xd3);
-            lbl.ModifyFg(StateType.Normal, ukColor);
+            Gdk.Color textColor = new Gdk.Color(0xd0, 0xd2, 0xd3);
+            lbl.ModifyFg(StateType.Normal, textColor);
         }
         
         ////////////////////////////////////////////////////////////////////////////
@@ -1849,8 +1849,8 @@ namespace DockLib
             lbl.ModifyFont(bodyFontStyle);
 
             // set the label text to Light gray
-            Gdk.Color ukColor = new Gdk.Color(0xd0, 0xd2, 0xd3);
-            lbl.ModifyFg(StateType.Normal, ukColor);
+            Gdk.Color textColor = new Gdk.Color(0xd0, 0xd2, 0xd3);
+            lbl.ModifyFg(StateType.Normal, textColor);
         }
 
         ////////////////////////////////////////////////////////////////////////////
@@ -1876,8 +1876,8 @@ namespace DockLib
             lbl.ModifyFont(bodyFontStyle);
 
             // set the label text to Light gray
-            Gdk.Color ukColor = new Gdk.Color(0xd0, 0xd2, 0xd3);
-            lbl.ModifyFg(StateType.Normal, ukColor);
+            Gdk.Color textColor = new Gdk.Color(0xd0, 0xd2, 0xd3);
+            lbl.ModifyFg(StateType.Normal, textColor);
         }
         
         ////////////////////////////////////////////////////////////////////////////
@@ -1903,8 +1903,8 @@ namespace DockLib
             lbl.ModifyFont(bodyFontStyle);
 
             // set the label text to Light yellow
-            Gdk.Color ukColor = new Gdk.Color(0xf8, 0xff, 0xb3);
-            lbl.ModifyFg(StateType.Normal, ukColor);
+            Gdk.Color textColor = new Gdk.Color(0xf8, 0xff, 0xb3);
+            lbl.ModifyFg(StateType.Normal, textColor);
         }
 
         ////////////////////////////////////////////////////////////////////////////
@@ -1930,8 +1930,8 @@ namespace DockLib
             lbl.ModifyFont(bodyFontStyle);
 
             // set the label text to White
-            Gdk.Color ukColor = new Gdk.Color(0xff, 0xff, 0xff);
-            lbl.ModifyFg(StateType.Normal, ukColor);
+            Gdk.Color textColor = new Gdk.Color(0xff, 0xff, 0xff);
+            lbl.ModifyFg(StateType.Normal, textColor);
         }
 
         ////////////////////////////////////////////////////////////////////////////
@@ -1957,8 +1957,8 @@ namespace DockLib
             lbl.ModifyFont(bodyFontStyle);
 
             // set the label text to White
-            Gdk.Color ukColor = new Gdk.Color(0xff, 0xff, 0xff);
-            lbl.ModifyFg(StateType.Normal, ukColor);
+            Gdk.Color textColor = new Gdk.Color(0xff, 0xff, 0xff);
+            lbl.ModifyFg(StateType.Normal, textColor);
         }
         
         ////////////////////////////////////////////////////////////////////////////
@@ -1984,8 +1984,8 @@ namespace DockLib
             lbl.ModifyFont(bodyFontStyle);
 
             // set the label text to Light gray
-            Gdk.Color ukColor = new Gdk.Color(0xd0, 0xd2, 0xd3);
-            lbl.ModifyFg(StateType.Normal, ukColor);
+            Gdk.Color textColor = new Gdk.Color(0xd0, 0xd2, 0xd3);
+            lbl.ModifyFg(StateType.Normal, textColor);
         }
 
         ////////////////////////////////////////////////////////////////////////////
@@ -2011,8 +2011,8 @@ namespace DockLib
             lbl.ModifyFont(bodyFontStyle);
 
             // set the label text to Light yellow
-            Gdk.Color ukColor = new Gdk.Color(0xf8, 0xff, 0xb3);
-            lbl.ModifyFg(StateType.Normal, ukColor);
+            Gdk.Color textColor = new Gdk.Color(0xf8, 0xff, 0xb3);
+            lbl.ModifyFg(StateType.Normal, textColor);
         }
         
         ////////////////////////////////////////////////////////////////////////////
@@ -2038,8 +2038,8 @@ namespace DockLib
             lbl.ModifyFont(bodyFontStyle);
 
             // set the label text to Light gray
-            Gdk.Color ukColor = new Gdk.Color(0xd0, 0xd2, 0xd3);
-            lbl.ModifyFg(StateType.Normal, ukColor);
+            Gdk.Color textColor = new Gdk.Color(0xd0, 0xd2, 0xd3);
+            lbl.ModifyFg(StateType.Normal, textColor);
         }
 
         ////////////////////////////////////////////////////////////////////////////
@@ -2065,8 +2065,8 @@ namespace DockLib
             lbl.ModifyFont(bodyFontStyle);
 
             // set the label text to White
-            Gdk.Color ukColor = new Gdk.Color(0xff, 0xff, 0xff);
-            lbl.ModifyFg(StateType.Normal, ukColor);
+            Gdk.Color textColor = new Gdk.Color(0xff, 0xff, 0xff);
+            lbl.ModifyFg(StateType.Normal, textColor);
         }
         
         ////////////////////////////////////////////////////////////////////////////
@@ -2092,8 +2092,8 @@ namespace DockLib
             lbl.ModifyFont(bodyFontStyle);
 
             // set the label text to Light gray
-            Gdk.Color ukColor = new Gdk.Color(0xd0, 0xd2, 0xd3);
-            lbl.ModifyFg(StateType.Normal, ukColor);
+            Gdk.Color textColor = new Gdk.Color(0xd0, 0xd2, 0xd3);
+            lbl.ModifyFg(StateType.Normal, textColor);
         }
 
         ////////////////////////////////////////////////////////////////////////////
@@ -2118,8 +2118,8 @@ namespace DockLib
             lbl.ModifyFont(bodyFontStyle);
 
             // set the label text to White
-            Gdk.Color ukColor = new Gdk.Color(0xff, 0xff, 0xff);
-            lbl.ModifyFg(StateType.Normal, ukColor);
+            Gdk.Color textColor = new Gdk.Color(0xff, 0xff, 0xff);
+            lbl.ModifyFg(StateType.Normal, textColor);
         }
 
         ////////////////////////////////////////////////////////////////////////////
@@ -2142,8 +2142,8 @@ namespace DockLib
             lbl.ModifyFont(bodyFontStyle);
 
             // set the label text to Light gray
-            Gdk.Color ukColor = new Gdk.Color(0xd0, 0xd2, 0xd3);
-            lbl.ModifyFg(StateType.Normal, ukColor);
+            Gdk.Color textColor = new Gdk.Color(0xd0, 0xd2, 0xd3);
+            lbl.ModifyFg(StateType.Normal, textColor);
         }
 
         ////////////////////////////////////////////////////////////////////////////
@@ -2166,8 +2166,8 @@ namespace DockLib
             lblStatus.ModifyFont(bodyFontStyle);
 
             // set the label text to Light yellow
-            Gdk.Color ukColor = new Gdk.Color(0xf8, 0xff, 0xb3);
-            lblStatus.ModifyFg(StateType.Normal, ukColor);
+            Gdk.Color textColor = new Gdk.Color(0xf8, 0xff, 0xb3);
+            lblStatus.ModifyFg(StateType.Normal, textColor);
         }
 
         public static void SetLabelStatusDisabledStyle(Label lblStatus)
@@ -2184,8 +2184,8 @@ namespace DockLib
             lblStatus.ModifyFont(bodyFontStyle);
 
             // set the label text to Light gray
-            Gdk.Color ukColor = new Gdk.Color(0xa6, 0xa8, 0xab);
-            lblStatus.ModifyFg(StateType.Normal, ukColor);
+            Gdk.Color textColor = new Gdk.Color(0xa6, 0xa8, 0xab);
+            lblStatus.ModifyFg(StateType.Normal, textColor);
         }
 
         ////////////////////////////////////////////////////////////////////////////
@@ -2209,8 +2209,8 @@ namespace DockLib
             lblTitleHeader.ModifyFont(bodyFontStyle);
 
             // set the label text to Light yellow
-            Gdk.Color ukColor = new Gdk.Color(0xf8, 0xff, 0xb3);
-            lblTitleHeader.ModifyFg(StateType.Normal, ukColor);
+            Gdk.Color textColor = new Gdk.Color(0xf8, 0xff, 0xb3);
+            lblTitleHeader.ModifyFg(StateType.Normal, textColor);
         }
 
         ////////////////////////////////////////////////////////////////////////////
@@ -2234,8 +2234,8 @@ namespace DockLib
             lblTitleHeader.ModifyFont(bodyFontStyle);
 
             // set the label text to Black
-            Gdk.Color ukColor = new Gdk.Color(36, 29, 26);
-            lblTitleHeader.ModifyFg(StateType.Normal, ukColor);
+            Gdk.Color textColor = new Gdk.Color(36, 29, 26);
+            lblTitleHeader.ModifyFg(StateType.Normal, textColor);
         }
 
         ////////////////////////////////////////////////////////////////////////////
@@ -2261,8 +2261,8 @@ namespace DockLib
             lblTitleHeader.ModifyFont(bodyFontStyle);
 
             // set the label text to Red
-            Gdk.Color ukColor = new Gdk.Color(0xce, 0x1d, 0x2a);
-            lblTitleHeader.ModifyFg(StateType.Normal, ukColor);
+            Gdk.Color textColor = new Gdk.Color(0xce, 0x1d, 0x2a);
+            lblTitleHeader.ModifyFg(StateType.Normal, textColor);
         }
 
         ////////////////////////////////////////////////////////////////////////////
@@ -2287,8 +2287,8 @@ namespace DockLib
             lbl.ModifyFont(bodyFontStyle);
 
             // set the label text to Light yellow
-            Gdk.Color ukColor = new Gdk.Color(0xf8, 0xff, 0xb3);
-            lbl.ModifyFg(StateType.Normal, ukColor);
+            Gdk.Color textColor = new Gdk.Color(0xf8, 0xff, 0xb3);
+            lbl.ModifyFg(StateType.Normal, textColor);
         }
         
         ////////////////////////////////////////////////////////////////////////////
@@ -2314,8 +2314,8 @@ namespace DockLib
             lblTitleHeader.ModifyFont(bodyFontStyle);
 
             // set the label text to Light yellow
-            Gdk.Color ukColor = new Gdk.Color(0xf8, 0xff, 0xb3);
-            lblTitleHeader.ModifyFg(StateType.Normal, ukColor);
+            Gdk.Color textColor = new Gdk.Color(0xf8, 0xff, 0xb3);
+            lblTitleHeader.ModifyFg(StateType.Normal, textColor);
         }
 
         ////////////////////////////////////////////////////////////////////////////
@@ -2341,8 +2341,8 @@ namespace DockLib
             txt.ModifyFont(bodyFontStyle);
 
             // set the label text to Desired Black
-            Gdk.Color ukColor = new Gdk.Color(0, 0, 0);
-            txt.ModifyFg(StateType.Normal, ukColor);
+            Gdk.Color textColor = new Gdk.Color(0, 0, 0);
+            txt.ModifyFg(StateType.Normal, textColor);
         }
 
         ////////////////////////////////////////////////////////////////////////////
@@ -2365,8 +2365,8 @@ namespace DockLib
             txt.ModifyFont(bodyFontStyle);
 
             // set the label text to Desired Black
-            Gdk.Color ukColor = new Gdk.Color(0, 0, 0); 
-            txt.ModifyFg(StateType.Normal, ukColor);
+            Gdk.Color textColor = new Gdk.Color(0, 0, 0); 
+            txt.ModifyFg(StateType.Normal, textColor);
         }
 
         ////////////////////////////////////////////////////////////////////////////
@@ -2392,8 +2392,8 @@ namespace DockLib
             lbl.ModifyFont(bodyFontStyle);
 
             // set the label text to White
-            Gdk.Color ukColor = new Gdk.Color(0xff, 0xff, 0xff);
-            lbl.ModifyFg(StateType.Normal, ukColor);
+            Gdk.Color textColor = new Gdk.Color(0xff, 0xff, 0xff);
+            lbl.ModifyFg(StateType.Normal, textColor);
         }
         
         ////////////////////////////////////////////////////////////////////////////
@@ -2419,8 +2419,8 @@ namespace DockLib
             lbl.ModifyFont(bodyFontStyle);
 
             // set the label text to White
-            Gdk.Color ukColor = new Gdk.Color(0xff, 0xff, 0xff);
-            lbl.ModifyFg(StateType.Normal, ukColor);
+            Gdk.Color textColor = new Gdk.Color(0xff, 0xff, 0xff);
+            lbl.ModifyFg(StateType.Normal, textColor);
         }
         
         ////////////////////////////////////////////////////////////////////////////
@@ -2443,8 +2443,8 @@ namespace DockLib
             lbl.ModifyFont(bodyFontStyle);
 
             // set the label text to Light yellow
-            Gdk.Color ukColor = new Gdk.Color(0xf8, 0xff, 0xb3);
-            lbl.ModifyFg(StateType.Normal, ukColor);
+            Gdk.Color textColor = new Gdk.Color(0xf8, 0xff, 0xb3);
+            lbl.ModifyFg(StateType.Normal, textColor);
         }
 
         public static void SetLabelStyleNormal(CheckButton cb)
@@ -2466,8 +2466,8 @@ namespace DockLib
                 wg.ModifyFont(bodyFontStyle);
 
                 // set the label text to Light yellow
-                Gdk.Color ukColor = new Gdk.Color(0xf8, 0xff, 0xb3);
-                wg.ModifyFg(StateType.Normal, ukColor);
+                Gdk.Color textColor = new Gdk.Color(0xf8, 0xff, 0xb3);
+                wg.ModifyFg(StateType.Normal, textColor);
             }
             
         }
@@ -2489,8 +2489,8 @@ namespace DockLib
                 wg.ModifyFont(bodyFontStyle);
 
                 // set the label text to Light yellow
-                Gdk.Color ukColor = new Gdk.Color(0xf8, 0xff, 0xb3);
-                wg.ModifyFg(StateType.Normal, ukColor);
+                Gdk.Color textColor = new Gdk.Color(0xf8, 0xff, 0xb3);
+                wg.ModifyFg(StateType.Normal, textColor);
             }
 
         }
@@ -2515,8 +2515,8 @@ namespace DockLib
             lbl.ModifyFont(bodyFontStyle);
 
             // set the label text to Black
-            Gdk.Color ukColor = new Gdk.Color(0, 0, 0);
-            lbl.ModifyFg(StateType.Normal, ukColor);
+            Gdk.Color textColor = new Gdk.Color(0, 0, 0);
+            lbl.ModifyFg(StateType.Normal, textColor);
         }
 
         ////////////////////////////////////////////////////////////////////////////
@@ -2539,8 +2539,8 @@ namespace DockLib
             lbl.ModifyFont(bodyFontStyle);
 
             // set the label text to Light yellow
-            Gdk.Color ukColor = new Gdk.Color(0xf8, 0xff, 0xb3);
-            lbl.ModifyFg(StateType.Normal, ukColor);
+            Gdk.Color textColor = new Gdk.Color(0xf8, 0xff, 0xb3);
+            lbl.ModifyFg(StateType.Normal, textColor);
         }
         
         ////////////////////////////////////////////////////////////////////////////
@@ -2563,8 +2563,8 @@ namespace DockLib
             lbl.ModifyFont(bodyFontStyle);
 
             // set the label text to Red
-            Gdk.Color ukColor = new Gdk.Color(0xce, 0x1d, 0x2a);
-            lbl.ModifyFg(StateType.Normal, ukColor);
+            Gdk.Color textColor = new Gdk.Color(0xce, 0x1d, 0x2a);
+            lbl.ModifyFg(StateType.Normal, textColor);
         }
 
         ////////////////////////////////////////////////////////////////////////////
@@ -2620,8 +2620,8 @@ namespace DockLib
             lblTitleHeader.ModifyFont(bodyFontStyle);
 
             // set the label text to Black
-            Gdk.Color ukColor = new Gdk.Color(36, 29, 26);
-            lblTitleHeader.ModifyFg(StateType.Normal, ukColor);
+            Gdk.Color textColor = new Gdk.Color(36, 29, 26);
+            lblTitleHeader.ModifyFg(StateType.Normal, textColor);
         }
 
         ////////////////////////////////////////////////////////////////////////////
@@ -2646,8 +2646,8 @@ namespace DockLib
             lblTitleHeader.ModifyFont(bodyFontStyle);
 
             // set the label text to Black
-            Gdk.Color ukColor = new Gdk.Color(36, 29, 26);
-            lblTitleHeader.ModifyFg(StateType.Normal, ukColor);
+            Gdk.Color textColor = new Gdk.Color(36, 29, 26);
+            lblTitleHeader.ModifyFg(StateType.Normal, textColor);
         }
 
         ////////////////////////////////////////////////////////////////////////////
@@ -2672,8 +2672,8 @@ namespace DockLib
             lblTitleHeader.ModifyFont(bodyFontStyle);
 
             // set the label text to Red
-            Gdk.Color ukColor = new Gdk.Color(0xce, 0x1d, 0x2a);
-            lblTitleHeader.ModifyFg(StateType.Normal, ukColor);
+            Gdk.Color textColor = new Gdk.Color(0xce, 0x1d, 0x2a);
+            lblTitleHeader.ModifyFg(StateType.Normal, textColor);
         }
 
         ////////////////////////////////////////////////////////////////////////////
@@ -2695,8 +2695,8 @@ namespace DockLib
             lblTitleHeader.ModifyFont(bodyFontStyle);
 
             // set the label text to Blue
-            Gdk.Color ukColor = new Gdk.Color(0x1b, 0x75, 0xbb);
-            lblTitleHeader.ModifyFg(StateType.Normal, ukColor);
+            Gdk.Color textColor = new Gdk.Color(0x1b, 0x75, 0xbb);
+            lblTitleHeader.ModifyFg(StateType.Normal, textColor);
         }
 
         ////////////////////////////////////////////////////////////////////////////
@@ -2718,8 +2718,8 @@ namespace DockLib
             lbl.ModifyFont(bodyFontStyle);
 
             // set the label text to Green
-            Gdk.Color ukColor = new Gdk.Color(0x0c, 0x94, 0x12);
-            lbl.ModifyFg(StateType.Normal, ukColor);
+            Gdk.Color textColor = new Gdk.Color(0x0c, 0x94, 0x12);
+            lbl.ModifyFg(StateType.Normal, textColor);
         }
 
         ////////////////////////////////////////////////////////////////////////////
@@ -2741,8 +2741,8 @@ namespace DockLib
             lblError.ModifyFont(bodyFontStyle);
 
             // set the label text to Red
-            Gdk.Color ukColor = new Gdk.Color(0xf5, 0x1e, 0x1e);
-            lblError.ModifyFg(StateType.Normal, ukColor);
+            Gdk.Color textColor = new Gdk.Color(0xf5, 0x1e, 0x1e);
+            lblError.ModifyFg(StateType.Normal, textColor);
         }
 
         ////////////////////////////////////////////////////////////////////////////
@@ -2755,8 +2755,8 @@ namespace DockLib
             if (separator == null)
                 return;
 
-            Gdk.Color ukColor = new Gdk.Color(0x8c, 0x7b, 0x73);
-            separator.ModifyFg(StateType.Normal, ukColor);
+            Gdk.Color textColor = new Gdk.Color(0x8c, 0x7b, 0x73);
+            separator.ModifyFg(StateType.Normal, textColor);
         }
 
         ////////////////////////////////////////////////////////////////////////////
@@ -2778,8 +2778,8 @@ namespace DockLib
             lblError.ModifyFont(bodyFontStyle);
 
             // set the label text to Blue
-            Gdk.Color ukColor = new Gdk.Color(65, 105, 225);
-            lblError.ModifyFg(StateType.Normal, ukColor);
+            Gdk.Color textColor = new Gdk.Color(65, 105, 225);
+            lblError.ModifyFg(StateType.Normal, textColor);
         }
 
         ////////////////////////////////////////////////////////////////////////////
@@ -2801,8 +2801,8 @@ namespace DockLib
             lbl.ModifyFont(bodyFontStyle);
 
             // set the label text to Blue
-            Gdk.Color ukColor = new Gdk.Color(65, 105, 225);
-            lbl.ModifyFg(StateType.Normal, ukColor);
+            Gdk.Color textColor = new Gdk.Color(65, 105, 225);
+            lbl.ModifyFg(StateType.Normal, textColor);
         }
 
         ////////////////////////////////////////////////////////////////////////////
@@ -2823,8 +2823,8 @@ namespace DockLib
             lbl.ModifyFont(bodyFontStyle);
 
             // set the label text to Light Yellow
-            Gdk.Color ukColor = new Gdk.Color(0xf8, 0xff, 0xb3);
-            lbl.ModifyFg(StateType.Normal, ukColor);
+            Gdk.Color textColor = new Gdk.Color(0xf8, 0xff, 0xb3);
+            lbl.ModifyFg(StateType.Normal, textColor);
         }
 
         // Same as SetBiggerLabelStyle except Font is light gray
@@ -2841,8 +2841,8 @@ namespace DockLib
             lbl.ModifyFont(bodyFontStyle);
 
             // set the label text to Light gray
-            Gdk.Color ukColor = new Gdk.Color(0xd0, 0xd2, 0xd3);
-            lbl.ModifyFg(StateType.Normal, ukColor);
+            Gdk.Color textColor = new Gdk.Color(0xd0, 0xd2, 0xd3);
+            lbl.ModifyFg(StateType.Normal, textColor);
         }
 
         ////////////////////////////////////////////////////////////////////////////
@@ -2863,8 +2863,8 @@ namespace DockLib
             lbl.ModifyFont(bodyFontStyle);
 
             // set the label text to Light gray
-            Gdk.Color ukColor = new Gdk.Color(0xd0, 0xd2, 0xd3);
-            lbl.ModifyFg(StateType.Normal, ukColor);
+            Gdk.Color textColor = new Gdk.Color(0xd0, 0xd2, 0xd3);
+            lbl.ModifyFg(StateType.Normal, textColor);
         }
 
         ////////////////////////////////////////////////////////////////////////////
@@ -2885,8 +2885,8 @@ namespace DockLib
             lbl.ModifyFont(bodyFontStyle);
 
             // set the label text to Light gray
-            Gdk.Color ukColor = new Gdk.Color(0xd0, 0xd2, 0xd3);
-            lbl.ModifyFg(StateType.Normal, ukColor);
+            Gdk.Color textColor = new Gdk.Color(0xd0, 0xd2, 0xd3);
+            lbl.ModifyFg(StateType.Normal, textColor);
         }
 
         ////////////////////////////////////////////////////////////////////////////
@@ -2907,8 +2907,8 @@ namespace DockLib
             lbl.ModifyFont(bodyFontStyle);
 
             // set the label text to Light gray
-            Gdk.Color ukColor = new Gdk.Color(0xd0, 0xd2, 0xd3);
-            lbl.ModifyFg(StateType.Normal, ukColor);
+            Gdk.Color textColor = new Gdk.Color(0xd0, 0xd2, 0xd3);
+            lbl.ModifyFg(StateType.Normal, textColor);
         }
 
         #endregion GUITheme Methods
@@ -4880,10 +4880,10 @@ namespace DockLib
         /// <summary>
         /// Compares the measured download speed with the thresholds for this kind of update. Below
         /// the error threshold it shows an error and returns false, with MessageType 1. Below the
-        /// warning threshold it asks the user and returns true, with MessageType 2 and OKCancel set
+        /// warning threshold it asks the user and returns true, with MessageType 2 and userCancelled set
         /// when the user cancels. A threshold of 0 turns that check off.
         /// </summary>
-        public static bool CheckInternetSpeed(out int MessageType, out bool OKCancel, UpdateType TypeOfUpdate)
+        public static bool CheckInternetSpeed(out int MessageType, out bool userCancelled, UpdateType TypeOfUpdate)
         {
             bool OKtoProceed = true;
 
@@ -4906,7 +4906,7 @@ namespace DockLib
                 WarningThreshold = Program.InternetSpeedWarningMap;
             }
             MessageType = 0; // No message
-            OKCancel = false; // Just OK button by default
+            userCancelled = false; // Just OK button by default
             long lSpeedTest = 0;
 
             // MessageType is passed by reference so it can be returned
@@ -4932,7 +4932,7 @@ namespace DockLib
                     dr = rsp.ShowMessage(Languages.GetString("PriteVikTitleMAC"), Languages.GetString("LblInternetSpeedWarning"), DocUtils.MessageBoxButtons.OKCancel);
                 MessageType = 2;
                 if (dr == DocUtils.DialogResult.Cancel)
-                    OKCancel = true;
+                    userCancelled = true;
             }
             return OKtoProceed;
         }

@@ -66,7 +66,7 @@ namespace DockLib
                         double litres = Convert.ToDouble(dr[3]);
                         rows.Add(new string[] {
                             IsFrench() ? date.Year + "-" + date.Month + "-" + date.Day : date.Month + "/" + date.Day + "/" + date.Year, dr[1].ToString(),
-                            ConvertDistance.ConvertKilometersToMiles(dr[2].ToString()), ConvertDistance.ConvertKilometersToDecimal(dr[2].ToString()),
+                            ConvertDistance.ConvertMetresToMiles(dr[2].ToString()), ConvertDistance.ConvertMetresToKilometers(dr[2].ToString()),
                             string.Format("{0:F2}", litres), string.Format("{0:F2}", litres / LitresPerGallon),
                             string.Format("{0:F2}", Convert.ToDouble(dr[4])) });
                     }

@@ -82,8 +82,8 @@ namespace DockLib
             {
                 try
                 {
-                    string StrDate;
-                    string StrTmp;
+                    string rowText;
+                    string headerLine;
                     
                     string StrTollKilometersMiles;
                     string StrTotalMiles;
@@ -117,24 +117,24 @@ namespace DockLib
                             if (culture_info.Substring(0, 2).Equals("fr"))
                             {
                                 if (cnt_cols == 3)
-                                    StrTmp = "Date;State;Total miles;Total kilometers";
+                                    headerLine = "Date;State;Total miles;Total kilometers";
                                 else if (cnt_cols == 4)
-                                    StrTmp = "Date;State;Total miles;Toll miles;Non-toll miles;Total kilometers;Toll kilometers;Non-toll kilometers";
+                                    headerLine = "Date;State;Total miles;Toll miles;Non-toll miles;Total kilometers;Toll kilometers;Non-toll kilometers";
                                 else
-                                    StrTmp = "Date;State;Total miles;Toll miles;Non-toll miles;Total kilometers;Toll kilometers;Non-toll kilometers;Loaded";
+                                    headerLine = "Date;State;Total miles;Toll miles;Non-toll miles;Total kilometers;Toll kilometers;Non-toll kilometers;Loaded";
                             }
                             else
                             {
                                 if (cnt_cols == 3)
-                                    StrTmp = "Date,State,Total miles,Total kilometers";
+                                    headerLine = "Date,State,Total miles,Total kilometers";
                                 else if (cnt_cols == 4)
-                                    StrTmp = "Date,State,Total miles,Toll miles,Non-toll miles,Total kilometers,Toll kilometers,Non-toll kilometers";
+                                    headerLine = "Date,State,Total miles,Toll miles,Non-toll miles,Total kilometers,Toll kilometers,Non-toll kilometers";
                                 else
-                                    StrTmp = "Date,State,Total miles,Toll miles,Non-toll miles,Total kilometers,Toll kilometers,Non-toll kilometers,Loaded";
+                                    headerLine = "Date,State,Total miles,Toll miles,Non-toll miles,Total kilometers,Toll kilometers,Non-toll kilometers,Loaded";
                             }
 
                             //Write all column with the header and add a new line
-                            fl_obj.WriteLine(StrTmp);
+                            fl_obj.WriteLine(headerLine);
                         }
 
                         // Any row read counts as success, even if a later row throws and sets the
@@ -152,36 +152,36 @@ namespace DockLib
 
                         if (culture_info.Substring(0, 2).Equals("fr"))
                         {
-                            StrDate = date.Year.ToString() + "-" + date.Month.ToString() + "-" + date.Day.ToString();
-                            StrDate += ";";
-                            StrDate += dr[1].ToString();
-                            StrDate += ";";
+                            rowText = date.Year.ToString() + "-" + date.Month.ToString() + "-" + date.Day.ToString();
+                            rowText += ";";
+                            rowText += dr[1].ToString();
+                            rowText += ";";
                         }
                         else
                         {
-                            StrDate = date.Month.ToString() + "/" + date.Day.ToString() + "/" + date.Year.ToString();
-                            StrDate += ",";
-                            StrDate += dr[1].ToString();
-                            StrDate += ",";
+                            rowText = date.Month.ToString() + "/" + date.Day.ToString() + "/" + date.Year.ToString();
+                            rowText += ",";
+                            rowText += dr[1].ToString();
+                            rowText += ",";
                         }
 
                         //Add the total miles and kilometers  2-->TOTAL
-                        StrTotalMiles = ConvertDistance.ConvertKilometersToMiles(dr[2].ToString());
+                        StrTotalMiles = ConvertDistance.ConvertMetresToMiles(dr[2].ToString());
                         // Column 2 holds metres. ConvertDistance divides by 1000, so 16093 becomes
                         // 16.0930 km and 9.9997 miles.
-                        StrTotalKilometers = ConvertDistance.ConvertKilometersToDecimal(dr[2].ToString());
+                        StrTotalKilometers = ConvertDistance.ConvertMetresToKilometers(dr[2].ToString());
                         if (cnt_cols == 3)
                         {
                             if (culture_info.Substring(0, 2).Equals("fr"))
-                                StrDate += StrTotalMiles + ";" + StrTotalKilometers;
+                                rowText += StrTotalMiles + ";" + StrTotalKilometers;
                             else
-                                StrDate += StrTotalMiles + "," + StrTotalKilometers;
+                                rowText += StrTotalMiles + "," + StrTotalKilometers;
                         }
                         else
                         {
                             //Add the toll miles and kilometers 3--> TOLL
-                            StrTollKilometersMiles = ConvertDistance.ConvertKilometersToMiles(dr[3].ToString());
-                            StrTollKilometers = ConvertDistance.ConvertKilometersToDecimal(dr[3].ToString());
+                            StrTollKilometersMiles = ConvertDistance.ConvertMetresToMiles(dr[3].ToString());
+                            StrTollKilometers = ConvertDistance.ConvertMetresToKilometers(dr[3].ToString());
                             
                             //Calculate the local variables
                             double nTotalMiles = Convert.ToDouble(StrTotalMiles);
@@ -191,19 +191,19 @@ namespace DockLib
                             double nTollKilometers = Convert.ToDouble(StrTollKilometers);
 
                             //Total miles is the sum of both columns
-                            StrDate += string.Format("{0:F4}", (nTotalMiles + nTollMiles));
+                            rowText += string.Format("{0:F4}", (nTotalMiles + nTollMiles));
 
                             if (culture_info.Substring(0, 2).Equals("fr"))
-                                StrDate += ";" + StrTollKilometersMiles + ";" + StrTotalMiles + ";";
+                                rowText += ";" + StrTollKilometersMiles + ";" + StrTotalMiles + ";";
                             else
-                                StrDate += "," + StrTollKilometersMiles + "," + StrTotalMiles + ",";
+                                rowText += "," + StrTollKilometersMiles + "," + StrTotalMiles + ",";
 
-                            StrDate += string.Format("{0:F4}", (nTotalKilometers + nTollKilometers));
+                            rowText += string.Format("{0:F4}", (nTotalKilometers + nTollKilometers));
                             
                             if (culture_info.Substring(0, 2).Equals("fr"))
-                                StrDate += ";" + StrTollKilometers + ";" + StrTotalKilometers;
+                                rowText += ";" + StrTollKilometers + ";" + StrTotalKilometers;
                             else
-                                StrDate += "," + StrTollKilometers + "," + StrTotalKilometers;
+                                rowText += "," + StrTollKilometers + "," + StrTotalKilometers;
 
                             // Column 4 equal to 1 is written as Yes. Any other integer is written
                             // as No.
@@ -215,20 +215,20 @@ namespace DockLib
                                 if (culture_info.Substring(0, 2).Equals("fr"))
                                 {
                                     if (nLoaded == 1)
-                                        StrDate += ";Yes";
+                                        rowText += ";Yes";
                                     else
-                                        StrDate += ";No";
+                                        rowText += ";No";
                                 }
                                 else
                                 {
                                     if (nLoaded == 1)
-                                        StrDate += ",Yes";
+                                        rowText += ",Yes";
                                     else
-                                        StrDate += ",No";
+                                        rowText += ",No";
                                 }
                             }
                         }
-                        fl_obj.WriteLine(StrDate);
+                        fl_obj.WriteLine(rowText);
 
                      }
                     // The reader is closed here only on success. On an exception it is left for
@@ -268,7 +268,7 @@ namespace DockLib
         {
             int error = 1, cnt_records = 0, cnt_cols = 0;
 
-            string StrDate;
+            string rowText;
             string StrTollMiles, StrTollKilometers;
             string Strmiles, StrKilometers;
 
@@ -350,57 +350,57 @@ namespace DockLib
                                     date = date.AddDays(dt);
                                     // Every value, numbers and dates included, is sent as a quoted
                                     // literal in month/day/year order, whatever the culture.
-                                    StrDate = "'" + date.Month.ToString() + "/" + date.Day.ToString() + "/" + date.Year.ToString();
-                                    StrDate += "','";
+                                    rowText = "'" + date.Month.ToString() + "/" + date.Day.ToString() + "/" + date.Year.ToString();
+                                    rowText += "','";
 
                                     //Add the state string
-                                    StrDate += dr[1].ToString().Replace("'", "''");
-                                    StrDate += "','";
+                                    rowText += dr[1].ToString().Replace("'", "''");
+                                    rowText += "','";
 
                                     //Add the total miles
-                                    Strmiles = ConvertDistance.ConvertKilometersToMiles(dr[2].ToString());
-                                    StrKilometers = ConvertDistance.ConvertKilometersToDecimal(dr[2].ToString());
+                                    Strmiles = ConvertDistance.ConvertMetresToMiles(dr[2].ToString());
+                                    StrKilometers = ConvertDistance.ConvertMetresToKilometers(dr[2].ToString());
 
                                     if (cnt_cols == 3)
                                     {
-                                        StrDate += Strmiles + "','" + StrKilometers;
+                                        rowText += Strmiles + "','" + StrKilometers;
                                     }
                                     else
                                     {
-                                        StrTollMiles = ConvertDistance.ConvertKilometersToMiles(dr[3].ToString());
-                                        StrTollKilometers = ConvertDistance.ConvertKilometersToDecimal(dr[3].ToString());
+                                        StrTollMiles = ConvertDistance.ConvertMetresToMiles(dr[3].ToString());
+                                        StrTollKilometers = ConvertDistance.ConvertMetresToKilometers(dr[3].ToString());
 
                                         //Convert miles to double before adding the figures
-                                        double nTollMiles = Convert.ToDouble(Strmiles);
-                                        double nNonTollMiles = Convert.ToDouble(StrTollMiles);
+                                        double nNonTollMiles = Convert.ToDouble(Strmiles);
+                                        double nTollMiles = Convert.ToDouble(StrTollMiles);
 
                                         // The same summing as the CSV writer. The total is column
                                         // 2 plus column 3, and column 2 is written as the non-toll
                                         // figure.
-                                        StrDate += string.Format("{0:F4}", (nTollMiles + nNonTollMiles));
-                                        StrDate += "','" + StrTollMiles + "','" + Strmiles + "','";
+                                        rowText += string.Format("{0:F4}", (nNonTollMiles + nTollMiles));
+                                        rowText += "','" + StrTollMiles + "','" + Strmiles + "','";
 
                                         //Convert KMs to double before adding the figures
-                                        double nTollKilometers = Convert.ToDouble(StrKilometers);
-                                        double nNonTollKilometers = Convert.ToDouble(StrTollKilometers);
+                                        double nNonTollKilometers = Convert.ToDouble(StrKilometers);
+                                        double nTollKilometers = Convert.ToDouble(StrTollKilometers);
 
-                                        StrDate += string.Format("{0:F4}", (nTollKilometers + nNonTollKilometers));
-                                        StrDate += "','" + StrTollKilometers + "','" + StrKilometers;
+                                        rowText += string.Format("{0:F4}", (nNonTollKilometers + nTollKilometers));
+                                        rowText += "','" + StrTollKilometers + "','" + StrKilometers;
                                     }
 
                                     if (cnt_cols == 5)
                                     {
-                                        StrDate += "','";
+                                        rowText += "','";
                                         int nLoaded = Convert.ToInt16(dr[4].ToString());
                                         if (nLoaded == 1)
-                                            StrDate += "Yes";
+                                            rowText += "Yes";
                                         else
-                                            StrDate += "No";
+                                            rowText += "No";
                                     }
 
-                                    StrDate += "'";
+                                    rowText += "'";
 
-                                    createCmd.CommandText = "INSERT INTO StateMileageBreakdown VALUES(" + StrDate + ")";
+                                    createCmd.CommandText = "INSERT INTO StateMileageBreakdown VALUES(" + rowText + ")";
                                     createCmd.ExecuteNonQuery();
                                 }
                             }

@@ -14,7 +14,7 @@ namespace DockLib
 		[DllImport ("libUSBDevice.dylib",CharSet=CharSet.Auto)]
 		private extern static double GetInternetSpeed(string Device);
 
-		private double dDownLoadTime = 0;
+		private double dDownloadSpeedKBps = 0;
 
 		public InternetDownloadSpeed ()
 		{
@@ -31,9 +31,9 @@ namespace DockLib
 						double BytesReceived_after_cnx = stats_after_cnx.BytesReceived;
 						// Bytes gained over 5 seconds are divided by 5120 (5 × 1024), giving KiB
 						// per second. For example, 5,242,880 bytes gives 1024.
-						dDownLoadTime = (BytesReceived_after_cnx - BytesReceived_before_cnx) / 5120;
+						dDownloadSpeedKBps = (BytesReceived_after_cnx - BytesReceived_before_cnx) / 5120;
 					}else{
-						dDownLoadTime = GetInternetSpeed(nic.Name);
+						dDownloadSpeedKBps = GetInternetSpeed(nic.Name);
 					}
                     break;
                 }
@@ -44,7 +44,7 @@ namespace DockLib
 		/// </summary>
 		public double GetInternetDownloadSpeed()
 		{
-			return dDownLoadTime;
+			return dDownloadSpeedKBps;
 		}
 	}
 }

@@ -34,8 +34,8 @@ namespace DockLib
 
 			// A failed serialisation yields null here, so Map then returns default(TTarget)
 			// instead of throwing.
-			string jsonString = SerializeToString<T>(source);
-			return DeserializeFromString<TTarget>(jsonString);
+			string xmlString = SerializeToString<T>(source);
+			return DeserializeFromString<TTarget>(xmlString);
 		}
 
 		/// <summary>

@@ -661,7 +661,7 @@ namespace DockLib
                 {
                     strOutput = strOutput.ToLower();
                     String [] lines = strOutput.Split('\n');
-                    Boolean canProgram = false;
+                    Boolean isEjectable = false;
                     Boolean isUSB = false;
                     for ( int i = 0; i < lines.Length; i++ )
                     {
@@ -674,7 +674,7 @@ namespace DockLib
                             // A line with "removable" twice is also accepted, for a line whose
                             // text holds the word twice but no "yes".
                             if (lines[i].Contains("yes")) 
-                                canProgram = true;
+                                isEjectable = true;
                             else
                             {
                                 if (lines[i].Contains("removable"))
@@ -687,13 +687,13 @@ namespace DockLib
                                         i1 += value.Length;
                                         ++count;
                                     }
-                                    if (count == 2) canProgram = true;
+                                    if (count == 2) isEjectable = true;
                                 }
                             }
                         }
                     }
                     // Non-short-circuit & on two bools gives the same result as &&.
-                    if (isUSB & canProgram) retVal = true;
+                    if (isUSB & isEjectable) retVal = true;
                 }
             }
             catch (Exception)

@@ -430,7 +430,6 @@ namespace PriteVik
                 catch (Exception)
                 {
                     // A failed call is reported as a failed reset below.
-                    res = null;
                 }
                 if (res != null && res.ResponseHeader.Status == DockLib.CSPReference.StatusEnumStatus.Success)
                 {

@@ -17,11 +17,10 @@ namespace DockLib
         private String url;
         private long? bps = null;
         /// <summary>
-        /// Set by DownloadCompleted when a download ends and set again by BPS after each
-        /// successful wait; BPS waits on it, so BPS blocks until the measurement finishes or the
-        /// wait times out.
+        /// Set by DownloadCompleted when a download ends and cleared by Calc; BPS waits on it, so
+        /// BPS blocks until the measurement finishes or the wait times out.
         /// </summary>
-        private AutoResetEvent arEvent = new AutoResetEvent(false);
+        private ManualResetEvent doneEvent = new ManualResetEvent(false);
         private Exception ex = null;
         private bool calculated = false;
 
@@ -49,7 +48,7 @@ namespace DockLib
             calculated = true;
             ex = null;
             bps = null;
-            arEvent.Reset();
+            doneEvent.Reset();
             process();
         }
 
@@ -65,8 +64,7 @@ namespace DockLib
 
                     // Waits at most 200 seconds; on timeout bps is still null, the cast below
                     // throws, and the catch returns Program.DownloadBPS instead.
-                    if (arEvent.WaitOne(200000))
-                        arEvent.Set();
+                    doneEvent.WaitOne(200000);
                     // Also throws when the download failed or was cancelled, because bps is then
                     // left null and the fallback value is used.
                     return (long)bps;
@@ -118,7 +116,7 @@ namespace DockLib
             {
                 // Set in finally so a waiting BPS reader is released even if reading the result
                 // throws.
-                arEvent.Set();
+                doneEvent.Set();
             }
         }
 

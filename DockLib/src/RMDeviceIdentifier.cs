@@ -178,8 +178,8 @@ namespace DockLib
                 Match m = rx.Match(deviceid);
                 if (m.Success) {
                     string type=m.Groups["type"].Value;
-                    if(this[type] != RMDeviceType.Unknown){
-                        Result = this[type];
+                    Result = this[type];
+                    if(Result != RMDeviceType.Unknown){
                     	break;
                 	}
                 }

@@ -36,6 +36,9 @@ namespace DockLib
 
         //only used to download new OS
         private ComponentList m_OSComponents = new ComponentList();
+
+        // The "i:" prefix of an attribute name inside a tag, as the serializer writes i:nil.
+        private static readonly Regex InstancePrefix = new Regex(@"(?<=<[^<>]*\s)i:(?=[\w.-]+\s*=)");
         
 
         public ComponentList Components { get { return m_Components; } }
@@ -98,7 +101,7 @@ namespace DockLib
                 xml = xml.Replace(" xmlns:d2p1=\"http://schemas.microsoft.com/2003/10/Serialization/Arrays\"", "");
                 xml = xml.Replace("d2p1:", "");
                 // This removes the "i:" prefix from attribute names inside tags only.
-                xml = Regex.Replace(xml, @"(?<=<[^<>]*\s)i:(?=[\w.-]+\s*=)", "");
+                xml = InstancePrefix.Replace(xml, "");
 
                 m_XMLSpec = xml;
 
@@ -356,7 +359,7 @@ namespace DockLib
             xmlDoc = xmlDoc.Replace("xmlns=\"http://schemas.datacontract.org/2004/07/CalvoRa.Enterprise.Services.Models\"", "");
             xmlDoc = xmlDoc.Replace(" xmlns:d2p1=\"http://schemas.microsoft.com/2003/10/Serialization/Arrays\"", "");
             xmlDoc = xmlDoc.Replace("d2p1:", "");
-            xmlDoc = Regex.Replace(xmlDoc, @"(?<=<[^<>]*\s)i:(?=[\w.-]+\s*=)", "");
+            xmlDoc = InstancePrefix.Replace(xmlDoc, "");
             // Setting InnerXml reparses the text, and the caller's document is changed as well.
             doc.InnerXml = xmlDoc;
 

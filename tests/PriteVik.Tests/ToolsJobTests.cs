@@ -168,6 +168,9 @@ namespace PriteVik.Tests
             {
                 Radio(4).Click();
                 Assert.True(File.Exists(file));
+                // run at login: only its owner may change it
+                Assert.Equal(Mono.Unix.FileAccessPermissions.UserReadWriteExecute | Mono.Unix.FileAccessPermissions.GroupRead | Mono.Unix.FileAccessPermissions.GroupExecute
+                    | Mono.Unix.FileAccessPermissions.OtherRead | Mono.Unix.FileAccessPermissions.OtherExecute, new Mono.Unix.UnixFileInfo(file).FileAccessPermissions);
                 ReopenTools();
                 Assert.True(Radio(4).Active);
 

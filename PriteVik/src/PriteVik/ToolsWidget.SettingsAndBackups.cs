@@ -578,8 +578,8 @@ namespace PriteVik
 							  + '"' + StartupLocation + "RMDockRestart.app" + '"';
 
 							System.IO.File.WriteAllText(sLinkFile, sExecStr);
-							// ACCESSPERMS is 0777, so the file can be executed.
-							Mono.Unix.Native.Syscall.chmod(sLinkFile, FilePermissions.ACCESSPERMS);
+							// 0755: the owner may change it, everyone may read and execute it.
+							Mono.Unix.Native.Syscall.chmod(sLinkFile, FilePermissions.S_IRWXU | FilePermissions.S_IRGRP | FilePermissions.S_IXGRP | FilePermissions.S_IROTH | FilePermissions.S_IXOTH);
 
 							DockLib.DocUtils.UpdateSQLLiteAnalytics(26, 0);
 						}

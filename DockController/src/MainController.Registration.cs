@@ -177,7 +177,8 @@ namespace DockController
                                                       Program.CurrentDevice, DocUtils.SettingTypeMasterID.Product);
                     DocUtils.UpdateSQLLiteSetting("DeviceRegistration", "1",
                                                       Program.CurrentDevice, DocUtils.SettingTypeMasterID.Product);
-                    DocUtils.UpdateSQLLiteSetting("DeviceModel",
+                    if (response.ResponseContent != null)
+                        DocUtils.UpdateSQLLiteSetting("DeviceModel",
                                                       response.ResponseContent.ProductCode,
                                                       Program.CurrentDevice, DocUtils.SettingTypeMasterID.Product);
 
@@ -495,7 +496,8 @@ namespace DockController
                     if (String.IsNullOrEmpty(Program.RegisteredTo) || Languages.IsEqualToALanguage("Not Registered", Program.RegisteredTo))
                         DocUtils.UpdateSQLLiteSetting("RegisteredTo", Languages.GetString("Not Registered"), Program.CurrentDevice, DocUtils.SettingTypeMasterID.Product);
 
-                    DocUtils.UpdateSQLLiteSetting("DeviceModel", response.ResponseContent.ProductCode, Program.CurrentDevice, DocUtils.SettingTypeMasterID.Product);
+                    if (response.ResponseContent != null)
+                        DocUtils.UpdateSQLLiteSetting("DeviceModel", response.ResponseContent.ProductCode, Program.CurrentDevice, DocUtils.SettingTypeMasterID.Product);
                     DocUtils.UpdateSQLLiteSetting("DockVersion", Application.ProductVersion, Program.CurrentDevice, DocUtils.SettingTypeMasterID.Product);
                     DocUtils.UpdateSQLLiteSetting("UserEmail", Program.UserEmail, Program.CurrentDevice, DocUtils.SettingTypeMasterID.Product);
                     DocUtils.UpdateSQLLiteSetting("DeviceRegistration", "1", Program.CurrentDevice, DocUtils.SettingTypeMasterID.Product);
@@ -516,7 +518,7 @@ namespace DockController
                 // HD100 detection happens only after a successful registration whose model name is
                 // in the HD device list. Otherwise the pairing is checked, or the HD100 state is
                 // cleared.
-                if ((toReturn == ControllerStatus.DeviceRegistered) &&
+                if ((toReturn == ControllerStatus.DeviceRegistered) && response.ResponseContent != null &&
                     Program.HDDevices.Contains(response.ResponseContent.ModelName))
                     Program.IsHD100Device = true;
                 else if (DocUtils.GetPairedHD100())

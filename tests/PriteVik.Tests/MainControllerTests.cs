@@ -90,6 +90,14 @@ namespace PriteVik.Tests
         }
 
         [Fact]
+        public void AnswersWithoutContentStillRegisterAndAuthenticate()
+        {
+            service.NoContent = true;
+            Assert.Equal(ControllerStatus.IsRegisteredDevice, MainController.Instance.Authenticated());
+            Assert.True(Program.DeviceAuthenticated);
+        }
+
+        [Fact]
         public void ARefusedRegistrationFailsBeforeAuthentication()
         {
             service.RegisterStatus = StatusEnumStatus.Failure;
@@ -201,7 +209,7 @@ namespace PriteVik.Tests
         {
             public StatusEnumStatus RegisterStatus = StatusEnumStatus.Success;
             public StatusEnumStatus UserStatus = StatusEnumStatus.Success;
-            public bool RefuseAuthentication;
+            public bool RefuseAuthentication, NoContent;
             public RegisterRequest DeviceRegistration, UserRegistration;
             public AuthenticateRequest DeviceAuthentication, UserAuthentication;
             public WorkFlowStatusRequest WorkFlow;
@@ -221,7 +229,7 @@ namespace PriteVik.Tests
             {
                 DeviceRegistration = request;
                 var response = new RegisterResponse { ResponseHeader = Header(RegisterStatus, "token-" + request.ProductModel.USN) };
-                ((ResponseBase)response).ResponseContent = Product(request.ProductModel.USN);
+                ((ResponseBase)response).ResponseContent = NoContent ? null : Product(request.ProductModel.USN);
                 return response;
             }
 
@@ -231,7 +239,7 @@ namespace PriteVik.Tests
                 string token = "token-" + request.AuthenticateModel.USN;
                 bool known = !RefuseAuthentication && request.Header.SecurityTokenKey == token;
                 var response = new AuthenticateDeviceResponse { ResponseHeader = Header(known ? StatusEnumStatus.Exists : StatusEnumStatus.DeviceNotRegistered, token) };
-                ((ResponseBase)response).ResponseContent = Product(request.AuthenticateModel.USN);
+                ((ResponseBase)response).ResponseContent = NoContent ? null : Product(request.AuthenticateModel.USN);
                 return response;
             }
 

@@ -44,7 +44,7 @@ namespace PriteVik.Tests
             public EPS.AuthenticateDeviceResponse AuthenticateDevice(EPS.AuthenticateRequest authenticateRequest)
             {
                 var response = new EPS.AuthenticateDeviceResponse();
-                response.ResponseHeader = new EPS.ResponseHeader { Status = EPS.StatusEnumStatus.DeviceExistInSystem, SecurityTokenKey = authenticateRequest.Header.SecurityTokenKey + "-renewed" };
+                response.ResponseHeader = new EPS.ResponseHeader { Status = authenticateRequest.AuthenticateModel.USN == "" ? EPS.StatusEnumStatus.MoreThanOneDeviceFound : EPS.StatusEnumStatus.DeviceExistInSystem, SecurityTokenKey = authenticateRequest.Header.SecurityTokenKey + "-renewed" };
                 ((EPS.ResponseBase)response).ResponseContent = new EPS.ProductModel { SerialNumber = "SN-" + authenticateRequest.AuthenticateModel.USN };
                 return response;
             }
@@ -75,7 +75,7 @@ namespace PriteVik.Tests
                 Array.Reverse(code);
                 return new MDS.ActivateResponse
                 {
-                    ResponseHeader = new MDS.ResponseHeader { Status = MDS.StatusEnumStatus.Success },
+                    ResponseHeader = new MDS.ResponseHeader { Status = code.Length == 0 ? MDS.StatusEnumStatus.MoreThanOneDeviceFound : MDS.StatusEnumStatus.Success },
                     UnlockCode = new string(code)
                 };
             }
@@ -137,6 +137,26 @@ namespace PriteVik.Tests
             Assert.Equal(EPS.StatusEnumStatus.Exists, response.ResponseHeader.Status);
             Assert.Equal("token-renewed", response.ResponseHeader.SecurityTokenKey);
             Assert.Equal("SN-1234", response.ResponseContent.SerialNumber);
+        }
+
+        [Fact]
+        public void MoreThanOneDeviceFoundIsNotTakenForDeviceNotRegistered()
+        {
+            EPS.AuthenticateDeviceResponse device = DocUtils.GetServiceProxy().AuthenticateDevice(new EPS.AuthenticateRequest
+            {
+                Header = new EPS.RequestHeader { SecurityTokenKey = "token", OS = EPS.OS.WIN_OS },
+                AuthenticateModel = new EPS.AuthenticateModel { USN = "" }
+            });
+            MDS.ActivateResponse map = DocUtils.GetMapDataServiceProxy().ActivateMapDownload(new MDS.ActivateRequest
+            {
+                Header = new MDS.RequestHeader { SecurityTokenKey = "token" },
+                ActivateModel = new MDS.ActivateModel { ActivationCode = "", AccessoryTypeId = 1 }
+            });
+
+            Assert.NotEqual(EPS.StatusEnumStatus.DeviceNotRegistered, device.ResponseHeader.Status);
+            Assert.Equal(EPS.StatusEnumStatus.MoreThanOneDeviceFound, device.ResponseHeader.Status);
+            Assert.NotEqual(MDS.StatusEnumStatus.DeviceNotRegistered, map.ResponseHeader.Status);
+            Assert.Equal(MDS.StatusEnumStatus.MoreThanOneDeviceFound, map.ResponseHeader.Status);
         }
 
         [Fact]

@@ -56,7 +56,7 @@ namespace DockLib.EventProcessingService {
         DeviceAlreadyRegistered = 300,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        DeviceNotRegistered = 308,
+        DeviceNotRegistered = 316,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         SecurityTokenKeyIsEmpty = 301,
@@ -140,7 +140,7 @@ namespace DockLib.EventProcessingService {
         WorkFlowStatusRequestHeaderNull = 702,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        WorkFlowStatusModelNull = 701,
+        WorkFlowStatusModelNull = 703,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         NotLTMUSubscribed = 650,

@@ -39,7 +39,7 @@ namespace DockLib.MapDataService {
         
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        DeviceNotRegistered = 308,
+        DeviceNotRegistered = 316,
         
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
@@ -151,7 +151,7 @@ namespace DockLib.MapDataService {
         
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        WorkFlowStatusModelNull = 701,
+        WorkFlowStatusModelNull = 703,
         
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]

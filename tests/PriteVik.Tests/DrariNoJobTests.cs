@@ -118,6 +118,68 @@ namespace PriteVik.Tests
             Assert.True(window.Sensitive);
         }
 
+        static void Sql(string file, string sql)
+        {
+            using (var conn = new System.Data.SQLite.SQLiteConnection("Data Source=" + file))
+            {
+                conn.Open();
+                using (var command = new System.Data.SQLite.SQLiteCommand(sql, conn))
+                    command.ExecuteNonQuery();
+            }
+        }
+
+        [Fact]
+        public void FeedbackThatCannotBeReadOrCopiedIsKept()
+        {
+            // a device file that is no database, and a cached one with a column the merged table lacks
+            string onDevice = Path.Combine(content.Env.Device.RMUserDataPath, "DrariNo.DB");
+            string cached = Path.Combine(content.Env.Device.CacheUploadPath, "20240101_000000_DrariNo.DB");
+            Directory.CreateDirectory(content.Env.Device.CacheUploadPath);
+            File.WriteAllText(onDevice, "not a database\n");
+            Sql(cached, "CREATE TABLE drarino (ID INTEGER PRIMARY KEY, Title VARCHAR(128), Weather TEXT); INSERT INTO drarino (Title, Weather) VALUES ('Road closed', 'snow')");
+            try
+            {
+                window.ProcessHideShow(DocUtils.DRALARIAClickItem.Home);
+                Assert.True(File.Exists(onDevice), "the device's file was deleted");
+                Assert.True(File.Exists(cached), "the cached file was deleted");
+            }
+            finally
+            {
+                File.Delete(onDevice);
+                File.Delete(cached);
+            }
+        }
+
+        [Fact]
+        public void EntriesThatCannotBeSavedAreNotSent()
+        {
+            Answering(delegate
+            {
+                FormDrariNoNew1 form = Open();
+                string merged = JobScreen.Field<string>(form, "m_MergedDBFileName");
+                int uploads = content.Env.Server.Uploads.Count;
+                try
+                {
+                    JobScreen.Field<Gtk.Entry>(form, "entryEmail").Text = "driver@example.com";
+                    Click(form, JobScreen.Field<Gtk.Button>(form, "btnAddComment"));
+                    foreach (TRWidget entry in Entries(form))
+                        Fill(entry, 1, "Not saved.");
+                    // the merged file refuses the new rows, as a full disk would
+                    Sql(merged, "CREATE TRIGGER refuse BEFORE INSERT ON drarino BEGIN SELECT RAISE(ABORT, 'disk full'); END");
+
+                    Click(form, JobScreen.Field<Gtk.Button>(form, "btnSend"));
+
+                    Assert.True(File.Exists(merged), "the unsaved file was queued");
+                    Assert.Equal(uploads, content.Env.Server.Uploads.Count);
+                }
+                finally
+                {
+                    form.Destroy();
+                    File.Delete(merged);
+                }
+            });
+        }
+
         [Fact]
         public void LeavingThroughTheFootersHomeSavesAndSendsTheEntries()
         {

@@ -991,8 +991,8 @@ namespace PriteVik
             {
                 try
                 {
-                    // HasRows returns false both for an empty table and when the file cannot be
-                    // read, and in either case nothing is copied before the delete below.
+                    // HasRows returns false for an empty table and throws when the file cannot be
+                    // read, so only a file read to the end is deleted below.
                     if (HasRows(tndConnectDrariNoPath, "select * from drarino"))
                     {
                         Program.Log.Info("Reading drarino database and rows found...."); 
@@ -1643,8 +1643,8 @@ namespace PriteVik
                 DisplayStepStatusLabelMessage("Step0SendingMessage", 0, true);
                 if (m_Table.Rows.Count > 0)
                 {
-                    // SaveDB returns false only when an entry lacks a category, after showing the
-                    // message; database errors are logged inside it and still return true.
+                    // SaveDB returns false when an entry lacks a category, after showing the
+                    // message, and on a database error, which it logs.
                     if (!this.SaveDB()) return;
                     // After SaveDB accepts changes, deleted rows are gone; if every entry was
                     // deleted, the merged file is removed and nothing is queued.
@@ -1753,11 +1753,10 @@ namespace PriteVik
                         // m_Files list. The temporary target itself is never copied into itself.
                         if (!System.IO.File.Exists(m_Files[i].FullName) || m_Files[i].Name.IndexOf("TEMP_DrariNo.DB") >= 0) continue;
                         m_Step = @"Copy Database " + m_Files[i].FullName + " to Merged Database";
-                        CopyDB(conn, m_Files[i].FullName);
-                        // Each source file is deleted right after CopyDB returns, also when CopyDB
-                        // caught an error part way, because CopyDB reports no failure. Its data
-                        // then exists only in the merged file.
-                        m_Files[i].Delete();
+                        // Each source file is deleted once CopyDB has copied all of it; a file
+                        // that failed stays for the next merge.
+                        if (CopyDB(conn, m_Files[i].FullName))
+                            m_Files[i].Delete();
                     }
                 }
                 catch (System.Exception exc)
@@ -1790,7 +1789,8 @@ namespace PriteVik
             /// </summary>
             /// <param name="conn">Connection to the Merged Database.</param>
             /// <param name="dbName">The filename of the individual DrariNo Database to copy.</param>
-            private void CopyDB(SQLiteConnection conn, string dbName)
+            /// <returns>true when every row of the file was copied.</returns>
+            private bool CopyDB(SQLiteConnection conn, string dbName)
             {
                 using (SQLiteConnection connMerge = new SQLiteConnection("Data Source=" + dbName))
                 {
@@ -1891,6 +1891,7 @@ namespace PriteVik
                             this.ExecuteNonQuery(conn, sbCommand.ToString() + sbVal.ToString(), values);
                         }
                         read.Close();
+                        return true;
                     }
                     catch (System.Exception exc)
                     {
@@ -1898,6 +1899,7 @@ namespace PriteVik
                         // merged table.
                         Program.Log.Warn("Error merging DrariNo.db File: " + DockLib.DALDENORDockException.GetFullDescription(exc));
                     	DocUtils.UpdateSQLLiteAnalytics(5,7);
+                    	return false;
                     }
                     finally
                     {
@@ -2029,10 +2031,11 @@ namespace PriteVik
                 }
                 catch (System.Exception exc)
                 {
-                	// A database error is logged but SaveDB still returns true, and the row states
-                	// stay pending because AcceptChanges was skipped.
+                	// A database error is logged and SaveDB returns false, and the row states stay
+                	// pending because AcceptChanges was skipped.
                 	Program.Log.Warn("Error Updating DrariNo database: " + DockLib.DALDENORDockException.GetFullDescription(exc));
                     DocUtils.UpdateSQLLiteAnalytics(5,7);
+                    return false;
                 }
                 finally
                 {
@@ -2209,8 +2212,8 @@ namespace PriteVik
         /// <returns>Returns True or False depending on whether rows exist.</returns>
         public bool HasRows(string dbName, string sql)
         {
-            // Any error opening or reading is logged and reported as false, the same as an empty
-            // result.
+            // Any error opening or reading is logged and thrown on, so an unreadable file is not
+            // taken for an empty one.
             bool bResult = false;
             using (SQLiteConnection conn = new SQLiteConnection("Data Source=" + dbName))
             {
@@ -2229,6 +2232,7 @@ namespace PriteVik
 
                     Program.Log.Warn("Error Checking for Data in DrariNo.db File: " + DockLib.DALDENORDockException.GetFullDescription(exc));
                     DocUtils.UpdateSQLLiteAnalytics(5,7);
+                    throw;
                 }
                 finally
                 {

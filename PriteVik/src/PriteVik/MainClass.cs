@@ -696,9 +696,9 @@ namespace PriteVik
                 MacProcess.StartInfo.RedirectStandardError = true;
                 MacProcess.StartInfo.RedirectStandardOutput = true;
                 MacProcess.Start();
-                string error = MacProcess.StandardError.ReadToEnd();
-                MacProcess.WaitForExit();
                 string _outmsg = MacProcess.StandardOutput.ReadToEnd();
+                MacProcess.WaitForExit();
+                string error = MacProcess.StandardError.ReadToEnd();
                 MacProcess.WaitForExit();
 
                 if (_outmsg != "")

@@ -97,6 +97,14 @@ namespace PriteVik.Tests
                 Assert.False(DockLib.Program.IsDeviceConnected);
                 Assert.Equal(did, DockLib.Program.CurrentDevice.DID);
                 Assert.True(window.Visible, "window hidden");
+
+                // A drive removed while no device is chosen, as right after an arrival, is handled the same way.
+                DockLib.Program.CurrentDevice = null;
+                typeof(PriteVik.MainWindow).GetMethod("OnMacDriveRemoved", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(window, new object[] { null, new FileSystemEventArgs(WatcherChangeTypes.Deleted, "/Volumes", "CARD") });
+                JobScreen.Pump();
+                Assert.Equal(did, DockLib.Program.CurrentDevice.DID);
+                Assert.True(window.Visible, "window hidden");
             });
             GLib.Source.Remove(answering);
             DockLib.Program.IsCacheDeviceFound = false;

@@ -580,7 +580,7 @@ namespace PriteVik
 
 			//If the device drive removed was our sdcard, then we can proceed to set it as blank
 			var NaviSDCardDrive = e.FullPath + System.IO.Path.DirectorySeparatorChar;
-			if ( Program.CurrentDevice.DriveSDCard == NaviSDCardDrive ) 
+			if ( Program.CurrentDevice != null && Program.CurrentDevice.DriveSDCard == NaviSDCardDrive ) 
 				Program.CurrentDevice.DriveSDCard = "";
 			
             if (bIsCalvoRaDevice)

@@ -92,12 +92,23 @@ namespace PriteVik.Tests
             program.Dispose();
             Program.IsUserRegistered = false;
             Program.RegisteredTo = "";
+            Program.StateListFull = false;
             program = new ProgramWindow();
             object header = JobScreen.Field<object>(program.Window, "headerMainWindow");
             Assert.True(JobScreen.Field<Gtk.Widget>(program.Window, "vboxHome").Visible);
             Assert.False(JobScreen.Field<Gtk.Button>(header, "btnRegister").Visible);
             Assert.True(JobScreen.Field<Gtk.Button>(header, "btnEditRegistration").Visible);
             Assert.Equal("Dana Kowalski", JobScreen.Field<Gtk.Button>(header, "btnEditRegistration").Label);
+
+            // The form is filled at start, and again when opened to edit: the stored country and province each time.
+            object edit = JobScreen.Field<object>(program.Window, "regwidget1");
+            foreach (bool opened in new[] { false, true })
+            {
+                if (opened)
+                    JobScreen.Click(header, "btnEditRegistration");
+                Assert.Equal("Canada", JobScreen.Field<Gtk.ComboBox>(edit, "cmbCountry").ActiveText);
+                Assert.Equal("Ontario", JobScreen.Field<Gtk.ComboBoxEntry>(edit, "cmbState").ActiveText);
+            }
         }
 
         [Fact]

@@ -38,8 +38,8 @@ namespace PriteVik
         private static Gtk.Image imgSkipActive = new Gtk.Image(Gdk.Pixbuf.LoadFromResource(DocUtils.GetImageResourcePath("skip_active.png", Program.LaunchAppType)));
 
         /// <summary>
-        /// True while cmbState holds the US list. OnCmbCountryChanged flips it whenever it reloads
-        /// the list.
+        /// True while cmbState holds the US list. Initialize sets it when it fills the list, and
+        /// OnCmbCountryChanged flips it whenever it reloads the list.
         /// </summary>
         private bool bCurrentCountryUSA = true; // Currrent country selection
 
@@ -663,10 +663,10 @@ namespace PriteVik
 
         /// <summary>
         /// Swaps cmbState's list between US and Canadian records. While bCurrentCountryUSA is true,
-        /// only a change to "Canada" rebuilds the list. While it is false, any change rebuilds the
-        /// US list. The blank item 0 is kept, and removal runs from the highest index down so the
-        /// indices still to remove stay valid. Afterwards the selection returns to the blank entry
-        /// and Controller.Country follows the new list.
+        /// only a change to "Canada" rebuilds the list. While it is false, only a change to "USA"
+        /// rebuilds the US list. The blank item 0 is kept, and removal runs from the highest index
+        /// down so the indices still to remove stay valid. Afterwards the selection returns to the
+        /// blank entry and Controller.Country follows the new list.
         /// </summary>
         protected void OnCmbCountryChanged(object sender, EventArgs e)
         {
@@ -688,7 +688,7 @@ namespace PriteVik
                     Controller.Country = "Canada";
                 }
             }
-            else
+            else if (cmbCountry.ActiveText.Equals("USA"))
             {
                 for (int i = TotalCAN; i >= 1; i--)
                 {
@@ -878,6 +878,7 @@ namespace PriteVik
                     if (Program.StateListFull)
                         return;
 
+                    bCurrentCountryUSA = countryCode.Equals("US");
                     cmbState.AppendText("");
                     for (int i = 0; i < Program.StateList.Records.Count; i++)
                     {
@@ -944,8 +945,8 @@ namespace PriteVik
                 Program.StateListFull = true;
 
                 // Only "canada" in any letter case selects Canada; null or any other value selects
-                // USA. Changing Active raises Changed, so OnCmbCountryChanged runs here with
-                // bCurrentCountryUSA still true.
+                // USA. Changing Active raises Changed, so OnCmbCountryChanged runs here and loads
+                // the country's list only when it is not the one filled above.
                 if (Controller.Country != null && Controller.Country.ToLower().Equals("canada"))
                     cmbCountry.Active = 1;
                 else

@@ -219,9 +219,9 @@ namespace DockLib
 				}
 
 				string destPath = "";
-				// Map drive files go to the SD root only when the device reports a non-empty SD
-				// root; otherwise they go to the main device root.
-				if(file.Target == Program.MapDrive && Program.CurrentDevice.SDDeviceRoot != "")
+				// Map drive and SD drive files go to the SD root only when the device reports a
+				// non-empty SD root; otherwise they go to the main device root.
+				if((file.Target == Program.MapDrive || file.Target == Program.SDDrive) && Program.CurrentDevice.SDDeviceRoot != "")
 					destPath = Program.CurrentDevice.SDDeviceRoot;
 				else
 					destPath = Program.CurrentDevice.DeviceRoot;		

@@ -88,6 +88,27 @@ namespace PriteVik.Tests
         }
 
         [Fact]
+        public void TheSizeCheckLooksForACardFileOnTheCard()
+        {
+            int before, after;
+            long download;
+            bool any;
+            controller.FullManifest.Components.DownloadDeviceSize(true, out before, out download, out any);
+
+            // the server offers a file for the SD card; a card comes in holding it, and the maps
+            string card = Path.Combine(Path.GetDirectoryName(env.Drive.TrimEnd(Path.DirectorySeparatorChar)), "DEV_SD") + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(Path.Combine(env.DataDir, "components", "2"));
+            JobEnvironment.CopyFolder(Path.Combine(env.DataDir, "components", "1"), card.TrimEnd(Path.DirectorySeparatorChar));
+            File.WriteAllText(Path.Combine(env.DataDir, "components", "2", "CardInfo.txt"), "card\n");
+            File.WriteAllText(card + "CardInfo.txt", "card\n");
+            env.Device.AssignSDDrive(card);
+            Assert.Equal(ControllerStatus.Success, controller.GetFullManifest(Program.CurrentDevice));
+
+            controller.FullManifest.Components.DownloadDeviceSize(true, out after, out download, out any);
+            Assert.Equal(before, after);
+        }
+
+        [Fact]
         public void OfflineBeginAsksForTheInternetAndOffersBeginAgain()
         {
             using (JobScreen screen = new JobScreen())

@@ -554,8 +554,8 @@ namespace DockController
             if (!tmpFile.IsForceDeleteRequired)
               SpaceNeededOnSDCardInBytes = SpaceNeededOnSDCardInBytes + lSize;
             // An existing copy of the file will be replaced, so its current length counts as space
-            // that becomes free. Example: 200 MB free + 30 MB existing − 120 MB needed − 50 MB
-            // reserve = 60 MB remaining, which is above zero, so there is no low-space error.
+            // that becomes free. Example: 200 MB free + 30 MB existing − 120 MB needed − 1 MB
+            // reserve = 109 MB remaining, which is above zero, so there is no low-space error.
             if (File.Exists(FileName))
             {
               FileInfo fInfo = new FileInfo(FileName);

@@ -1,4 +1,5 @@
 using System;
+using DockController;
 using DockLib;
 using DockLib.EventProcessingService;
 using Xunit;
@@ -92,7 +93,6 @@ namespace PriteVik.Tests
             program.Dispose();
             Program.IsUserRegistered = false;
             Program.RegisteredTo = "";
-            Program.StateListFull = false;
             program = new ProgramWindow();
             object header = JobScreen.Field<object>(program.Window, "headerMainWindow");
             Assert.True(JobScreen.Field<Gtk.Widget>(program.Window, "vboxHome").Visible);
@@ -100,15 +100,18 @@ namespace PriteVik.Tests
             Assert.True(JobScreen.Field<Gtk.Button>(header, "btnEditRegistration").Visible);
             Assert.Equal("Dana Kowalski", JobScreen.Field<Gtk.Button>(header, "btnEditRegistration").Label);
 
-            // The form is filled at start, and again when opened to edit: the stored country and province each time.
-            object edit = JobScreen.Field<object>(program.Window, "regwidget1");
-            foreach (bool opened in new[] { false, true })
-            {
-                if (opened)
-                    JobScreen.Click(header, "btnEditRegistration");
-                Assert.Equal("Canada", JobScreen.Field<Gtk.ComboBox>(edit, "cmbCountry").ActiveText);
-                Assert.Equal("Ontario", JobScreen.Field<Gtk.ComboBoxEntry>(edit, "cmbState").ActiveText);
-            }
+            // A start builds the form (MainWindow.Build) before it loads the user (Authenticated); opened to
+            // edit (Initialize), the form shows the stored country and province.
+            RegistrationController stored = RegistrationController.Instance;
+            string country = stored.Country, state = stored.State;
+            stored.Country = stored.State = null;
+            Program.StateListFull = false;
+            RegWidget edit = new RegWidget();
+            stored.Country = country;
+            stored.State = state;
+            edit.Initialize();
+            Assert.Equal("Canada", JobScreen.Field<Gtk.ComboBox>(edit, "cmbCountry").ActiveText);
+            Assert.Equal("Ontario", JobScreen.Field<Gtk.ComboBoxEntry>(edit, "cmbState").ActiveText);
         }
 
         [Fact]

@@ -38,8 +38,8 @@ namespace PriteVik
         private static Gtk.Image imgSkipActive = new Gtk.Image(Gdk.Pixbuf.LoadFromResource(DocUtils.GetImageResourcePath("skip_active.png", Program.LaunchAppType)));
 
         /// <summary>
-        /// True while cmbState holds the US list. Initialize sets it when it fills the list, and
-        /// OnCmbCountryChanged flips it whenever it reloads the list.
+        /// True while cmbState holds the US list. OnCmbCountryChanged flips it whenever it reloads
+        /// the list.
         /// </summary>
         private bool bCurrentCountryUSA = true; // Currrent country selection
 
@@ -663,10 +663,10 @@ namespace PriteVik
 
         /// <summary>
         /// Swaps cmbState's list between US and Canadian records. While bCurrentCountryUSA is true,
-        /// only a change to "Canada" rebuilds the list. While it is false, only a change to "USA"
-        /// rebuilds the US list. The blank item 0 is kept, and removal runs from the highest index
-        /// down so the indices still to remove stay valid. Afterwards the selection returns to the
-        /// blank entry and Controller.Country follows the new list.
+        /// only a change to "Canada" rebuilds the list. While it is false, any change rebuilds the
+        /// US list. The blank item 0 is kept, and removal runs from the highest index down so the
+        /// indices still to remove stay valid. Afterwards the selection returns to the blank entry
+        /// and Controller.Country follows the new list.
         /// </summary>
         protected void OnCmbCountryChanged(object sender, EventArgs e)
         {
@@ -688,7 +688,7 @@ namespace PriteVik
                     Controller.Country = "Canada";
                 }
             }
-            else if (cmbCountry.ActiveText.Equals("USA"))
+            else
             {
                 for (int i = TotalCAN; i >= 1; i--)
                 {
@@ -878,7 +878,6 @@ namespace PriteVik
                     if (Program.StateListFull)
                         return;
 
-                    bCurrentCountryUSA = countryCode.Equals("US");
                     cmbState.AppendText("");
                     for (int i = 0; i < Program.StateList.Records.Count; i++)
                     {
@@ -887,10 +886,13 @@ namespace PriteVik
                     }
                 };
 
+                // The state is selected after the country below, whose change handler may reload
+                // the list and reset the selection.
+                int stateIndex;
                 if (string.IsNullOrEmpty(Controller.State))
                 {
                     fillStates("US");
-                    cmbState.Active = 0;
+                    stateIndex = 0;
                 }
                 else
                 {
@@ -928,29 +930,30 @@ namespace PriteVik
                     if (isUS)
                     {
                         fillStates("US");
-                        cmbState.Active = usIndex;
+                        stateIndex = usIndex;
                     }
                     else if (isCAN)
                     {
                         fillStates("CA");
-                        cmbState.Active = canIndex;
+                        stateIndex = canIndex;
                     }
                     else
                     {
                         fillStates("US");
-                        cmbState.Active = 0;
+                        stateIndex = 0;
                     }
                 }
 
                 Program.StateListFull = true;
 
                 // Only "canada" in any letter case selects Canada; null or any other value selects
-                // USA. Changing Active raises Changed, so OnCmbCountryChanged runs here and loads
-                // the country's list only when it is not the one filled above.
+                // USA. Changing Active raises Changed, so OnCmbCountryChanged runs here with
+                // bCurrentCountryUSA still true.
                 if (Controller.Country != null && Controller.Country.ToLower().Equals("canada"))
                     cmbCountry.Active = 1;
                 else
                     cmbCountry.Active = 0;
+                cmbState.Active = stateIndex;
             }
 
             txtZipCode.Text = Controller.ZipCode;
